@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Collections;
 using System.Data.Odbc;
-using Logger;
 namespace lanvavik
 {
     public class ClientDB : CommonDB

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Collections;
 using System.Windows.Forms;
-using Logger;
 namespace lanvavik
 {
 	public class CommonDB

@@ -4,7 +4,6 @@ using System.Data;
 using System.Collections;
 using System.Windows.Forms;
 
-using Logger;
 using lanvavik;
 
 namespace lanvavik

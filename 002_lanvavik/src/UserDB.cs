@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.Data.Common;
-using IXMETRO;
-using Logger;
 
 namespace lanvavik
 {

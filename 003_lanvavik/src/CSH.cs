@@ -6,6 +6,7 @@ namespace lanvavik
         public static bool bPersonal = false;
         public static bool bHomeEdition = false;
         public static bool bBioBalance = false;
+        public static bool bDratemex = false;
         public static bool bOhara = true;
         public static bool bStressSweeperHomeEdition = false;
         public static bool bStressSweeperHomeEditionV2 = false;

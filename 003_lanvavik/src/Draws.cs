@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using MIDIOUTCAPS = lanvavik.MIDI.MIDIOUTCAPS;
 
 namespace lanvavik
 {

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 namespace lanvavik {
+public partial class MIDI {
 
     /// <summary>
     /// Sequential layout with CharSet.Auto matches the Win32 MIDI output capabilities structure; on
@@ -22,4 +23,5 @@ namespace lanvavik {
         public ushort wChannelMask;
         public uint dwSupport;
     }
+}
 }

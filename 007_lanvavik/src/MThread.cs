@@ -1,7 +1,10 @@
 using System;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace lanvavik
+{
+public partial class BaseForm : Form
 {
 	/// <summary>
 	/// Worker thread that calls Event every SleepInt milliseconds until stopped. The handler is
@@ -148,4 +151,5 @@ namespace lanvavik
 			return ThreadsNmb.ToString()+","+ActiveThreadsNmb.ToString()+","+PausedThreadsNmb.ToString()+","+EventCnt.ToString();
 		}
 	}
+}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
+using MIDIOUTCAPS = lanvavik.MIDI.MIDIOUTCAPS;
 
 namespace lanvavik
 {

@@ -5,10 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlServerCe;
-using Ambulatory.BInit;
-using Ambulatory.AWSDBS;
 using System.Runtime.Serialization.Json;
-using Logger;
 
 namespace lanvavik
 {
@@ -87,42 +84,42 @@ namespace lanvavik
             TableInfo.Clear();
 
             Field.Name = "PeriodID";
-            Field.Type = DataBaseProperties.DataBaseFieldType.tyInt;
-            Field.ODType = DbType.Int32;
+            Field.Type = DataBaseProperties.DataBaseFieldType.DB_LONG;
+            Field.ODType = DbType.UnsignedInt;
             Field.bPrimaryKey = true;
             TableInfo.Add(Field);
 
             // Without this reset every later column would also be marked as a primary key.
             Field.bPrimaryKey = false;
             Field.Name = "ApplicationID";
-            Field.Type = DataBaseProperties.DataBaseFieldType.tyInt;
-            Field.ODType = DbType.Int32;
+            Field.Type = DataBaseProperties.DataBaseFieldType.DB_INT;
+            Field.ODType = DbType.Int;
             TableInfo.Add(Field);
 
             Field.Name = "Name";
-            Field.Type = DataBaseProperties.DataBaseFieldType.tyString;
-            Field.ODType = DbType.String;
+            Field.Type = DataBaseProperties.DataBaseFieldType.DB_STRING;
+            Field.ODType = DbType.BSTR;
             Field.Lng = 200;
             TableInfo.Add(Field);
 
             Field.Name = "Trials";
-            Field.Type = DataBaseProperties.DataBaseFieldType.tySmall;
-            Field.ODType = DbType.Byte;
+            Field.Type = DataBaseProperties.DataBaseFieldType.DB_INT16;
+            Field.ODType = DbType.SmallInt;
             TableInfo.Add(Field);
 
             Field.Name = "TrialLength";
-            Field.Type = DataBaseProperties.DataBaseFieldType.tyShort;
-            Field.ODType = DbType.Int16;
+            Field.Type = DataBaseProperties.DataBaseFieldType.DB_INT16;
+            Field.ODType = DbType.SmallInt;
             TableInfo.Add(Field);
 
             Field.Name = "PeriodColor";
-            Field.Type = DataBaseProperties.DataBaseFieldType.tyShort;
-            Field.ODType = DbType.Int16;
+            Field.Type = DataBaseProperties.DataBaseFieldType.DB_INT16;
+            Field.ODType = DbType.SmallInt;
             TableInfo.Add(Field);
 
             Field.Name = "PeriodIndex";
-            Field.Type = DataBaseProperties.DataBaseFieldType.tyShort;
-            Field.ODType = DbType.Int16;
+            Field.Type = DataBaseProperties.DataBaseFieldType.DB_INT16;
+            Field.ODType = DbType.SmallInt;
             TableInfo.Add(Field);
 
         }

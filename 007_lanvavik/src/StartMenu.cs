@@ -1,4 +1,4 @@
-using HTUtils;
+using HTUtils = lanvavik;
 using System;
 using System.Collections;
 using System.ComponentModel;

@@ -1,0 +1,76 @@
+// STAND-IN, not the Windows Runtime. Managed replacement of the few WinRT members that
+// 004_WinFormBle calls outside Bluetooth (event delegate, buffer, buffer copy), so the program builds
+// and runs under Mono. The Bluetooth members are in Bluetooth.cs and Enumeration.cs, and the one
+// device they reach is the simulated BC3500 pulse sensor in SimulatedBC3500.cs.
+using System;
+
+namespace Windows.Foundation
+{
+    public delegate void TypedEventHandler<TSender, TResult>(TSender sender, TResult args);
+}
+
+namespace Windows.Storage.Streams
+{
+    public interface IBuffer
+    {
+        uint Capacity { get; }
+        uint Length { get; set; }
+    }
+
+    /// <summary>
+    /// A byte buffer; the value of a GATT notification arrives in one.
+    /// </summary>
+    public sealed class Buffer : IBuffer
+    {
+        internal readonly byte[] Bytes;
+        private uint length;
+
+        public Buffer(uint capacity)
+        {
+            Bytes = new byte[capacity];
+        }
+
+        internal Buffer(byte[] data) : this((uint)data.Length)
+        {
+            Array.Copy(data, Bytes, data.Length);
+            length = (uint)data.Length;
+        }
+
+        public uint Capacity { get { return (uint)Bytes.Length; } }
+
+        public uint Length
+        {
+            get { return length; }
+            set
+            {
+                if (value > Capacity)
+                {
+                    throw new ArgumentOutOfRangeException("value");
+                }
+                length = value;
+            }
+        }
+    }
+}
+
+namespace Windows.Security.Cryptography
+{
+    using Windows.Storage.Streams;
+
+    public static class CryptographicBuffer
+    {
+        /// <summary>
+        /// Copies the first Length bytes of the buffer into a new array; a null buffer gives null.
+        /// </summary>
+        public static void CopyToByteArray(IBuffer buffer, out byte[] value)
+        {
+            if (buffer == null)
+            {
+                value = null;
+                return;
+            }
+            value = new byte[buffer.Length];
+            Array.Copy(((Buffer)buffer).Bytes, value, value.Length);
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Tests
+{
+	// The reminder (008): its timer decides from the registry values when to show the message.
+	public class ScheduleTests
+	{
+		const string HomeKey = "SOFTWARE\\AWS\\Stress Sweeper Home";
+
+		public ScheduleTests()
+		{
+			TestEnv.Init();
+			Registry.LocalMachine.DeleteSubKeyTree(HomeKey, false);
+			Registry.LocalMachine.CreateSubKey(HomeKey).Close();   // made by the installer
+		}
+
+		static void Call(object form, string method, params object[] args)
+		{
+			var m = form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance);
+			m.Invoke(form, args.Length == 0 ? new object[] { form, EventArgs.Empty } : args);
+		}
+
+		static void WriteSchedule(DateTime firstStart)
+		{
+			var t = new Schedule.TimeStr(true) { Hour = firstStart.Hour, Min = firstStart.Minute, Sec = firstStart.Second };
+			Schedule.RegistrData.SetEnableSchedule(0, true);
+			Schedule.RegistrData.SetFirstStart(0, t);
+			Schedule.RegistrData.SetRepeat(0, 0);
+			Schedule.RegistrData.SetMessage(0, "Time to breathe");
+			Schedule.RegistrData.SetMessageDuration(0, 10);
+			string image = "";
+			Schedule.RegistrData.SetBkImageFile(0, ref image);
+			Schedule.RegistrData.SetUpdate(0, 0);   // no preview asked for
+		}
+
+		[Fact]
+		public void ShowsAtTheDueTimeAndNotBefore()
+		{
+			using (var form = new Schedule.Form1())
+			{
+				WriteSchedule(DateTime.Now.AddHours(1));
+				Call(form, "timer1_Elapsed", null, null);
+				Assert.False(form.Visible);
+
+				WriteSchedule(DateTime.Now.AddMinutes(-1));
+				Call(form, "timer1_Elapsed", null, null);
+				Assert.True(form.Visible);
+			}
+		}
+
+		[Fact]
+		public void ClickRecordsTheLastStart()
+		{
+			string cwd = Directory.GetCurrentDirectory();
+			Directory.SetCurrentDirectory(TestEnv.NewDir("schedule"));   // no trainer here to start
+			try
+			{
+				using (var form = new Schedule.Form1())
+				{
+					Call(form, "Form1_Click");
+				}
+			}
+			finally
+			{
+				Directory.SetCurrentDirectory(cwd);
+			}
+			var time = new Schedule.TimeStr(true);
+			var date = new Schedule.DateStr(true);
+			Schedule.RegistrData.GetLastStart(0, ref time);
+			Schedule.RegistrData.GetLastStart(0, ref date);
+			DateTime expected = DateTime.Now.AddMinutes(1);
+			Assert.Equal(expected.Day, date.Day);
+			Assert.InRange(time.ToSeconds(), expected.AddSeconds(-30).TimeOfDay.TotalSeconds, expected.AddSeconds(5).TimeOfDay.TotalSeconds);
+		}
+	}
+}
