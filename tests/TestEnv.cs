@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using Xunit;
+
+// The program keeps its state in statics (the window, the config): tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests
 {

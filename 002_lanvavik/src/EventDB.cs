@@ -25,6 +25,12 @@ namespace lanvavik
             EF_Note
         };
 
+        public enum EventType
+        {
+            Period = 0,
+            Note = 1
+        };
+
         private static string TableName = "TblEvent";
 
 

@@ -1,4 +1,3 @@
-using Logger;
 using System;
 using static WinFormBle.SolreNorDriver;
 

@@ -4,6 +4,7 @@ using System.IO;
 using System.Runtime.Serialization;
 
 using System.Drawing;
+using HTPlayer;
 
 
 
@@ -536,27 +537,6 @@ namespace lanvavik
             // MemberwiseClone boxes the struct and the cast unboxes a full field copy, so the
             // caller may change the result without touching the source.
             return (tConfig)this.MemberwiseClone();
-        }
-
-        [Serializable]
-        public struct STAudio
-	    {
-		    public int			nAudioType;
-		    public int			nInstrumentBelow;
-		    public int			nInstrumentAbove;
-		    public int			nInstrumentPause100;
-		    public int			nInstrumentPause0;
-		    public uint			nVelocity;
-		    public uint			nVariable;
-		    public uint			nPitchMin;
-		    public uint			nPitchMax;
-		    public uint			nIntervalMin;
-		    public uint			nIntervalMax;
-		    public string		sFileBelow;
-		    public string		sFileAbove;
-		    public bool			bLoop;
-		    public uint			nDelay;
-		    public uint			nChannel;
         }
 	}
 
@@ -1214,4 +1194,28 @@ namespace lanvavik
         }
     }
     }
+}
+
+namespace HTPlayer
+{
+        [Serializable]
+        public struct STAudio
+	    {
+		    public int			nAudioType;
+		    public int			nInstrumentBelow;
+		    public int			nInstrumentAbove;
+		    public int			nInstrumentPause100;
+		    public int			nInstrumentPause0;
+		    public uint			nVelocity;
+		    public uint			nVariable;
+		    public uint			nPitchMin;
+		    public uint			nPitchMax;
+		    public uint			nIntervalMin;
+		    public uint			nIntervalMax;
+		    public string		sFileBelow;
+		    public string		sFileAbove;
+		    public bool			bLoop;
+		    public uint			nDelay;
+		    public uint			nChannel;
+        }
 }

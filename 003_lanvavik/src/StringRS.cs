@@ -574,6 +574,29 @@ namespace lanvavik
             StringID.ID_SENDLOG, "Send log file",
             StringID.ID_FINGEROFF, "Your finger is off the sensor clip. Please adjust the finger in it.",
             StringID.ID_BLEDISCONNECTED, "Your session is aborted due to the loss of sensor connection.",
+            StringID.BadCSV, "Unable to save the CSV file.",
+            StringID.SavedCSV, "The CSV file has been saved.",
+            StringID.DB_ERR, "Database error: ",
+            StringID.DLG_TRAINING_SETTINGS_LEAVE_LAST_SHOWED, "Continue from last shown",
+            StringID.IDCS_DELETEDATABASEQ, "The selected database will be permanently deleted. Are you sure?",
+            StringID.IDS_BTPNEEDSUPGRADE, "The sensor driver needs to be upgraded.",
+            StringID.IDS_CLIENT_EXIST, "This client already exists.",
+            StringID.IDS_EMAIL_COLON, "E-mail",
+            StringID.IDS_Error, "Error",
+            StringID.IDS_HEART_RHYTHM, "rhythm",
+            StringID.IDS_RESPONSIVITY, "Responsivity",
+            StringID.IDS_SYNCH, "Synch",
+            StringID.IDS_SELECT_ONE_OF_THE_DATABASES, "Select one of the databases:",
+            StringID.IDS_LICENSE_CODE_FOR_THIS_PROGRAM_MODULE_IS_MISSING, "The license code for this program module is missing.",
+            StringID.IDS_MAKING_AN_INITIAL_SIGNAL_VALIDITY_CHECK__MAINTAIN_FINGERPROBE_CONTACT_UNTIL_THIS_IS_COMPLETE_, "Making an initial signal validity check. Maintain fingerprobe contact until this is complete.",
+            StringID.ID_No_Do, "This operation is not available now.",
+            StringID.IDS_SESSION_TIME_MIN, "Session time (min)",
+            StringID.IDS_SIGNAL_HASNT_BEEN_DETECTED_YET, "Signal hasn't been detected yet",
+            StringID.IDS_STRESSSWEEPER, "StressSweeper",
+            StringID.IDS_TOTAL, "Total",
+            StringID.IDS_MAX, "Maximum",
+            StringID.ID_EK_IZMERENIE_VIGRYZAU, "Uploading measurement data...",
+            StringID.ID_MOTIVATION, "Motivation",
         };
         #endregion String rources
 
@@ -1129,6 +1152,29 @@ namespace lanvavik
             StringID.ID_SENDLOG, "Send log file",
             StringID.ID_FINGEROFF, "Votre doigt n'est plus sur le clip du capteur. Veuillez ajuster le doigt dedans.",
             StringID.ID_BLEDISCONNECTED, "Votre session est interrompue en raison de la perte de connexion du capteur.",
+            StringID.BadCSV, "Impossible d'enregistrer le fichier CSV.",
+            StringID.SavedCSV, "Le fichier CSV a été enregistré.",
+            StringID.DB_ERR, "Erreur de base de données : ",
+            StringID.DLG_TRAINING_SETTINGS_LEAVE_LAST_SHOWED, "Continuer à partir du dernier affiché",
+            StringID.IDCS_DELETEDATABASEQ, "La base de données sélectionnée sera définitivement supprimée. Êtes-vous sûr ?",
+            StringID.IDS_BTPNEEDSUPGRADE, "Le pilote du capteur doit être mis à jour.",
+            StringID.IDS_CLIENT_EXIST, "Ce client existe déjà.",
+            StringID.IDS_EMAIL_COLON, "E-mail",
+            StringID.IDS_Error, "Erreur",
+            StringID.IDS_HEART_RHYTHM, "rythme",
+            StringID.IDS_RESPONSIVITY, "Réactivité",
+            StringID.IDS_SYNCH, "Synchro",
+            StringID.IDS_SELECT_ONE_OF_THE_DATABASES, "Sélectionnez une des bases de données :",
+            StringID.IDS_LICENSE_CODE_FOR_THIS_PROGRAM_MODULE_IS_MISSING, "Le code de licence de ce module du programme est manquant.",
+            StringID.IDS_MAKING_AN_INITIAL_SIGNAL_VALIDITY_CHECK__MAINTAIN_FINGERPROBE_CONTACT_UNTIL_THIS_IS_COMPLETE_, "Vérification initiale de la validité du signal. Maintenez le contact avec le capteur de doigt jusqu'à la fin.",
+            StringID.ID_No_Do, "Cette opération n'est pas disponible pour le moment.",
+            StringID.IDS_SESSION_TIME_MIN, "Durée de la séance (min)",
+            StringID.IDS_SIGNAL_HASNT_BEEN_DETECTED_YET, "Le signal n'a pas encore été détecté",
+            StringID.IDS_STRESSSWEEPER, "StressSweeper",
+            StringID.IDS_TOTAL, "Total",
+            StringID.IDS_MAX, "Maximum",
+            StringID.ID_EK_IZMERENIE_VIGRYZAU, "Envoi des données de mesure...",
+            StringID.ID_MOTIVATION, "Motivation",
         };
         #endregion French String rources
 
@@ -1684,6 +1730,29 @@ namespace lanvavik
             StringID.ID_SENDLOG, "Send log file",
             StringID.ID_FINGEROFF, "Your finger is off the sensor clip. Please adjust the finger in it.",
             StringID.ID_BLEDISCONNECTED, "Your session is aborted due to the loss of sensor connection.",
+            StringID.BadCSV, "No se puede guardar el archivo CSV.",
+            StringID.SavedCSV, "El archivo CSV se ha guardado.",
+            StringID.DB_ERR, "Error de base de datos: ",
+            StringID.DLG_TRAINING_SETTINGS_LEAVE_LAST_SHOWED, "Continuar desde el último mostrado",
+            StringID.IDCS_DELETEDATABASEQ, "La base de datos seleccionada se eliminará permanentemente. ¿Está seguro?",
+            StringID.IDS_BTPNEEDSUPGRADE, "El controlador del sensor debe actualizarse.",
+            StringID.IDS_CLIENT_EXIST, "Este cliente ya existe.",
+            StringID.IDS_EMAIL_COLON, "Correo electrónico",
+            StringID.IDS_Error, "Error",
+            StringID.IDS_HEART_RHYTHM, "ritmo",
+            StringID.IDS_RESPONSIVITY, "Reactividad",
+            StringID.IDS_SYNCH, "Sincronía",
+            StringID.IDS_SELECT_ONE_OF_THE_DATABASES, "Seleccione una de las bases de datos:",
+            StringID.IDS_LICENSE_CODE_FOR_THIS_PROGRAM_MODULE_IS_MISSING, "Falta el código de licencia de este módulo del programa.",
+            StringID.IDS_MAKING_AN_INITIAL_SIGNAL_VALIDITY_CHECK__MAINTAIN_FINGERPROBE_CONTACT_UNTIL_THIS_IS_COMPLETE_, "Comprobación inicial de la validez de la señal. Mantenga el contacto con el sensor de dedo hasta que termine.",
+            StringID.ID_No_Do, "Esta operación no está disponible ahora.",
+            StringID.IDS_SESSION_TIME_MIN, "Tiempo de sesión (min)",
+            StringID.IDS_SIGNAL_HASNT_BEEN_DETECTED_YET, "La señal aún no se ha detectado",
+            StringID.IDS_STRESSSWEEPER, "StressSweeper",
+            StringID.IDS_TOTAL, "Total",
+            StringID.IDS_MAX, "Máximo",
+            StringID.ID_EK_IZMERENIE_VIGRYZAU, "Enviando datos de medición...",
+            StringID.ID_MOTIVATION, "Motivación",
         };
         #endregion Spain String rources
 
@@ -2239,6 +2308,29 @@ namespace lanvavik
             StringID.ID_SENDLOG, "Send log file",
             StringID.ID_FINGEROFF, "Your finger is off the sensor clip. Please adjust the finger in it.",
             StringID.ID_BLEDISCONNECTED, "Your session is aborted due to the loss of sensor connection.",
+            StringID.BadCSV, "Die CSV-Datei kann nicht gespeichert werden.",
+            StringID.SavedCSV, "Die CSV-Datei wurde gespeichert.",
+            StringID.DB_ERR, "Datenbankfehler: ",
+            StringID.DLG_TRAINING_SETTINGS_LEAVE_LAST_SHOWED, "Ab dem zuletzt gezeigten fortsetzen",
+            StringID.IDCS_DELETEDATABASEQ, "Die ausgewählte Datenbank wird endgültig gelöscht. Sind Sie sicher?",
+            StringID.IDS_BTPNEEDSUPGRADE, "Der Sensortreiber muss aktualisiert werden.",
+            StringID.IDS_CLIENT_EXIST, "Dieser Klient existiert bereits.",
+            StringID.IDS_EMAIL_COLON, "E-Mail",
+            StringID.IDS_Error, "Fehler",
+            StringID.IDS_HEART_RHYTHM, "Rhythmus",
+            StringID.IDS_RESPONSIVITY, "Reaktivität",
+            StringID.IDS_SYNCH, "Synchron",
+            StringID.IDS_SELECT_ONE_OF_THE_DATABASES, "Wählen Sie eine der Datenbanken:",
+            StringID.IDS_LICENSE_CODE_FOR_THIS_PROGRAM_MODULE_IS_MISSING, "Der Lizenzcode für dieses Programmmodul fehlt.",
+            StringID.IDS_MAKING_AN_INITIAL_SIGNAL_VALIDITY_CHECK__MAINTAIN_FINGERPROBE_CONTACT_UNTIL_THIS_IS_COMPLETE_, "Erste Prüfung der Signalgültigkeit. Lassen Sie den Finger am Sensor, bis sie abgeschlossen ist.",
+            StringID.ID_No_Do, "Dieser Vorgang ist derzeit nicht verfügbar.",
+            StringID.IDS_SESSION_TIME_MIN, "Sitzungszeit (min)",
+            StringID.IDS_SIGNAL_HASNT_BEEN_DETECTED_YET, "Das Signal wurde noch nicht erkannt",
+            StringID.IDS_STRESSSWEEPER, "StressSweeper",
+            StringID.IDS_TOTAL, "Gesamt",
+            StringID.IDS_MAX, "Maximum",
+            StringID.ID_EK_IZMERENIE_VIGRYZAU, "Messdaten werden hochgeladen...",
+            StringID.ID_MOTIVATION, "Motivation",
         };
         #endregion German String rources
 
@@ -2442,6 +2534,20 @@ namespace lanvavik
             // Reached when the chosen table has no pair for the identifier, after any remapping.
             // Callers get an empty string, not null.
             return "";
+        }
+
+        /// <summary>
+        /// Looks up a text by its English wording, with '_' standing for a space (for example
+        /// "Achieving_score"), and returns it in the configured language. A key with no English
+        /// entry is returned with its '_' turned into spaces.
+        /// </summary>
+        public static string GetString(string Key)
+        {
+            string sText = Key.Replace('_', ' ');
+            for (int i = 0; i < StringArr.GetLongLength(0); i += 2)
+                if (string.Compare((string)StringArr[i + 1], sText, true) == 0)
+                    return GetString((StringID)StringArr[i]);
+            return sText;
         }
 
         /// <summary>

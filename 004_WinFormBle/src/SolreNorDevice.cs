@@ -277,6 +277,7 @@ namespace WinFormBle
             var retval = false;
             var bSuccess = false;
 
+            bluetoothLeDevice = await BluetoothLEDevice.FromIdAsync(BleDeviceId);
             if (bluetoothLeDevice != null)
             {
                 GattDeviceServicesResult result = await bluetoothLeDevice.GetGattServicesAsync(BluetoothCacheMode.Uncached);

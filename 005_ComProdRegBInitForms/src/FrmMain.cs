@@ -463,7 +463,7 @@ namespace Com.ProdReg.BInit.Forms
 					XmlReaderSettings settings = new XmlReaderSettings();
 					settings.DtdProcessing = DtdProcessing.Ignore;
 					settings.XmlResolver = null;
-					using (XmlReader reader = XmlReader.Create("http://activation.example/service/products/activation/rmd_activation.xml", settings))
+					using (XmlReader reader = XmlReader.Create(System.Configuration.ConfigurationManager.AppSettings["ActivationLookupURL"], settings))
 					{
 						doc.Load(reader);
 					}

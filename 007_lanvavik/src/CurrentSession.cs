@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Runtime.InteropServices ;
 using System.Text;
-using RsMath;
 using System.IO;
 using HeartTracker;
 using System.Collections.Generic;

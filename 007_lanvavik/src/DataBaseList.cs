@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using BHDraw;
 using System.IO;
-using RsZip;
 namespace lanvavik
 {
 	/// <summary>

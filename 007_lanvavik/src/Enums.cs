@@ -200,6 +200,7 @@ namespace lanvavik
 		SCATTER_GRAPH,
 		SPECTR_GRAPH,
 		SPECTR3D_GRAPH,
+		TREND_GRAPH,
 	}
 
 	/// <summary>

@@ -3,16 +3,13 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using lanvavik.res;
 using System.Runtime.InteropServices;
 using System.Data.OleDb;
 using System.Data;
 using System.IO;
 using System.Xml;
-using AWSRes;
 using System.Xml.Serialization;
 using AWSTestData;
-using lanvavik.UI.ComponentSuite;
 
 namespace lanvavik
 {

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
 using HTPlayer;
-using AWSRes;
-using AWSDBS;
 using System.IO;
 using SendGrid;
 using System.Security.Principal;

@@ -4,7 +4,6 @@ using System.Xml;
 using System.Collections;
 using System.Windows.Forms;
 using System.IO.Compression;
-using HTRes;
 namespace lanvavik
 {
 	/// <summary>

@@ -1,4 +1,3 @@
-using HRV;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -275,6 +274,25 @@ public partial class ModifySettings : BaseForm
 		settingsDB = null;
 		// Runs after the record is written, so it reads back the data just saved.
 		GetScheduleData();
+	}
+
+	/// <summary>
+	/// Writes the settings on screen to the settings record of every client, then returns to the
+	/// client being edited.
+	/// </summary>
+	private void SendToAll()
+	{
+		GetValues();
+		int iClientID = ClientID;
+		System.Collections.ArrayList Lst = new System.Collections.ArrayList();
+		ClientDB clientDB = new ClientDB();
+		clientDB.GetList(ref Lst);
+		for (int i = 0; i < Lst.Count; i++)
+		{
+			ClientID = (int)((ClientDB.stClient)Lst[i]).ClientID;
+			SaveSettings();
+		}
+		ClientID = iClientID;
 	}
 
 	/// <summary>

@@ -884,7 +884,7 @@ namespace lanvavik
 			MIDI.MIDIOUTCAPS midiDevInfo;
 			for(uint i=0; i < uDevicesCount; i++)
 			{
-				MIDI.midiOutGetDevCaps(i, out midiDevInfo, System.Runtime.InteropServices.Marshal.SizeOf(typeof(MIDIOUTCAPS)));
+				MIDI.midiOutGetDevCaps(i, out midiDevInfo, System.Runtime.InteropServices.Marshal.SizeOf(typeof(MIDI.MIDIOUTCAPS)));
 				cbMIDIDevices.Items.Add(new System.Web.UI.WebControls.ListItem(midiDevInfo.szPname, i.ToString()));
 			}
 

@@ -8,9 +8,6 @@ using System.Text;
 using System.ComponentModel;
 using System.IO.Ports;
 
-using LanguageRS;
-using SettingsDB;
-using bhtParam;
 
 namespace lanvavik
 {

@@ -411,6 +411,77 @@ namespace lanvavik
 			SelectedIndex = 0;
 		}
 
+		/// <summary>
+		/// Returns the login of the selected user or client. "T" sets bTempUser and "N" sets
+		/// bNewUser; both return "".
+		/// </summary>
+		public string GetSelectedUserLogin(ref bool bTempUser, ref bool bNewUser)
+		{
+			bTempUser = false;
+			bNewUser = false;
+			int						SelItem = SelectedIndex;
+			if(SelItem < 0 || SelItem >= Items.Count)
+			{return "";}
+			string					Value = ((ListItem) Items[SelItem]).Value;
+			if(Value == "T")
+			{bTempUser = true; return "";}
+			if(Value == "N")
+			{bNewUser = true; return "";}
+			string Question = "", Response = "", Login = "", Password = "";
+			GetSelectedUser(ref Question, ref Response, ref Login, ref Password);
+			return Login;
+		}
+
+		/// <summary>
+		/// Gives the security question, its answer and the password of the selected user or
+		/// client. False when the entry has none.
+		/// </summary>
+		public bool GetSelectedUserQR(ref string Question, ref string Response, ref string Password)
+		{
+			string					Login = "";
+			return GetSelectedUser(ref Question, ref Response, ref Login, ref Password) && Question.Length > 0;
+		}
+
+		private bool GetSelectedUser(ref string Question, ref string Response, ref string Login, ref string Password)
+		{
+			int						SelItem = SelectedIndex;
+			if(SelItem < 0 || SelItem >= Items.Count)
+			{return false;}
+			string					Value = ((ListItem) Items[SelItem]).Value;
+			if(Value.Length < 2)
+			{return false;}
+			long					ID = Convert.ToInt64(Value.Substring(1));
+			if(Value.Substring(0, 1) == "U")
+			{
+				foreach(UserDB.stUser U in Form1.Current_User.Arr)
+				{
+					if(U.ClientID == ID)
+					{
+						Question = U.Question == null ? "" : U.Question;
+						Response = U.Response == null ? "" : U.Response;
+						Login = U.UserID;
+						Password = U.PW;
+						return true;
+					}
+				}
+			}
+			else if(Value.Substring(0, 1) == "C")
+			{
+				foreach(ClientDB.stClient C in Form1.Current_Client.Arr)
+				{
+					if(C.ClientID == ID)
+					{
+						Question = C.Question == null ? "" : C.Question;
+						Response = C.Response == null ? "" : C.Response;
+						Login = C.UserID;
+						Password = C.PW;
+						return true;
+					}
+				}
+			}
+			return false;
+		}
+
 		public void ImageCB(string SelStr, bool bOut)
 		{
 			ImageCB(SelStr, bOut, true);

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using HeartTracker;
 using SendGrid;
 using SendGrid.Helpers.Mail;
-using CSH;
+using static lanvavik.CSH;
 using System.Threading.Tasks;
 using System.IO.Compression;
 using System.Linq;

@@ -1,6 +1,4 @@
-using BInit;
 using HTPlayer;
-using Logger;
 using SendGrid.Helpers.Mail;
 using System;
 using System.Collections.Generic;

@@ -232,14 +232,14 @@ namespace lanvavik
 			{
 				// Arr is filled in the order the list rows are built. SendCommand and
 				// DeleteSelected read Arr by row index, so the two must stay in step.
-				Form1.Current_Client.GetList(out Arr);
+				Form1.Current_Client.GetList(ref Arr);
 				DataDB dataDB = new DataDB();
 				// Under AWS no session data is loaded, so the sessions column is left blank.
 				if (!CSH.MainConfig.stSettings.bAWS)
 				{
-					dataDB.GetList(out DArr, checkdel: true);
+					dataDB.GetList(0, ref DArr, true);
 				}
-				ClientDB.stClient stClient = new ClientDB.stClient(0L);
+				ClientDB.stClient stClient = new ClientDB.stClient(0);
 				new DataDB.stData(0);
 				ClientList.LargeImageList = CommandIm;
 				ClientList.SmallImageList = CommandIm;
@@ -585,7 +585,7 @@ namespace lanvavik
 		/// </summary>
 		private void SetCurrentUser()
 		{
-			ClientDB.stClient stClient = new ClientDB.stClient(0L);
+			ClientDB.stClient stClient = new ClientDB.stClient(0);
 			for (int i = 0; i < ClientList.Items.Count && i < Arr.Count; i++)
 			{
 				ClientDB.stClient stClient2 = (ClientDB.stClient)Arr[i];
@@ -618,7 +618,7 @@ namespace lanvavik
 		/// </summary>
 		private void SelectCurrent()
 		{
-			ClientDB.stClient stClient = new ClientDB.stClient(0L);
+			ClientDB.stClient stClient = new ClientDB.stClient(0);
 			bool flag = false;
 			for (int i = 0; i < ClientList.Items.Count && i < Arr.Count; i++)
 			{

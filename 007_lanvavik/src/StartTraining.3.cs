@@ -810,6 +810,20 @@ namespace lanvavik
                 UsePersonalSLText.Enabled = true;
         }
 
+        /// <summary>
+        /// An empty subliminal text disables the text option and clears its check.
+        /// </summary>
+        private void CheckSLTextTB ()
+        {
+            if ( SLTextTB.Text.Length == 0 )
+            {
+                UseSLText.Checked = false;
+                UseSLText.Enabled = false;
+            }
+            else
+                UseSLText.Enabled = true;
+        }
+
         private void PersonalSLTextTB_TextChanged ( object sender, EventArgs e )
         {
             CheckPersonalSLText ();

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using lanvavik.AwsUtils;
 
 namespace lanvavik {
     public partial class StartTraining : BaseForm {

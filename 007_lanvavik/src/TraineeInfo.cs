@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using System.Collections;
 using System.Data;
 using System.Resources;
 
@@ -834,6 +835,35 @@ namespace lanvavik
 
             bool bNewUser = Form1.bNewTempUser;
             bCheckChanges = true;
+        }
+
+        /// <summary>
+        /// Fills the labels from the trainee's record, its sessions and its stored settings.
+        /// </summary>
+        private void Get(int ID)
+        {
+            ClientDB db = new ClientDB();
+            db.GetRecord(ID, ref tClient);
+            UserName.Text = tClient.GetName();
+            UserID.Text = tClient.UserID;
+            Gender.Text = StringRS.GetString(tClient.Sex == 0 ? StringID.IDS_MALE : StringID.IDS_FEMALE);
+            ArrayList Arr = new ArrayList();
+            new DataDB().GetList(ID, ref Arr, true);
+            Sessions.Text = Arr.Count.ToString();
+
+            SettingsDB.stSettings Set = new SettingsDB.stSettings(0);
+            if (new SettingsDB().GetList(ID, ref Set))
+            {
+                Level.Text = Set.DifLevel.ToString();
+                Duration.Text = (Set.SessionTime / 60).ToString() + " " + StringRS.GetString(StringID.ID_MIN);
+                StartRecording.Text = Automatic(Set.AutoStart());
+                SaveResults.Text = Automatic(Set.AutoSave());
+                ShowPacer.Text = YesNo(Set.ShowPacer());
+                PacerSound.Text = YesNo(Set.PacerAudio());
+                ScoreAudio.Text = YesNo(Set.ScoreAudio());
+                TrainingAudio.Text = YesNo(Set.BkAudio());
+            }
+            UserInformation.Text = StringRS.GetString(StringID.IDS_USER_INFO);
         }
 
         /// <summary>

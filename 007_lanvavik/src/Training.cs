@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Timers;
 
-using lanvavik.Properties;
 
 #endregion
 

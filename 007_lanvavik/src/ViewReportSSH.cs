@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 
-using CSHCommand;
 
 
 namespace lanvavik

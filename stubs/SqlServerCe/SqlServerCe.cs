@@ -125,6 +125,8 @@ namespace System.Data.SqlServerCe
 		static readonly Regex Identity = new Regex(@"\bINT\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)\s*PRIMARY\s+KEY", RegexOptions.IgnoreCase);
 		static readonly Regex Top = new Regex(@"^\s*SELECT\s+TOP\s*\(?\s*(\d+)\s*\)?\s+(.*?)\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 		static readonly Regex Alter = new Regex(@"^\s*(ALTER\s+TABLE\s+\S+\s+)(ADD|DROP)\s+(.*?)\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+		static readonly Regex Table = new Regex(@"^\s*(CREATE|ALTER)\s+TABLE\b", RegexOptions.IgnoreCase);
+		static readonly Regex VarChar = new Regex(@"\bN?VARCHAR\s*\(\s*\d+\s*\)", RegexOptions.IgnoreCase);
 		static readonly Regex AtIdentity = new Regex(@"^\s*SELECT\s+@@IDENTITY\s*;?\s*$", RegexOptions.IgnoreCase);
 
 		public SqlCeCommand(string commandText, SqlCeConnection connection)
@@ -176,6 +178,9 @@ namespace System.Data.SqlServerCe
 		internal static string[] Translate(string sql)
 		{
 			sql = Identity.Replace(sql, "INTEGER PRIMARY KEY AUTOINCREMENT");
+			// Text compares and sorts without regard to case, as in SQL Server CE.
+			if (Table.IsMatch(sql))
+				sql = VarChar.Replace(sql, "$0 COLLATE NOCASE");
 			Match m = Top.Match(sql);
 			if (m.Success)
 				sql = "SELECT " + m.Groups[2].Value + " LIMIT " + m.Groups[1].Value;

@@ -1,7 +1,3 @@
-using AWSDBS;
-using Com.Galnelix.Suite.Common;
-using Com.Rise.Util.RES;
-
 namespace AWSTestData
 {
     public class Util

@@ -1,9 +1,9 @@
-using Com.Rise.Util.Zip.StdZip;
-using Com.Rise.Util.Zip.StdZip.Compression.Streams;
+using ICSharpCode.SharpZipLib.Zip;
+using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
 using System.IO;
 using System;
 using System.Collections;
-using Com.Rise.Util.Zip.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 namespace AWSTestData
 {
