@@ -88,6 +88,7 @@ namespace lanvavik
         protected void DrawBar(Graphics g, Rectangle R, Font font)
         {
             int w = R.Width / 3;
+            if (w > R.Height / 8) w = R.Height / 8;
             if (w < 4) w = 4;
             int d = w * 3 / 2;
             // The ball's half height is kept free at both ends so it never leaves the area.
@@ -122,7 +123,10 @@ namespace lanvavik
                 sf.Alignment = StringAlignment.Center;
                 sf.LineAlignment = StringAlignment.Center;
                 RectangleF RF = new RectangleF(R.Left, y - d / 2, R.Width, d);
-                g.DrawString(TextC, font, GraphProperties.InfoBrush2, RF, sf);
+                // Light text on the dark pacer colour, dark text on the light band colours.
+                Brush TB = GraphProperties.InfoBrush2;
+                if (Phase < 0 || Phase > 3) TB = GraphProperties.brushName;
+                g.DrawString(TextC, font, TB, RF, sf);
             }
         }
 

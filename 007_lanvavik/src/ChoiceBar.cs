@@ -184,10 +184,10 @@ namespace lanvavik
         public void AddPacerCtrl(tCommands Command)
         {
             RemovePacerCtrl();
-            PacerDecrElem = AddPacerElem(" - ", tCommands.ID_UNDEFINED);
+            PacerDecrElem = AddPacerElem("-", tCommands.ID_UNDEFINED);
             PacerRateElem = AddPacerElem("", Command);
             PacerRateElem.bShortcut = false;
-            PacerIncrElem = AddPacerElem(" + ", tCommands.ID_UNDEFINED);
+            PacerIncrElem = AddPacerElem("+", tCommands.ID_UNDEFINED);
             PacerDecrElem.MouseUp += new MouseEventHandler(this.PacerDecr_MouseUp);
             PacerIncrElem.MouseUp += new MouseEventHandler(this.PacerIncr_MouseUp);
             bPacer = true;
@@ -382,9 +382,7 @@ namespace lanvavik
             if (PacerRateElem != null)
             {
                 int H = PacerRateElem.GetHeight();
-                Graphics g = CreateGraphics();
-                int PW = g.MeasureString(" + ", GraphProperties.fontCaption).ToSize().Width + 4;
-                g.Dispose();
+                int PW = H * 3 / 2;
                 PacerDecrElem.Location = new Point(SHX, Y);
                 PacerDecrElem.Size = new Size(PW, H);
                 PacerRateElem.Location = new Point(SHX + PW, Y);

@@ -8,6 +8,7 @@ using static lanvavik.CSH;
 using System.Threading.Tasks;
 using System.IO.Compression;
 using System.Linq;
+using System.Configuration;
 
 namespace lanvavik
 {
@@ -52,7 +53,8 @@ namespace lanvavik
             return await Execute(SendGridKey, subject, message, toEmail);
         }
 
-        private static readonly string SendGridKey = "YOUR_SENDGRID_API_KEY";
+        internal static string SendGridKey = ConfigurationManager.AppSettings["SendGridKey"];
+        internal static string SendGridHost = ConfigurationManager.AppSettings["SendGridHost"];
 
         /// <summary>
         /// Send Mail to email address with data file at attach
@@ -142,7 +144,7 @@ namespace lanvavik
         /// <param name="toEmail"></param>
         private static async Task<bool> Execute(string apiKey, string subject, string message, string toEmail)
         {
-            var client = new SendGridClient(apiKey);
+            var client = new SendGridClient(apiKey, SendGridHost);
             var msg = new SendGridMessage()
             {
                 From = new EmailAddress("mail@velbetia.example", "Fennelin service"),
@@ -170,7 +172,7 @@ namespace lanvavik
         /// <param name="file"></param>
         private static async Task<bool> Execute(string apiKey, string subject, string message, string toEmail, string file)
         {
-            var client = new SendGridClient(apiKey);
+            var client = new SendGridClient(apiKey, SendGridHost);
             var msg = new SendGridMessage()
             {
                 From = new EmailAddress("mail@velbetia.example", "Fennelin service"),

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 
 using System.Xml;
+using System.Configuration;
 
 namespace lanvavik
 {
@@ -8,7 +9,7 @@ public class XMLWebSrvs
 {
 	public static XmlDocument RMDDoc = new XmlDocument();
     public static bool bDataOk = false;
-	public static string XMLUrl = "http://products.example/Service/Products/SSP1/rmd_ssp.xml";
+	public static string XMLUrl = ConfigurationManager.AppSettings["XMLUrl"];
 
 	string m_UserServiceUrl = "http://service-hub.example/Services/UserService.asmx";
 	string m_DataServiceUrl = "http://service-hub.example/Services/DataServiceStressSweeper.asmx";

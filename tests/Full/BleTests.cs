@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using BleStandIn;
 using lanvavik;
 using Windows.Devices.Bluetooth;
@@ -65,12 +66,13 @@ namespace Tests
 
 		// As Training.OpenHardware opens the sensor, and CloseHardware closes it; the disconnect
 		// runs on after Close, so it is waited for.
-		static void Open()
+		static int Open()
 		{
 			int code = 0, retPar = 0;
-			Assert.True(Draws.Open(ref code, ref retPar) > 0, "Draws.Open gave RetPar " + retPar);
-			Assert.True(Draws.ResumeDriver());
-			Draws.StartPreview();
+			int ret = Draws.Open(ref code, ref retPar);
+			if (ret > 0 && Draws.ResumeDriver())
+				Draws.StartPreview();
+			return ret;
 		}
 
 		static void Close()
@@ -83,7 +85,7 @@ namespace Tests
 		public void OpeningTheBerryDeviceGivesBeatsComputedFromTheSensorPackets()
 		{
 			Assert.True(Draws.IsBerryBLEDevice());
-			Open();
+			Assert.True(Open() > 0);
 			try {
 				float hr = 0, time = 0, score = 0;
 				Assert.True(WaitFor(() => Draws.GetRRData(2, ref hr, ref time, ref score) > 0, 8000));
@@ -114,9 +116,9 @@ namespace Tests
 		// The sensor's readings are 18 bytes and its notifications 20, so nearly every reading
 		// comes in two parts; each must come out whole (marker, device number, values in range).
 		[Fact]
-		public void ReadingsSplitAcrossNotificationsAreJoined()
+		public async Task ReadingsSplitAcrossNotificationsAreJoined()
 		{
-			var found = DeviceInformation.FindAllAsync(BluetoothLEDevice.GetDeviceSelector()).Result;
+			var found = await DeviceInformation.FindAllAsync(BluetoothLEDevice.GetDeviceSelector());
 			string id = found.First(d => d.Name.StartsWith("BC3500")).Id;
 			var device = new SolreNorDevice();
 			var readings = new List<int[]>();
@@ -125,11 +127,11 @@ namespace Tests
 				lock (readings)
 					readings.Add(new[] { p.GetDeviceID(), p.GetSpO2(), p.GetBatteryLevel(), p.GetPulseSamples().Item1, p.IsFingerOff() });
 			};
-			Assert.True(device.ConnectDevice(id).Result);
+			Assert.True(await device.ConnectDevice(id));
 			try {
 				Assert.True(WaitFor(() => { lock (readings) return readings.Count >= 100; }, 3000));
 			} finally {
-				device.DisconnectDevice().Wait();
+				await device.DisconnectDevice();
 			}
 			lock (readings) {
 				foreach (var r in readings) {

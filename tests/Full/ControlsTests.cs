@@ -165,8 +165,8 @@ namespace Tests
 			{
 				ChoiceBar bar = f.LeftPanel.ChBar1;
 				bar.Clear();
-				ChoiceElem spacer = bar.AddElement(null, "", tCommands.ID_LEFTPANEL_OPENCLOSE);
 				ChoiceElem elem = bar.AddElement(null, "Panel", tCommands.ID_LEFTPANEL_OPENCLOSE);
+				ChoiceElem spacer = bar.AddElement(null, "", tCommands.ID_LEFTPANEL_OPENCLOSE);
 				bar.RecalcLayout();
 
 				bool open = f.bLeftBar;

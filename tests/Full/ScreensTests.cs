@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using lanvavik;
@@ -10,7 +11,14 @@ namespace Tests
 	// The screens Form1.ChangeService hosts that the Form1 file names without a file of their own
 	// (Main, User, PrintKey, GetAccessKey, GetRemoteDB, PacerModel(SSH), ViewHistory,
 	// SessionReport(SSH)), opened the way the program opens them: through Form1.SetPage, and
-	// driven through Form1.SendCommand.
+	// driven through Form1.SendCommand. Form1 and its screens keep their state in statics, so
+	// these tests run apart from the others.
+	[CollectionDefinition("Form1 screens", DisableParallelization = true)]
+	public class Form1ScreensCollection
+	{
+	}
+
+	[Collection("Form1 screens")]
 	public class ScreensTests
 	{
 		public ScreensTests()
@@ -31,15 +39,29 @@ namespace Tests
 		[Fact]
 		public void MainChecksTheTablesThenOpensTheLogin()
 		{
-			using (Form1 f = new Form1())
+			// New database files: the start page has to create them.
+			string dir = TestEnv.NewDir("screens-main");
+			string db = CSH.MainConfig.stSettings.DB_Name;
+			string snd = CSH.MainConfig.stSettings.DB_Sound_Name;
+			CSH.MainConfig.stSettings.DB_Name = Path.Combine(dir, "ssp.sdf");
+			CSH.MainConfig.stSettings.DB_Sound_Name = Path.Combine(dir, "sspsnd.sdf");
+			try
 			{
-				// The start page built by the constructor has run the table checks: the tables are
-				// there now, so a second check creates none.
-				Assert.False(new UserDB().CheckTable());
-				Assert.False(new SettingsDB().CheckTable());
-				Assert.Equal((int)tScreen.SWITCHCLIENT_PAGE, f.CurrentPage);
-				Assert.IsType<SwitchClient>(Screen());
-				Assert.True(Form1.bNoGoBack);
+				using (Form1 f = new Form1())
+				{
+					Assert.True(File.Exists(CSH.MainConfig.stSettings.DB_Name));
+					Assert.True(File.Exists(CSH.MainConfig.stSettings.DB_Sound_Name));
+					// The first administrator the checks add is in the login list.
+					Assert.Contains(Form1.Current_User.Arr.ToArray(), u => ((UserDB.stUser)u).UserID == "Admin");
+					Assert.Equal((int)tScreen.SWITCHCLIENT_PAGE, f.CurrentPage);
+					Assert.IsType<SwitchClient>(Screen());
+					Assert.True(Form1.bNoGoBack);
+				}
+			}
+			finally
+			{
+				CSH.MainConfig.stSettings.DB_Name = db;
+				CSH.MainConfig.stSettings.DB_Sound_Name = snd;
 			}
 		}
 

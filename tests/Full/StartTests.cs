@@ -1,0 +1,672 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using lanvavik;
+using Xunit;
+
+namespace Tests
+{
+	// The main window as Form1.Main opens it once the licence check has passed, on a fresh working
+	// directory (its ssp.cfg and databases), and its general jobs: start, log in / switch client,
+	// temporary user, client home and client editing, administrators, databases, configuration,
+	// languages, about, web links, read update and exit. Everything goes through Form1's
+	// SendCommand, its menu handlers and the controls of the screens it hosts.
+	public class StartTests : IDisposable
+	{
+		readonly string cwd = Directory.GetCurrentDirectory();
+		readonly Config config = CSH.MainConfig;
+		readonly string dir;
+
+		public StartTests()
+		{
+			TestEnv.Init();
+			dir = TestEnv.NewDir("start");
+			Directory.SetCurrentDirectory(dir);
+			// What the program's start does before Form1: Config reads ssp.cfg from the working
+			// directory, or creates it.
+			CSH.MainConfig = new Config(true);
+			Form1.bTemporaryUser = false;
+			Form1.bAdmin = false;
+			Form1.Current_Client.tClient = new ClientDB.stClient(0);
+			Form1.Current_User.tClient = new UserDB.stUser(0);
+		}
+
+		public void Dispose()
+		{
+			CSH.MainConfig = config;
+			Directory.SetCurrentDirectory(cwd);
+		}
+
+		//----------------------------------------------------------------------------------------
+		static object Screen()
+		{
+			return typeof(Form1).GetField("ArrScreen", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+		}
+
+		static T Find<T>(string name) where T : Control
+		{
+			Control[] found = ((Form)Screen()).Controls.Find(name, true);
+			Assert.True(found.Length > 0, name + " not on " + Screen().GetType().Name);
+			return (T)found[0];
+		}
+
+		static T Field<T>(object o, string name)
+		{
+			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+		}
+
+		// Raises the Click of a control or menu item, as a click of the user does.
+		static void Click(object item)
+		{
+			MethodInfo m = null;
+			for (Type t = item.GetType(); m == null; t = t.BaseType)
+				m = t.GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, new[] { typeof(EventArgs) }, null);
+			m.Invoke(item, new object[] { EventArgs.Empty });
+		}
+
+		static string MessageText(Form f)
+		{
+			FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+			return fi != null ? (string)fi.GetValue(f) : f.Text;
+		}
+
+		// Runs a step while a timer deals with each modal window the program opens: answer gets it
+		// (a message box is answered with a DialogResult, a dialog filled in). Returns the texts.
+		static List<string> Modal(Action step, Action<Form> answer)
+		{
+			var shown = new List<string>();
+			var seen = new List<Form>();
+			using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+			{
+				timer.Tick += (s, e) => {
+					foreach (Form f in new ArrayList(Application.OpenForms)) {
+						if (f.Modal && !seen.Contains(f)) {
+							seen.Add(f);
+							shown.Add(MessageText(f));
+							answer(f);
+						}
+					}
+				};
+				timer.Start();
+				step();
+				timer.Stop();
+			}
+			return shown;
+		}
+
+		static List<string> Answer(DialogResult result, Action step)
+		{
+			return Modal(step, f => f.DialogResult = result);
+		}
+
+		// The login page: the ID typed (manual login) and the password, then Enter.
+		static List<string> Login(string id, string pw)
+		{
+			Find<TextBox>("UserID").Text = id;
+			Find<TextBox>("Password").Text = pw;
+			return Answer(DialogResult.OK, () => Click(Find<Button>("Enter")));
+		}
+
+		static long AddClient(string first, string login, string pw, string question = "", string response = "")
+		{
+			ClientDB.stClient c = new ClientDB.stClient(0);
+			c.FirstName = first;
+			c.LastName = "Test";
+			c.Birthday = new DateTime(1980, 5, 6);
+			c.UserID = login;
+			c.PW = pw;
+			c.Question = question;
+			c.Response = response;
+			return new ClientDB().AddRecord(ref c);
+		}
+
+		static ArrayList Clients()
+		{
+			ArrayList all = new ArrayList();
+			new ClientDB().GetList(ref all);
+			return all;
+		}
+
+		static ClientDB.stClient Client(long id)
+		{
+			ClientDB.stClient c = new ClientDB.stClient(0);
+			Assert.True(new ClientDB().GetRecord(id, ref c));
+			return c;
+		}
+
+		static void SelectRow(string text)
+		{
+			ListView list = Find<ListView>("ClientList");
+			int row = -1;
+			for (int i = 0; i < list.Items.Count; i++)
+				if (list.Items[i].Text.Contains(text))
+					row = i;
+			Assert.True(row >= 0, text + " is not listed");
+			for (int i = 0; i < list.Items.Count; i++)
+				list.Items[i].Selected = (i == row);
+		}
+
+		static string[] ToolBar(Form1 f)
+		{
+			var texts = new List<string>();
+			foreach (Control c in f.BottomToolBar.Controls)
+				texts.Add(((MyPB)c).Header);
+			return texts.ToArray();
+		}
+
+		//----------------------------------------------------------------------------------------
+		[Fact]
+		public void StartBuildsTheWindowAndOpensTheLoginOnTheDatabasesItCreates()
+		{
+			// The first start creates an empty ssp.cfg and runs on the defaults, so the default
+			// language of the config table decides.
+			Assert.True(File.Exists(Path.Combine(dir, "ssp.cfg")));
+			Assert.True(CSH.MainConfig.bDefaultConfig);
+			new ConfigDB().CheckTable();
+			ConfigDB.stConfig row = new ConfigDB.stConfig(0);
+			row.SetDefaultGerman();
+			new ConfigDB().AddRecord(ref row);
+
+			using (Form1 f = new Form1())
+			{
+				Assert.Same(f, Form1.MainWindow);
+				Assert.True(File.Exists(Path.Combine(dir, "ssp.sdf")));
+				Assert.True(File.Exists(Path.Combine(dir, "sspsnd.sdf")));
+				Assert.True(Form1.ST.DefaultGerman());
+				Assert.Equal(tLanguage.LANG_GERMAN, CSH.MainConfig.ComSettings.Language);
+				Assert.IsType<SwitchClient>(Screen());
+				Assert.Equal(StringRS.GetString(StringID.ID_Enter_The_Login_Information, tLanguage.LANG_GERMAN), Find<Control>("myLabel1").Text);
+				// Before the login only the page and the status bar show: no menu, toolbar or
+				// left panel, and going back is refused.
+				Assert.True(f.bNoMenu, "menu");
+				Assert.False(f.bToolBar, "toolbar");
+				Assert.False(f.bLeftBar, "left panel");
+				Assert.True(f.bStatusBar, "status bar");
+				Assert.NotEmpty(Form1.Current_User.Arr);
+				List<string> shown = Answer(DialogResult.OK, () => f.SendCommand(tCommands.ID_GO_BACK));
+				Assert.Single(shown);
+				Assert.Equal((int)tScreen.SWITCHCLIENT_PAGE, f.CurrentPage);
+
+				// The settings written at the end of a run (English) win over the table's default
+				// on the next start.
+				CSH.MainConfig.ComSettings.Language = tLanguage.LANG_ENGLISH;
+				Assert.True(CSH.MainConfig.Write());
+			}
+			CSH.MainConfig = new Config(true);
+			Assert.False(CSH.MainConfig.bDefaultConfig);
+			using (Form1 f = new Form1())
+			{
+				Assert.Equal(tLanguage.LANG_ENGLISH, CSH.MainConfig.ComSettings.Language);
+				Assert.Equal(StringRS.GetString(StringID.ID_Enter_The_Login_Information, tLanguage.LANG_ENGLISH), Find<Control>("myLabel1").Text);
+			}
+		}
+
+		[Fact]
+		public void LoginRefusesAWrongPasswordAndSwitchesBetweenClients()
+		{
+			using (Form1 f = new Form1())
+			{
+				long ann = AddClient("Ann", "ann", "pw1");
+				long bob = AddClient("Bob", "bob", "pw2");
+
+				List<string> shown = Login("ann", "wrong");
+				Assert.Equal(new[] { StringRS.GetString(StringID.ID_Your_user___or_password_is_not_match_) }, shown);
+				Assert.Equal((int)tScreen.SWITCHCLIENT_PAGE, f.CurrentPage);
+
+				Assert.Empty(Login("ANN", "pw1"));
+				Assert.Equal((int)tScreen.STARTMENU_PAGE, f.CurrentPage);
+				Assert.Equal(ann, Form1.Current_Client.tClient.ClientID);
+				Assert.False(Form1.bAdmin);
+				Assert.Contains("Ann", f.Text);
+				Assert.Equal("ANN", CSH.MainConfig.stSettings.LastLogin);
+				Assert.True(f.bToolBar);
+				Assert.True(f.bLeftBar);
+				Assert.False(f.bNoMenu);
+				Assert.False(Form1.bNoGoBack);
+
+				// Switch client: the login page again, with the last login filled in.
+				f.SendCommand(tCommands.ID_SWITCH_CLIENT);
+				Assert.IsType<SwitchClient>(Screen());
+				Assert.Equal("ANN", Find<TextBox>("UserID").Text);
+				Assert.Empty(Login("bob", "pw2"));
+				Assert.Equal(bob, Form1.Current_Client.tClient.ClientID);
+				Assert.Contains("Bob", f.Text);
+
+				// The administrator (no password yet) gets the database and administrator buttons.
+				f.SendCommand(tCommands.ID_SWITCH_CLIENT);
+				Assert.Empty(Login("Admin", ""));
+				Assert.True(Form1.bAdmin);
+				Assert.Contains(StringRS.GetString(StringID.ID_STRING226), ToolBar(f));
+				Assert.Contains(StringRS.GetString(StringID.ID_STRING225), ToolBar(f));
+			}
+		}
+
+		[Fact]
+		public void PasswordHintFillsThePasswordOnlyForTheRightAnswer()
+		{
+			bool home = CSH.bStressSweeperHomeEdition;
+			tLoginType login = Form1.LoginType;
+			try
+			{
+				// The home edition logs in from a list, with the password hint.
+				CSH.bStressSweeperHomeEdition = true;
+				Form1.LoginType = tLoginType.LOGIN_CB;
+				using (Form1 f = new Form1())
+				{
+					long ann = AddClient("Ann", "ann", "pw1", "Pet?", "Rex");
+					AddClient("Bob", "bob", "pw2", "Town?", "Oslo");
+					Form1.Current_Client.GetList();
+					f.SendCommand(tCommands.ID_SWITCH_CLIENT);
+					ComboBox list = Find<ComboBox>("UserLogins");
+					for (int i = 0; i < list.Items.Count; i++)
+						if (list.Items[i].ToString().Contains("Ann"))
+							list.SelectedIndex = i;
+
+					string question = null;
+					Action<string> hint = answer => Modal(() => Click(Find<Button>("Hint")), d => {
+						if (d is PWHint) {
+							question = d.Controls.Find("UserID", true)[0].Text;
+							d.Controls.Find("Password", true)[0].Text = answer;
+							Click(d.Controls.Find("Enter", true)[0]);
+						} else
+							d.DialogResult = DialogResult.OK;
+					});
+
+					hint("cat");
+					Assert.Equal("Pet?", question);
+					Assert.Equal((int)tScreen.SWITCHCLIENT_PAGE, f.CurrentPage);
+					Assert.Equal("", Find<TextBox>("Password").Text);
+
+					hint("rex");
+					Assert.Equal((int)tScreen.STARTMENU_PAGE, f.CurrentPage);
+					Assert.Equal(ann, Form1.Current_Client.tClient.ClientID);
+				}
+			}
+			finally
+			{
+				CSH.bStressSweeperHomeEdition = home;
+				Form1.LoginType = login;
+			}
+		}
+
+		[Fact]
+		public void TemporaryUserIsCreatedOnceAndHasNoSessionList()
+		{
+			using (Form1 f = new Form1())
+			{
+				f.SendCommand(tCommands.ID_TEMPORARY_USER);
+				ClientDB.stClient temp = (ClientDB.stClient)Assert.Single(Clients());
+				Assert.True(temp.IsTemporaryUser());
+				Assert.True(Form1.bTemporaryUser);
+				Assert.False(Form1.bAdmin);
+				Assert.Equal(temp.ClientID, Form1.Current_Client.tClient.ClientID);
+				Assert.Equal(2, CSH.MainConfig.stSettings.LogType);
+				Assert.Equal((int)tScreen.NEWPATIENT_PAGE, f.CurrentPage);
+				Assert.IsType<Trainee>(Screen());
+				Assert.Equal(StringRS.GetString(StringID.IDS_TEMPORARY_USER), Find<TextBox>("FirstName").Text);
+				Assert.DoesNotContain(StringRS.GetString(StringID.ID_STRING63), ToolBar(f));
+
+				// A temporary user has no session list.
+				f.SendCommand(tCommands.ID_SESSION);
+				Assert.Equal((int)tScreen.NEWPATIENT_PAGE, f.CurrentPage);
+
+				// The second time the same temporary client is taken again.
+				f.SendCommand(tCommands.ID_TEMPORARY_USER);
+				Assert.Single(Clients());
+				Assert.Equal(temp.ClientID, Form1.Current_Client.tClient.ClientID);
+			}
+		}
+
+		[Fact]
+		public void ClientHomeCreatesEditsDiscardsAndClearsClients()
+		{
+			using (Form1 f = new Form1())
+			{
+				Login("Admin", "");
+				Assert.IsType<StartMenu>(Screen());
+
+				// A client without a first name is refused.
+				f.SendCommand(tCommands.ID_CREATE_NEW_PATIENT);
+				Assert.IsType<Trainee>(Screen());
+				Find<TextBox>("UserID").Text = "ann";
+				List<string> shown = Answer(DialogResult.OK, () => f.SendCommand(tCommands.ID_SAVE));
+				Assert.Equal(new[] { StringRS.GetString(StringID.IDS_CORRONLY) }, shown);
+				Assert.Empty(Clients());
+
+				Action<string, string> create = (name, login) => {
+					Find<TextBox>("FirstName").Text = name;
+					Find<TextBox>("LastName").Text = "Berg";
+					Find<DateTimePicker>("DOB_DTP").Value = new DateTime(1980, 5, 6);
+					Find<TextBox>("UserID").Text = login;
+					Find<TextBox>("PWNew").Text = "pw";
+					Find<TextBox>("PWNewReenter").Text = "pw";
+					Assert.Empty(Answer(DialogResult.OK, () => f.SendCommand(tCommands.ID_SAVE)));
+				};
+				create("Ann", "ann");
+				Assert.IsType<StartMenu>(Screen());
+				f.SendCommand(tCommands.ID_CREATE_NEW_PATIENT);
+				create("Bob", "bob");
+				Assert.Equal((int)tScreen.STARTMENU_PAGE, f.CurrentPage);
+				Assert.Equal(2, Clients().Count);
+				Assert.Equal(2, Find<ListView>("ClientList").Items.Count);
+				long bob = 0;
+				foreach (ClientDB.stClient c in Clients())
+					if (c.FirstName == "Bob")
+						bob = c.ClientID;
+				Assert.Equal("pw", Client(bob).PW);
+
+				// Edit and save.
+				SelectRow("Bob");
+				f.SendCommand(tCommands.ID_EDIT_PATIENT);
+				Assert.Equal("Bob", Find<TextBox>("FirstName").Text);
+				Find<TextBox>("City").Text = "Oslo";
+				Assert.Empty(Answer(DialogResult.OK, () => f.SendCommand(tCommands.ID_SAVE)));
+				Assert.Equal("Oslo", Client(bob).City);
+				Assert.Equal((int)tScreen.STARTMENU_PAGE, f.CurrentPage);
+
+				// Edit and discard: asked whether to save, No keeps the record.
+				SelectRow("Bob");
+				f.SendCommand(tCommands.ID_EDIT_PATIENT);
+				Find<TextBox>("City").Text = "Bergen";
+				shown = Answer(DialogResult.No, () => f.SendCommand(tCommands.ID_DISCARD));
+				Assert.Single(shown);
+				Assert.Equal("Oslo", Client(bob).City);
+				Assert.Equal((int)tScreen.STARTMENU_PAGE, f.CurrentPage);
+
+				// Clear empties the form but keeps the login of a stored client.
+				SelectRow("Bob");
+				f.SendCommand(tCommands.ID_EDIT_PATIENT);
+				f.SendCommand(tCommands.ID_CLEAR);
+				Assert.Equal("", Find<TextBox>("FirstName").Text);
+				Assert.Equal("", Find<TextBox>("City").Text);
+				Assert.Equal("bob", Find<TextBox>("UserID").Text);
+				Answer(DialogResult.No, () => f.SendCommand(tCommands.ID_DISCARD));
+				Assert.Equal("Bob", Client(bob).FirstName);
+			}
+		}
+
+		[Fact]
+		public void TraineeChangesTheLoginAndThePasswordOnlyWithTheOldPassword()
+		{
+			using (Form1 f = new Form1())
+			{
+				long ann = AddClient("Ann", "ann", "pw1");
+				AddClient("Bob", "bob", "pw2");
+				Login("ann", "pw1");
+				Console.WriteLine("sel " + Find<ListView>("ClientList").SelectedIndices.Count + " items " + Find<ListView>("ClientList").Items.Count + " sel0 " + Find<ListView>("ClientList").Items[0].Selected);
+				f.SendCommand(tCommands.ID_EDIT_PATIENT);
+				Assert.IsType<Trainee>(Screen());
+
+				f.SendCommand(tCommands.ID_CHANGE_USER_ID);
+				Assert.True(Find<TextBox>("UserID").Enabled);
+				Find<TextBox>("UserID").Text = "anna";
+				Assert.Empty(Answer(DialogResult.OK, () => f.SendCommand(tCommands.ID_SAVE)));
+				Assert.Equal("anna", Client(ann).UserID);
+				Assert.Equal("pw1", Client(ann).PW);
+
+				f.SendCommand(tCommands.ID_EDIT_PATIENT);
+				f.SendCommand(tCommands.ID_CHANGE_PASSWORD);
+				Find<TextBox>("PW").Text = "nope";
+				Find<TextBox>("PWNew").Text = "pw9";
+				Find<TextBox>("PWNewReenter").Text = "pw9";
+				List<string> shown = Answer(DialogResult.OK, () => f.SendCommand(tCommands.ID_SAVE));
+				Assert.Equal(new[] { StringRS.GetString(StringID.IDS_PW_NOT_SAME) }, shown);
+				Assert.Equal("pw1", Client(ann).PW);
+
+				Find<TextBox>("PW").Text = "pw1";
+				Assert.Empty(Answer(DialogResult.OK, () => f.SendCommand(tCommands.ID_SAVE)));
+				Assert.Equal("pw9", Client(ann).PW);
+
+				// The new login and password let her in.
+				f.SendCommand(tCommands.ID_SWITCH_CLIENT);
+				Assert.Empty(Login("anna", "pw9"));
+				Assert.Equal(ann, Form1.Current_Client.tClient.ClientID);
+			}
+		}
+
+		[Fact]
+		public void AdministratorsAreAddedEditedAndDeletedButNotTheOneLoggedIn()
+		{
+			using (Form1 f = new Form1())
+			{
+				Login("Admin", "");
+				f.SendCommand(tCommands.ID_USERS);
+				Assert.IsType<UserList>(Screen());
+				Assert.Single(Find<ListView>("ClientList").Items);
+
+				// A new administrator without a login is refused.
+				f.SendCommand(tCommands.ID_CREATE_NEW_PATIENT);
+				Assert.IsType<User>(Screen());
+				Find<TextBox>("FirstName").Text = "Eve";
+				Find<DateTimePicker>("DOB_DTP").Value = new DateTime(1975, 1, 2);
+				List<string> shown = Answer(DialogResult.OK, () => f.SendCommand(tCommands.ID_SAVE));
+				Assert.Equal(new[] { StringRS.GetString(StringID.IDS_INVALID_USER) }, shown);
+				Find<TextBox>("UserID").Text = "eve";
+				Find<TextBox>("PW").Text = "pw";
+				Assert.Empty(Answer(DialogResult.OK, () => f.SendCommand(tCommands.ID_SAVE)));
+				Assert.IsType<UserList>(Screen());
+				Assert.Equal(2, Find<ListView>("ClientList").Items.Count);
+
+				SelectRow("Eve");
+				f.SendCommand(tCommands.ID_EDIT_PATIENT);
+				Assert.Equal("eve", Find<TextBox>("UserID").Text);
+				Find<TextBox>("City").Text = "Oslo";
+				Assert.Empty(Answer(DialogResult.OK, () => f.SendCommand(tCommands.ID_SAVE)));
+				ArrayList users = new ArrayList();
+				new UserDB().GetList(ref users);
+				Assert.Contains(users.ToArray(), u => ((UserDB.stUser)u).UserID == "eve" && ((UserDB.stUser)u).City == "Oslo");
+
+				SelectRow("Administrator");
+				shown = Answer(DialogResult.Yes, () => f.SendCommand(tCommands.ID_DELETE_PATIENT));
+				Assert.Equal(new[] { StringRS.GetString(StringID.ID_UNABLE_DELETE_CLIENT) }, shown);
+				Assert.Equal(2, Find<ListView>("ClientList").Items.Count);
+
+				SelectRow("Eve");
+				shown = Answer(DialogResult.Yes, () => f.SendCommand(tCommands.ID_DELETE_PATIENT));
+				Assert.Single(shown);
+				Assert.Single(Find<ListView>("ClientList").Items);
+				users.Clear();
+				new UserDB().GetList(ref users);
+				Assert.Single(users);
+			}
+		}
+
+		[Fact]
+		public void DatabasePageCreatesOpensRenamesAndDeletesDatabases()
+		{
+			using (Form1 f = new Form1())
+			{
+				Login("Admin", "");
+				f.SendCommand(tCommands.ID_DATABASE);
+				Assert.IsType<DataBaseList>(Screen());
+				ListView list = Find<ListView>("ClientList");
+				Assert.Equal(new[] { "ssp" }, Names(list));
+
+				string fresh = StringRS.GetString(StringID.IDCS_NEWCLIENTNAME);
+				f.SendCommand(tCommands.ID_CREATE_NEW_PATIENT);
+				f.SendCommand(tCommands.ID_CREATE_NEW_PATIENT);
+				Assert.True(File.Exists(Path.Combine(dir, fresh + ".sdf")));
+				Assert.True(File.Exists(Path.Combine(dir, fresh + "1.sdf")));
+				Assert.Equal(3, list.Items.Count);
+				Assert.EndsWith("ssp.sdf", CSH.MainConfig.stSettings.DB_Name);
+
+				// Open: the new database becomes the one in use, with its own (empty) clients.
+				SelectRow(fresh + "1");
+				f.SendCommand(tCommands.ID_OPEN);
+				Assert.EndsWith(fresh + "1.sdf", CSH.MainConfig.stSettings.DB_Name);
+				Assert.Contains(fresh + "1.sdf", f.Text);
+				Assert.Empty(Form1.Current_Client.Arr);
+
+				// Rename: the label edit the list starts; an empty name is refused.
+				SelectRow(fresh + "1");
+				f.SendCommand(tCommands.ID_RENAME);
+				int row = list.SelectedIndices[0];
+				List<string> shown = Answer(DialogResult.OK, () => EndEdit(list, row, " "));
+				Assert.Single(shown);
+				Assert.Empty(Answer(DialogResult.OK, () => EndEdit(list, row, "clinic")));
+				Assert.True(File.Exists(Path.Combine(dir, "clinic.sdf")));
+				Assert.False(File.Exists(Path.Combine(dir, fresh + "1.sdf")));
+				Assert.EndsWith("clinic.sdf", CSH.MainConfig.stSettings.DB_Name);
+
+				// Delete: not the database in use; another one after Yes.
+				SelectRow("clinic");
+				shown = Answer(DialogResult.Yes, () => f.SendCommand(tCommands.ID_DELETE_PATIENT));
+				Assert.Equal(new[] { StringRS.GetString(StringID.IDCS_CURRENTDATABASE) }, shown);
+				Assert.True(File.Exists(Path.Combine(dir, "clinic.sdf")));
+				SelectRow(fresh);
+				shown = Answer(DialogResult.Yes, () => f.SendCommand(tCommands.ID_DELETE_PATIENT));
+				Assert.Single(shown);
+				Assert.False(File.Exists(Path.Combine(dir, fresh + ".sdf")));
+				Assert.Equal(2, list.Items.Count);
+			}
+		}
+
+		static string[] Names(ListView list)
+		{
+			var names = new List<string>();
+			foreach (ListViewItem i in list.Items)
+				names.Add(i.Text);
+			return names.ToArray();
+		}
+
+		// Ends the list's label edit with the given text, as the list does when the user presses
+		// Enter.
+		static void EndEdit(ListView list, int row, string label)
+		{
+			typeof(ListView).GetMethod("OnAfterLabelEdit", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(list, new object[] { new LabelEditEventArgs(row, label) });
+		}
+
+		[Fact]
+		public void ConfigurationIsStoredInOneRowAndShowsOrHidesTheMenu()
+		{
+			using (Form1 f = new Form1())
+			{
+				Login("Admin", "");
+				Assert.False(f.bNoMenu);
+				f.SendCommand(tCommands.ID_CONFIG);
+				Assert.IsType<ConfigScreen>(Screen());
+				Find<TextBox>("SiteName").Text = "http://127.0.0.1/help";
+				Find<CheckBox>("cbMenu").Checked = false;
+				Find<CheckBox>("LiveUpdate").Checked = false;
+				f.SendCommand(tCommands.ID_DONTSAVE);
+				Assert.Equal((int)tScreen.STARTMENU_PAGE, f.CurrentPage);
+				Assert.True(f.bNoMenu);
+
+				f.SendCommand(tCommands.ID_CONFIG);
+				Assert.Equal("http://127.0.0.1/help", Find<TextBox>("SiteName").Text);
+				Find<CheckBox>("cbMenu").Checked = true;
+				f.SendCommand(tCommands.ID_DONTSAVE);
+				Assert.False(f.bNoMenu);
+
+				ArrayList rows = new ArrayList();
+				new ConfigDB().GetList(ref rows);
+				ConfigDB.stConfig row = (ConfigDB.stConfig)Assert.Single(rows);
+				Assert.Equal("http://127.0.0.1/help", row.SiteName);
+				Assert.False(row.AutoUpdate());
+			}
+		}
+
+		[Fact]
+		public void LanguagesMenuChangesTheWindowsTextsAndBack()
+		{
+			using (Form1 f = new Form1())
+			{
+				Login("Admin", "");
+				f.ShowMenu();
+				f.SendCommand(tCommands.ID_USERS);
+				string[] names = { "French", "Spain", "German", "English" };
+				tLanguage[] langs = { tLanguage.LANG_FRENCH, tLanguage.LANG_SPAIN, tLanguage.LANG_GERMAN, tLanguage.LANG_ENGLISH };
+				var seen = new HashSet<string>();
+				for (int i = 0; i < names.Length; i++)
+				{
+					Click(Field<object>(f, names[i]));
+					Assert.Equal(langs[i], CSH.MainConfig.ComSettings.Language);
+					string client = StringRS.GetString(StringID.ID_STRING62, langs[i]);
+					Assert.Equal(client, ToolBar(f)[0]);
+					Assert.Equal(StringRS.GetString(StringID.ID_STRING48, langs[i]), Field<ToolStripMenuItem>(f, "ModeMenu").Text);
+					// The page is built again in the new language.
+					Assert.IsType<UserList>(Screen());
+					Assert.Equal(StringRS.GetString(StringID.ID_PATIENT_NAME, langs[i]), Find<Control>("NameNm").Text);
+					seen.Add(client);
+				}
+				Assert.Equal(4, seen.Count);
+			}
+		}
+
+		[Fact]
+		public void AboutShowsTheVersionAndTheDevicesCodeOrAddress()
+		{
+			new ConfigDB().CheckTable();
+			ConfigDB.stConfig row = new ConfigDB.stConfig(0);
+			row.SetBTPPG();
+			row.HardwareMarker = "00:11:22:33:44:55";
+			new ConfigDB().AddRecord(ref row);
+			using (Form1 f = new Form1())
+			{
+				string header = null, text = null;
+				Action about = () => Modal(() => Click(Field<object>(f, "About")), d => {
+					header = d.Controls.Find("Header", true)[0].Text;
+					text = d.Controls.Find("CopyRight", true)[0].Text;
+					Click(d.Controls.Find("button1", true)[0]);
+				});
+				about();
+				Assert.Contains(typeof(Form1).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, header);
+				Assert.Contains("00:11:22:33:44:55", text);
+
+				// A PC sensor shows its code; none shows neither.
+				Form1.ST.Version = 0;
+				Form1.ST.SetPCPPG();
+				Form1.ST.Code = 4321;
+				about();
+				Assert.Contains("4321", text);
+				Assert.DoesNotContain("00:11:22:33:44:55", text);
+				Form1.ST.Version = 0;
+				about();
+				Assert.DoesNotContain("4321", text);
+			}
+		}
+
+		[Fact]
+		public void ReadUpdateStartsTheUpdaterWithTheEdition()
+		{
+			string bin = Path.Combine(Path.GetDirectoryName(new Uri(typeof(StartTests).Assembly.CodeBase).LocalPath), "..", "..", "bin");
+			File.Copy(Path.Combine(bin, "aws.exe"), Path.Combine(dir, "aws.exe"));
+			using (Form1 f = new Form1())
+			{
+				Click(Field<object>(f, "ReadUpdate"));
+				string log = Path.Combine(dir, "aws.log");
+				for (int i = 0; i < 100 && !File.Exists(log); i++)
+					Thread.Sleep(100);
+				Assert.Contains("product=stresssweeperpro mode=1", File.ReadAllText(log));
+			}
+		}
+
+		[Fact]
+		public void ExitClosesTheWindowWithoutASecondShutdown()
+		{
+			Form1 f = new Form1();
+			try
+			{
+				// The shutdown (disconnect, write ssp.cfg, end the process) runs once, on the first
+				// close; it clears bStopProcess. With it cleared, exit only closes the window.
+				Form1.bStopProcess = false;
+				Login("Admin", "");
+				CSH.MainConfig.ComSettings.Language = tLanguage.LANG_FRENCH;
+				f.SendCommand(tCommands.ID_EXIT);
+				Assert.True(f.IsDisposed);
+				Assert.Equal(0, new FileInfo(Path.Combine(dir, "ssp.cfg")).Length);
+			}
+			finally
+			{
+				Form1.bStopProcess = true;
+				f.Dispose();
+			}
+		}
+	}
+}
