@@ -66,9 +66,9 @@ namespace lanvavik
 		{
 			switch(Command)
 			{
-				// ID_DONTSAVE is the case that saves the settings, then returns to the previous
+				// Save (the left panel's button) stores the settings, then returns to the previous
 				// page.
-				case tCommands.ID_DONTSAVE:
+				case tCommands.ID_SAVE:
 				{
 					ConfigDB Config = new ConfigDB();	// Configuration database
 

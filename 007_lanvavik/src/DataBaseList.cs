@@ -227,7 +227,7 @@ namespace lanvavik
 					continue;
 				if(sF.IndexOf("lang")>=0)
 					continue;
-				int IND=File.LastIndexOf("\\");
+				int IND=File.LastIndexOf(Path.DirectorySeparatorChar);
 				if(IND>=0)
 				{
 					string Name=File.Substring(IND+1);
@@ -681,11 +681,12 @@ namespace lanvavik
 			if(e.Label==null)
 				return;
 			String Name=e.Label.ToString();
+			string Ext=DataBaseType.bSql?".sdf":".mdb";
 			// The extension is added before Trim, so only leading spaces are removed. For example,
 			// "  " becomes ".mdb", which is rejected because the index is 0.
-			Name+=".mdb";
+			Name+=Ext;
 			Name=Name.Trim();
-			int Index=Name.IndexOf(".mdb");
+			int Index=Name.IndexOf(Ext);
 			if(Index<=0)
 			{
 				e.CancelEdit = true;
@@ -708,7 +709,7 @@ namespace lanvavik
 			/*This code rename files*/
 			try
 			{
-				string OldSpecs = Directory.GetCurrentDirectory()+"\\"+ClientList.Items[N].Text+".mdb";
+				string OldSpecs = Directory.GetCurrentDirectory()+"\\"+ClientList.Items[N].Text+Ext;
 				if(File.Exists(Directory.GetCurrentDirectory()+"\\"+Name))
 				{
 					e.CancelEdit = true;
@@ -719,7 +720,7 @@ namespace lanvavik
 				}
 				// Both paths are relative, so they resolve against the current directory. This is
 				// the same folder FillList scans.
-				File.Move(ClientList.Items[N].Text+".mdb",Name);
+				File.Move(ClientList.Items[N].Text+Ext,Name);
 				// If the renamed file was the open database, it is reopened under the new name so
 				// DB_Name stays correct.
 				if(CSH.MainConfig.stSettings.DB_Name == OldSpecs)

@@ -66,7 +66,7 @@ namespace lanvavik
         {
             try
             {
-                return Image.FromFile(Directory.GetCurrentDirectory() + "\\images\\" + Name);
+                return Image.FromFile(Path.Combine(Directory.GetCurrentDirectory(), "images", Name));
             }
             catch
             {

@@ -48,7 +48,7 @@ namespace lanvavik
         {
             try
             {
-                return Image.FromFile(Directory.GetCurrentDirectory() + "\\images\\" + Name);
+                return Image.FromFile(Path.Combine(Directory.GetCurrentDirectory(), "images", Name));
             }
             catch
             {

@@ -359,6 +359,9 @@ namespace lanvavik
                 case tCommands.ID_DONT_SAVE:
                     GParent.SetPage(tScreen.SELECTSESSION_PAGE);
                     break;
+                case tCommands.ID_START_NEW:
+                    GParent.SetPage(tScreen.TRAINING_PAGE);
+                    break;
                 case tCommands.ID_SENDASEMAIL:	// email
                     EmailExport();
                     break;

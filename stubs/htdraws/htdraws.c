@@ -96,14 +96,19 @@ static struct {
 	fvec resp, hrtresp, ecg;
 	/* once-a-second analysis */
 	dvec s_t; fvec s_inst, s_rep, s_synch, s_peakf, s_peakp, s_rsa;
-	double acc_sum; int acc_n;
+	double acc_sum, next_an; int acc_n;
 	float dft[K_BINS];
 	fvec lines; int nlines; float mean_spec[K_BINS];
 	/* sent offline, replayed by OfflineRecalc */
 	ivec sent_rr; fvec sent_br; dvec sent_tm;
+	double offline_ms;
 	/* score band trends (CalcBandTrends) */
 	fvec bt_low, bt_med, bt_high, bt_sup;
 } R;
+
+/* The last live recording, kept when the record goes offline: replaying it (the preview of the
+ * session just recorded) gives back its length and pulse wave, which the RR series does not hold. */
+static struct { ivec rr; double ms; fvec ecg; } LIVE;
 
 static void clear_record(int keep_resp)
 {
@@ -224,9 +229,12 @@ static int first_beat_at(double t)
 	return lo;
 }
 
+/* The window's heart rate and breathing reference, resampled (used under the lock). */
+static double HR_W[MAX_SAMPLES], BR_W[MAX_SAMPLES], X_W[MAX_SAMPLES];
+
 /* Spectrum of the window that ends at t_end; 0 when the beats do not cover it. *valid is 0
- * when the signal in it is poor (many artefacts or a gap). hr/br get the resampled series. */
-static int window_spectrum(double t_end, float *spec, int *valid, double *hr, double *br, int *nout)
+ * when the signal in it is poor (many artefacts or a gap). HR_W/BR_W get the resampled series. */
+static int window_spectrum(double t_end, float *spec, int *valid, int *nout)
 {
 	double W = E.window * 1000.0;
 	int n = (int)(E.window * FS);
@@ -246,15 +254,11 @@ static int window_spectrum(double t_end, float *spec, int *valid, double *hr, do
 	}
 	*valid = beats > 0 && arts * 5 <= beats && gap <= 3000;
 	int from = j > 0 ? j - 1 : 0;
-	resample(R.hr.a, from, t0, n, hr);
-	if (br)
-		resample(R.br.a, from, t0, n, br);
-	if (nout)
-		*nout = n;
-	double *x = malloc(n * sizeof(double));
-	memcpy(x, hr, n * sizeof(double));
-	psd(x, n, F_MAX, K_BINS, spec);
-	free(x);
+	resample(R.hr.a, from, t0, n, HR_W);
+	resample(R.br.a, from, t0, n, BR_W);
+	*nout = n;
+	memcpy(X_W, HR_W, n * sizeof(double));
+	psd(X_W, n, F_MAX, K_BINS, spec);
 	return 1;
 }
 
@@ -327,16 +331,15 @@ static int band_of(float score, double t_ms)
 	return b;
 }
 
-/* The analysis done once a second (at the first beat a second after the last one). */
+/* The analysis done for each second of the record, at the first beat after it. */
 static void analyze_second(double t_end)
 {
 	float spec[K_BINS];
-	double hr[MAX_SAMPLES], br[MAX_SAMPLES];
 	int valid = 0, n = 0;
 	float inst = -1, synch = -1, peakf = 0, peakp = 0, rsa = 0, rep = -1;
-	if (window_spectrum(t_end, spec, &valid, hr, br, &n) && valid) {
+	if (window_spectrum(t_end, spec, &valid, &n) && valid) {
 		inst = spectrum_score(spec, &peakf, &peakp, &rsa);
-		synch = synchrony(hr, br, n);
+		synch = synchrony(HR_W, BR_W, n);
 	}
 	if (inst >= 0) {
 		R.acc_sum += inst;
@@ -384,8 +387,10 @@ static void add_beat(int rr, double t, float br)
 	PUSH(&R.br, br);
 	PUSH(&R.hr, hr);
 	PUSH(&R.art, art);
-	if (R.s_t.n == 0 || t - R.s_t.a[R.s_t.n - 1] >= 1000)
-		analyze_second(t);
+	if (R.s_t.n == 0)
+		R.next_an = t;
+	for (; R.next_an <= t; R.next_an += 1000)
+		analyze_second(R.next_an);
 	PUSH(&R.score, R.s_rep.a[R.s_rep.n - 1]);
 }
 
@@ -465,8 +470,8 @@ static void sim_advance(void)
 			pacer_at(E.t_start + tb, &pos);
 			add_beat((int)(tb - S.prev_beat), tb, pos);
 			S.prev_beat = tb;
-			double rr = 60000.0 / (sim_hr(tb) + 0.6 * gauss());
-			S.drift += -S.drift * rr / 20000 + 2.0 * sqrt(rr / 20000) * gauss();
+			double rr = 60000.0 / (sim_hr(tb) + 1.2 * gauss());
+			S.drift += -S.drift * rr / 15000 + 3.0 * sqrt(rr / 15000) * gauss();
 			S.next_beat = tb + floor(clampd(rr, 300, 2000) + 0.5);
 		} else if (ts == tmin) {
 			float v = pulse_wave(ts);
@@ -499,7 +504,8 @@ static void start_record(int len)
 	} else if (E.device != 11)
 		sim_start();
 	clear_record(0);
-	E.t_start = now;
+	LIVE.rr.n = LIVE.ecg.n = 0;
+	E.t_start = E.t_stop = now;
 	E.acquiring = E.opened;
 	E.offline = 0;
 	E.session_len = len;
@@ -508,7 +514,7 @@ static void start_record(int len)
 static double session_ms(void)
 {
 	if (E.offline)
-		return R.t.n ? R.t.a[R.t.n - 1] : 0;
+		return R.offline_ms;
 	if (E.t_start < 0)
 		return 0;
 	return (E.acquiring ? now_ms() : E.t_stop) - E.t_start;
@@ -633,12 +639,13 @@ static float breath_rate(void)
 //----------------------------------------------------------------------------------------------
 // Driver
 
-/* Opens the module for a test: the only way the licence check below passes. Nothing in the
- * program calls it; there is no key, setting, file or date that does the same. */
-EXPORT void OpenModuleForTest(void)
+/* Opens the module for a test (open 1), or shuts it again as shipped (0): the only way the
+ * licence check below passes. Nothing in the program calls it; there is no key, setting, file or
+ * date that does the same. */
+EXPORT void OpenModuleForTest(int open)
 {
 	LOCK;
-	E.licensed = 1;
+	E.licensed = open != 0;
 	UNLOCK;
 }
 
@@ -967,10 +974,11 @@ EXPORT void GetValues(float *HRT, float *RSA, float *BPR)
 }
 
 /* Feedback scores: the score averaged over the last Interval seconds (0: the current one). */
-static float fb_score(int interval)
+static float fb_score(const int *set)
 {
 	LOCK;
 	sim_advance();
+	int interval = *set;
 	double s = 0;
 	int n = 0;
 	double from = R.s_t.n ? R.s_t.a[R.s_t.n - 1] - interval * 1000.0 : 0;
@@ -988,9 +996,9 @@ static float fb_score(int interval)
 EXPORT void SetAvrIntervalSL(int Interval) { LOCK; E.avr_sl = Interval; UNLOCK; }
 EXPORT void SetAvrIntervalAT(int Interval) { LOCK; E.avr_at = Interval; UNLOCK; }
 EXPORT void SetAvrIntervalFB(int Interval) { LOCK; E.avr_fb = Interval; UNLOCK; }
-EXPORT float GetFBScoreSL(void) { return fb_score(E.avr_sl); }
-EXPORT float GetFBScoreAT(void) { return fb_score(E.avr_at); }
-EXPORT float GetFBScoreFB(void) { return fb_score(E.avr_fb); }
+EXPORT float GetFBScoreSL(void) { return fb_score(&E.avr_sl); }
+EXPORT float GetFBScoreAT(void) { return fb_score(&E.avr_at); }
+EXPORT float GetFBScoreFB(void) { return fb_score(&E.avr_fb); }
 
 /* Progress of the session (part of its set length); 1 when it is over. */
 EXPORT int SessionPart(float *Par)
@@ -1011,10 +1019,9 @@ EXPORT int GetDFTSize(void)
 {
 	LOCK;
 	sim_advance();
-	int valid, r = R.t.n > 0;
-	double hr[MAX_SAMPLES];
+	int valid, n, r = R.t.n > 0;
 	if (r)
-		r = window_spectrum(R.t.a[R.t.n - 1], R.dft, &valid, hr, NULL, NULL);
+		r = window_spectrum(R.t.a[R.t.n - 1], R.dft, &valid, &n);
 	UNLOCK;
 	return r ? K_BINS : 0;
 }
@@ -1113,8 +1120,18 @@ EXPORT int InitOffline(void)
 	if (E.acquiring)
 		E.t_stop = now_ms();
 	E.acquiring = 0;
+	if (!E.offline && E.t_start >= 0) {
+		LIVE.rr.n = 0;
+		for (int i = 0; i < R.rr.n; i++)
+			PUSH(&LIVE.rr, R.rr.a[i]);
+		LIVE.ms = session_ms();
+		fvec ecg = LIVE.ecg;
+		LIVE.ecg = R.ecg;
+		R.ecg = ecg;
+	}
 	E.offline = 1;
 	clear_record(0);
+	R.offline_ms = 0;
 	R.sent_rr.n = R.sent_br.n = R.sent_tm.n = 0;
 	UNLOCK;
 	return 1;
@@ -1126,7 +1143,8 @@ EXPORT void SendTm(int V) { LOCK; PUSH(&R.sent_tm, (double)V); UNLOCK; }
 EXPORT void SendResp(float V) { LOCK; PUSH(&R.resp, V); UNLOCK; }
 
 /* Works out the record from what was sent: the beats' times from the ticks (else from the RR
- * sum), then the same analysis as live, and the spectrum lines of the whole session. */
+ * sum), then the same analysis as live, and the spectrum lines of the whole session. The session
+ * lasts until its last beat, or as recorded when it is the last live recording. */
 EXPORT void OfflineRecalc(int Window, int PartType)
 {
 	LOCK;
@@ -1144,6 +1162,10 @@ EXPORT void OfflineRecalc(int Window, int PartType)
 		t = ticks ? R.sent_tm.a[i] : t + R.sent_rr.a[i];
 		add_beat(R.sent_rr.a[i], t, R.sent_br.n == n ? R.sent_br.a[i] : 0);
 	}
+	int same = n > 0 && n == LIVE.rr.n && memcmp(R.sent_rr.a, LIVE.rr.a, n * sizeof(int)) == 0;
+	R.offline_ms = same ? LIVE.ms : n ? R.t.a[n - 1] : 0;
+	for (int i = 0; same && i < LIVE.ecg.n; i++)
+		PUSH(&R.ecg, LIVE.ecg.a[i]);
 	double T = session_ms();
 	for (int i = 0; i < R.resp.n; i++) {
 		double tr = R.resp.n > 1 ? T * i / (R.resp.n - 1) : 0;
@@ -1152,10 +1174,9 @@ EXPORT void OfflineRecalc(int Window, int PartType)
 	}
 	if (n > 0) {
 		float spec[K_BINS];
-		double hr[MAX_SAMPLES];
-		int valid;
+		int valid, m;
 		for (double te = R.t.a[0] + E.window * 1000.0; te <= R.t.a[n - 1]; te += LINE_STEP)
-			if (window_spectrum(te, spec, &valid, hr, NULL, NULL)) {
+			if (window_spectrum(te, spec, &valid, &m)) {
 				for (int k = 0; k < K_BINS; k++) {
 					PUSH(&R.lines, spec[k]);
 					R.mean_spec[k] += spec[k];

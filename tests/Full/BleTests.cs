@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
 using BleStandIn;
@@ -64,10 +65,15 @@ namespace Tests
 			return true;
 		}
 
+		// The engine stand-in's module licence: only a test's own call opens it.
+		[DllImport("htdraws.dll", CallingConvention = CallingConvention.Cdecl)]
+		static extern void OpenModuleForTest(int open);
+
 		// As Training.OpenHardware opens the sensor, and CloseHardware closes it; the disconnect
 		// runs on after Close, so it is waited for.
 		static int Open()
 		{
+			OpenModuleForTest(1);
 			int code = 0, retPar = 0;
 			int ret = Draws.Open(ref code, ref retPar);
 			if (ret > 0 && Draws.ResumeDriver())

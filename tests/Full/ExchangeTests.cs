@@ -24,15 +24,17 @@ namespace Tests
 		public readonly string Url;
 		readonly Process server;
 
-		public StandInServer()
+		public StandInServer(int port = 0)
 		{
 			Dir = TestEnv.NewDir("server");
-			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-			free.Start();
-			int port = ((IPEndPoint)free.LocalEndpoint).Port;
-			free.Stop();
+			if (port == 0) {
+				TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+				free.Start();
+				port = ((IPEndPoint)free.LocalEndpoint).Port;
+				free.Stop();
+			}
 			string exe = null;
-			for (string d = Path.GetDirectoryName(typeof(StandInServer).Assembly.Location); d != null && exe == null; d = Path.GetDirectoryName(d))
+			for (string d = Path.GetDirectoryName(new Uri(typeof(StandInServer).Assembly.CodeBase).LocalPath); d != null && exe == null; d = Path.GetDirectoryName(d))
 				if (File.Exists(Path.Combine(d, "bin", "Server.exe")))
 					exe = Path.Combine(d, "bin", "Server.exe");
 			Assert.NotNull(exe);
@@ -78,6 +80,9 @@ namespace Tests
 			dir = TestEnv.NewDir("exchange");
 			Directory.SetCurrentDirectory(dir);
 			CSH.MainConfig = new Config(true);
+			// As at the program's start: no client or session of an earlier test's database is held.
+			Form1.Current_Client = new CurrentClient();
+			Form1.Current_Session = new CurrentSession();
 		}
 
 		public void Dispose()
@@ -150,10 +155,11 @@ namespace Tests
 			return shown;
 		}
 
-		// Signs in as the administrator the new database holds (Admin, no password), on the login
-		// page the window opens with.
+		// Shows the window as Main does (its lists keep a selection only then) and signs in as the
+		// administrator the new database holds (Admin, no password), on the login page it opens with.
 		static void LogIn(Form1 f)
 		{
+			f.Show();
 			Assert.IsType<SwitchClient>(Screen());
 			Find<TextBox>("UserID").Text = "Admin";
 			Find<TextBox>("Password").Text = "";
@@ -236,7 +242,7 @@ namespace Tests
 
 				string file = Path.Combine(dir, "sessions.asc");
 				Find<TextBox>("FileName").Text = file;
-				f.SendCommand(tCommands.ID_EXPORT_SESSION);
+				Assert.Empty(Drive(() => f.SendCommand(tCommands.ID_EXPORT_SESSION)));
 
 				string[] lines = File.ReadAllLines(file);
 				Assert.Contains(StringRS.GetString(StringID.TI_FIRST_NAME) + " : Ada,", lines);
@@ -259,7 +265,7 @@ namespace Tests
 				OpenExport(f, client, "XML");
 				string file = Path.Combine(dir, "sessions.xml");
 				Find<TextBox>("FileName").Text = file;
-				f.SendCommand(tCommands.ID_EXPORT_SESSION);
+				Assert.Empty(Drive(() => f.SendCommand(tCommands.ID_EXPORT_SESSION)));
 
 				System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
 				doc.Load(file);
@@ -269,6 +275,29 @@ namespace Tests
 				Assert.Equal("1000", doc.GetElementsByTagName("RR")[0].InnerText);
 				Assert.Equal("0", doc.GetElementsByTagName("RRT")[0].InnerText);
 				Assert.Equal("1000", doc.GetElementsByTagName("RRT")[1].InnerText);
+			}
+		}
+
+		[Fact]
+		public void ExcelExportHandsTheClientAndEachSessionToTheSpreadsheet()
+		{
+			using (Form1 f = new Form1())
+			{
+				LogIn(f);
+				long client = AddClient("Eve", "Excel");
+				AddSession(client, new DateTime(2024, 6, 10, 9, 0, 0), Beats(200, 800), 0);
+				AddSession(client, new DateTime(2024, 6, 11, 9, 0, 0), Beats(100, 900), 0);
+				OpenExport(f, client, "Excell");
+				Find<TextBox>("FileName").Text = Path.Combine(dir, "sessions.xlc");
+				Assert.Empty(Drive(() => f.SendCommand(tCommands.ID_EXPORT_SESSION)));
+
+				// The engine's spreadsheet stand-in keeps what it was given in the working folder.
+				string[] lines = File.ReadAllLines(Path.Combine(dir, "ExcelExport.csv"));
+				Assert.Contains("First name;Eve", lines);
+				Assert.Contains("Last name;Excel", lines);
+				Assert.Contains("E-mail;eve@client.example", lines);
+				Assert.Single(lines, l => l.StartsWith("1;" + new DateTime(2024, 6, 10).ToShortDateString() + ";"));
+				Assert.Single(lines, l => l.StartsWith("2;" + new DateTime(2024, 6, 11).ToShortDateString() + ";"));
 			}
 		}
 
@@ -370,7 +399,7 @@ namespace Tests
 				OpenExport(f, client, "XML");
 				string xml = Path.Combine(dir, "export.xml");
 				Find<TextBox>("FileName").Text = xml;
-				f.SendCommand(tCommands.ID_EXPORT_SESSION);
+				Assert.Empty(Drive(() => f.SendCommand(tCommands.ID_EXPORT_SESSION)));
 				string zip = Path.Combine(dir, "export.zip");
 				int size = 0;
 				Draws.ZipFile(xml, zip, ref size);
@@ -455,7 +484,7 @@ namespace Tests
 				// The administrator has no address yet: the service refuses, nothing is sent.
 				OpenSessions(f, client);
 				Assert.Equal("", Form1.SendEmail);
-				f.SendCommand(tCommands.ID_SENDASEMAIL);
+				Assert.Empty(Drive(() => f.SendCommand(tCommands.ID_SENDASEMAIL)));
 				Assert.Empty(srv.Mails());
 
 				// The administrator's record gets an address, as his page saves it.
@@ -467,7 +496,7 @@ namespace Tests
 				Form1.Current_User.UpdateCurrentClient();
 				f.UpdateTitle();
 				OpenSessions(f, client);
-				f.SendCommand(tCommands.ID_SENDASEMAIL);
+				Assert.Empty(Drive(() => f.SendCommand(tCommands.ID_SENDASEMAIL)));
 				string mail = Assert.Single(srv.Mails());
 				string json = File.ReadAllText(Path.Combine(mail, "message.json"));
 				Assert.Contains("\"admin@clinic.example\"", json);
@@ -520,7 +549,7 @@ namespace Tests
 		public void HelpCoachingSendsTheLogToSupport()
 		{
 			// As the program starts: log4net is configured from its App.config, file appender first.
-			string config = Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "stresssweeper.exe.config");
+			string config = new Uri(typeof(Form1).Assembly.CodeBase).LocalPath + ".config";
 			log4net.Config.XmlConfigurator.Configure(new FileInfo(config));
 			log4net.Appender.FileAppender appender = (log4net.Appender.FileAppender)log4net.LogManager.GetRepository().GetAppenders()[0];
 			string logs = Path.Combine(dir, "logs");
@@ -572,7 +601,7 @@ namespace Tests
 				f.SendCommand(tCommands.ID_USERS);
 				Assert.IsType<UserList>(Screen());
 				f.SendCommand(tCommands.ID_SELECT_FIRST);
-				f.SendCommand(tCommands.ID_GET_ACCESS_KEY);
+				Assert.Empty(Drive(() => f.SendCommand(tCommands.ID_GET_ACCESS_KEY)));
 				Assert.Equal((int)tScreen.GETKEY_PAGE, f.CurrentPage);
 				string tag = Form1.Current_User.tClient.Tag;
 				Assert.Matches("^[0-9A-F]{4}-[0-9A-F]{4}-[0-9A-F]{4}$", tag);
@@ -591,9 +620,9 @@ namespace Tests
 				// The remote database page lists the key's clients (GetRemoteDB).
 				f.SendCommand(tCommands.ID_USERS);
 				f.SendCommand(tCommands.ID_SELECT_FIRST);
-				f.SendCommand(tCommands.ID_GET_REMOTE_DB);
+				Assert.Empty(Drive(() => f.SendCommand(tCommands.ID_GET_REMOTE_DB)));
 				Assert.IsType<GetRemoteDB>(Screen());
-				Assert.Equal(new[] { "Cleo Cloud" }, Find<ListView>("ClientList").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+				Assert.Equal(new object[] { "Cleo Cloud" }, Find<ListBox>("ClientList").Items.Cast<object>().ToArray());
 
 				// A key the service never issued lists no one.
 				ArrayList none = new ArrayList();
@@ -604,7 +633,7 @@ namespace Tests
 				f.SendCommand(tCommands.ID_DATABASE);
 				ListViewItem aws = Find<ListView>("ClientList").Items.Cast<ListViewItem>().Single(i => i.Text == "AWS");
 				aws.Selected = true;
-				f.SendCommand(tCommands.ID_OPEN);
+				Assert.Empty(Drive(() => f.SendCommand(tCommands.ID_OPEN)));
 				try
 				{
 					Assert.True(CSH.MainConfig.stSettings.bAWS);

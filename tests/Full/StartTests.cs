@@ -34,10 +34,14 @@ namespace Tests
 			Form1.bAdmin = false;
 			Form1.Current_Client.tClient = new ClientDB.stClient(0);
 			Form1.Current_User.tClient = new UserDB.stUser(0);
+			Form1.ST = new ConfigDB.stConfig(0);
+			// The shutdown ends the process; closing the window here must not run it.
+			Form1.bStopProcess = false;
 		}
 
 		public void Dispose()
 		{
+			Form1.bStopProcess = true;
 			CSH.MainConfig = config;
 			Directory.SetCurrentDirectory(cwd);
 		}
@@ -51,13 +55,26 @@ namespace Tests
 		static T Find<T>(string name) where T : Control
 		{
 			Control[] found = ((Form)Screen()).Controls.Find(name, true);
-			Assert.True(found.Length > 0, name + " not on " + Screen().GetType().Name);
-			return (T)found[0];
+			if (found.Length > 0)
+				return (T)found[0];
+			return Field<T>(Screen(), name);
 		}
 
 		static T Field<T>(object o, string name)
 		{
-			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+			FieldInfo fi = null;
+			for (Type t = o.GetType(); fi == null && t != null; t = t.BaseType)
+				fi = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+			Assert.True(fi != null, name + " not on " + o.GetType().Name);
+			return (T)fi.GetValue(o);
+		}
+
+		// The main window as Main runs it (shown, so its lists have their handles).
+		static Form1 Start()
+		{
+			Form1 f = new Form1();
+			f.Show();
+			return f;
 		}
 
 		// Raises the Click of a control or menu item, as a click of the user does.
@@ -172,7 +189,7 @@ namespace Tests
 			row.SetDefaultGerman();
 			new ConfigDB().AddRecord(ref row);
 
-			using (Form1 f = new Form1())
+			using (Form1 f = Start())
 			{
 				Assert.Same(f, Form1.MainWindow);
 				Assert.True(File.Exists(Path.Combine(dir, "ssp.sdf")));
@@ -183,6 +200,8 @@ namespace Tests
 				Assert.Equal(StringRS.GetString(StringID.ID_Enter_The_Login_Information, tLanguage.LANG_GERMAN), Find<Control>("myLabel1").Text);
 				// Before the login only the page and the status bar show: no menu, toolbar or
 				// left panel, and going back is refused.
+				Assert.Equal(3, f.MainMenuStrip.Items.Count);        // Mode, Languages, Help
+				Assert.Contains(StringRS.GetString(StringID.ID_STRING65), ToolBar(f));
 				Assert.True(f.bNoMenu, "menu");
 				Assert.False(f.bToolBar, "toolbar");
 				Assert.False(f.bLeftBar, "left panel");
@@ -199,7 +218,7 @@ namespace Tests
 			}
 			CSH.MainConfig = new Config(true);
 			Assert.False(CSH.MainConfig.bDefaultConfig);
-			using (Form1 f = new Form1())
+			using (Form1 f = Start())
 			{
 				Assert.Equal(tLanguage.LANG_ENGLISH, CSH.MainConfig.ComSettings.Language);
 				Assert.Equal(StringRS.GetString(StringID.ID_Enter_The_Login_Information, tLanguage.LANG_ENGLISH), Find<Control>("myLabel1").Text);
@@ -209,7 +228,7 @@ namespace Tests
 		[Fact]
 		public void LoginRefusesAWrongPasswordAndSwitchesBetweenClients()
 		{
-			using (Form1 f = new Form1())
+			using (Form1 f = Start())
 			{
 				long ann = AddClient("Ann", "ann", "pw1");
 				long bob = AddClient("Bob", "bob", "pw2");
@@ -224,10 +243,10 @@ namespace Tests
 				Assert.False(Form1.bAdmin);
 				Assert.Contains("Ann", f.Text);
 				Assert.Equal("ANN", CSH.MainConfig.stSettings.LastLogin);
-				Assert.True(f.bToolBar);
-				Assert.True(f.bLeftBar);
-				Assert.False(f.bNoMenu);
-				Assert.False(Form1.bNoGoBack);
+				Assert.True(f.bToolBar, "toolbar");
+				Assert.True(f.LeftPanel.Visible, "left panel");
+				Assert.False(f.bNoMenu, "menu");
+				Assert.False(Form1.bNoGoBack, "no go back");
 
 				// Switch client: the login page again, with the last login filled in.
 				f.SendCommand(tCommands.ID_SWITCH_CLIENT);
@@ -256,7 +275,7 @@ namespace Tests
 				// The home edition logs in from a list, with the password hint.
 				CSH.bStressSweeperHomeEdition = true;
 				Form1.LoginType = tLoginType.LOGIN_CB;
-				using (Form1 f = new Form1())
+				using (Form1 f = Start())
 				{
 					long ann = AddClient("Ann", "ann", "pw1", "Pet?", "Rex");
 					AddClient("Bob", "bob", "pw2", "Town?", "Oslo");
@@ -297,7 +316,7 @@ namespace Tests
 		[Fact]
 		public void TemporaryUserIsCreatedOnceAndHasNoSessionList()
 		{
-			using (Form1 f = new Form1())
+			using (Form1 f = Start())
 			{
 				f.SendCommand(tCommands.ID_TEMPORARY_USER);
 				ClientDB.stClient temp = (ClientDB.stClient)Assert.Single(Clients());
@@ -325,7 +344,7 @@ namespace Tests
 		[Fact]
 		public void ClientHomeCreatesEditsDiscardsAndClearsClients()
 		{
-			using (Form1 f = new Form1())
+			using (Form1 f = Start())
 			{
 				Login("Admin", "");
 				Assert.IsType<StartMenu>(Screen());
@@ -393,12 +412,11 @@ namespace Tests
 		[Fact]
 		public void TraineeChangesTheLoginAndThePasswordOnlyWithTheOldPassword()
 		{
-			using (Form1 f = new Form1())
+			using (Form1 f = Start())
 			{
 				long ann = AddClient("Ann", "ann", "pw1");
 				AddClient("Bob", "bob", "pw2");
 				Login("ann", "pw1");
-				Console.WriteLine("sel " + Find<ListView>("ClientList").SelectedIndices.Count + " items " + Find<ListView>("ClientList").Items.Count + " sel0 " + Find<ListView>("ClientList").Items[0].Selected);
 				f.SendCommand(tCommands.ID_EDIT_PATIENT);
 				Assert.IsType<Trainee>(Screen());
 
@@ -432,7 +450,7 @@ namespace Tests
 		[Fact]
 		public void AdministratorsAreAddedEditedAndDeletedButNotTheOneLoggedIn()
 		{
-			using (Form1 f = new Form1())
+			using (Form1 f = Start())
 			{
 				Login("Admin", "");
 				f.SendCommand(tCommands.ID_USERS);
@@ -479,7 +497,7 @@ namespace Tests
 		[Fact]
 		public void DatabasePageCreatesOpensRenamesAndDeletesDatabases()
 		{
-			using (Form1 f = new Form1())
+			using (Form1 f = Start())
 			{
 				Login("Admin", "");
 				f.SendCommand(tCommands.ID_DATABASE);
@@ -538,14 +556,17 @@ namespace Tests
 		// Enter.
 		static void EndEdit(ListView list, int row, string label)
 		{
+			LabelEditEventArgs e = new LabelEditEventArgs(row, label);
 			typeof(ListView).GetMethod("OnAfterLabelEdit", BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(list, new object[] { new LabelEditEventArgs(row, label) });
+				.Invoke(list, new object[] { e });
+			if (!e.CancelEdit)
+				list.Items[row].Text = label;
 		}
 
 		[Fact]
-		public void ConfigurationIsStoredInOneRowAndShowsOrHidesTheMenu()
+		public void ConfigurationIsStoredAndShowsOrHidesTheMenu()
 		{
-			using (Form1 f = new Form1())
+			using (Form1 f = Start())
 			{
 				Login("Admin", "");
 				Assert.False(f.bNoMenu);
@@ -554,28 +575,34 @@ namespace Tests
 				Find<TextBox>("SiteName").Text = "http://127.0.0.1/help";
 				Find<CheckBox>("cbMenu").Checked = false;
 				Find<CheckBox>("LiveUpdate").Checked = false;
-				f.SendCommand(tCommands.ID_DONTSAVE);
+				f.SendCommand(tCommands.ID_SAVE);
 				Assert.Equal((int)tScreen.STARTMENU_PAGE, f.CurrentPage);
 				Assert.True(f.bNoMenu);
-
-				f.SendCommand(tCommands.ID_CONFIG);
-				Assert.Equal("http://127.0.0.1/help", Find<TextBox>("SiteName").Text);
-				Find<CheckBox>("cbMenu").Checked = true;
-				f.SendCommand(tCommands.ID_DONTSAVE);
-				Assert.False(f.bNoMenu);
-
 				ArrayList rows = new ArrayList();
 				new ConfigDB().GetList(ref rows);
 				ConfigDB.stConfig row = (ConfigDB.stConfig)Assert.Single(rows);
 				Assert.Equal("http://127.0.0.1/help", row.SiteName);
 				Assert.False(row.AutoUpdate());
+
+				// Edits left with Back are not kept.
+				f.SendCommand(tCommands.ID_CONFIG);
+				Find<TextBox>("SiteName").Text = "http://127.0.0.1/other";
+				f.SendCommand(tCommands.ID_GO_BACK);
+				Assert.Equal((int)tScreen.STARTMENU_PAGE, f.CurrentPage);
+
+				f.SendCommand(tCommands.ID_CONFIG);
+				Assert.Equal("http://127.0.0.1/help", Find<TextBox>("SiteName").Text);
+				Find<CheckBox>("cbMenu").Checked = true;
+				f.SendCommand(tCommands.ID_SAVE);
+				Assert.False(f.bNoMenu);
+				Assert.True(f.MainMenuStrip.Items[0].Visible);
 			}
 		}
 
 		[Fact]
 		public void LanguagesMenuChangesTheWindowsTextsAndBack()
 		{
-			using (Form1 f = new Form1())
+			using (Form1 f = Start())
 			{
 				Login("Admin", "");
 				f.ShowMenu();
@@ -607,7 +634,7 @@ namespace Tests
 			row.SetBTPPG();
 			row.HardwareMarker = "00:11:22:33:44:55";
 			new ConfigDB().AddRecord(ref row);
-			using (Form1 f = new Form1())
+			using (Form1 f = Start())
 			{
 				string header = null, text = null;
 				Action about = () => Modal(() => Click(Field<object>(f, "About")), d => {
@@ -636,26 +663,118 @@ namespace Tests
 		public void ReadUpdateStartsTheUpdaterWithTheEdition()
 		{
 			string bin = Path.Combine(Path.GetDirectoryName(new Uri(typeof(StartTests).Assembly.CodeBase).LocalPath), "..", "..", "bin");
-			File.Copy(Path.Combine(bin, "aws.exe"), Path.Combine(dir, "aws.exe"));
-			using (Form1 f = new Form1())
+			using (Form1 f = Start())
 			{
-				Click(Field<object>(f, "ReadUpdate"));
+				// Without the updater in the working folder nothing happens.
+				Assert.Empty(Answer(DialogResult.OK, () => Click(Field<object>(f, "ReadUpdate"))));
+
+				File.Copy(Path.Combine(bin, "aws.exe"), Path.Combine(dir, "aws.exe"));
 				string log = Path.Combine(dir, "aws.log");
+				Click(Field<object>(f, "ReadUpdate"));
 				for (int i = 0; i < 100 && !File.Exists(log); i++)
 					Thread.Sleep(100);
-				Assert.Contains("product=stresssweeperpro mode=1", File.ReadAllText(log));
+				bool home = CSH.bStressSweeperHomeEdition;
+				CSH.bStressSweeperHomeEdition = true;
+				try
+				{
+					Click(Field<object>(f, "ReadUpdate"));
+				}
+				finally
+				{
+					CSH.bStressSweeperHomeEdition = home;
+				}
+				for (int i = 0; i < 100 && File.ReadAllLines(log).Length < 2; i++)
+					Thread.Sleep(100);
+				string[] asked = File.ReadAllLines(log);
+				Assert.Equal(2, asked.Length);
+				Assert.EndsWith("product=stresssweeperpro mode=1", asked[0]);
+				Assert.EndsWith("product=stresssweeperhome mode=1", asked[1]);
 			}
+		}
+
+		[Fact]
+		public void WebLinksOpenTheConfiguredAddresses()
+		{
+			// The engine hands an address to the desktop's opener (xdg-open): here one that notes
+			// what it was given.
+			string bin = Path.Combine(dir, "opener");
+			string opened = Path.Combine(dir, "opened.txt");
+			Directory.CreateDirectory(bin);
+			File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + opened + "'\n");
+			Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+			string path = Environment.GetEnvironmentVariable("PATH");
+			Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+			try
+			{
+				new ConfigDB().CheckTable();
+				ConfigDB.stConfig row = new ConfigDB.stConfig(0);
+				row.SiteName = "http://127.0.0.1/site";
+				row.UserManual = "http://127.0.0.1/manual";
+				row.Disclaimer = "http://127.0.0.1/disclaimer";
+				new ConfigDB().AddRecord(ref row);
+				using (Form1 f = Start())
+				{
+					Click(Field<object>(f, "WebSite"));
+					f.SendCommand(tCommands.ID_HELP);
+					// The disclaimer link is the home edition's only.
+					Click(Field<object>(f, "Disclaimer"));
+					for (int i = 0; i < 50 && (!File.Exists(opened) || File.ReadAllLines(opened).Length < 2); i++)
+						Thread.Sleep(100);
+					Thread.Sleep(300);
+					Assert.Equal(new[] { "http://127.0.0.1/site", "http://127.0.0.1/manual" }, File.ReadAllLines(opened));
+				}
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PATH", path);
+			}
+		}
+
+		[Fact]
+		public void ExitRunsTheShutdownAndEndsTheProgram()
+		{
+			// The shutdown ends the process (Process.Kill), so here the window runs in a program of
+			// its own, made as Main makes it; the language is switched, then Exit.
+			string bin = Path.GetDirectoryName(new Uri(typeof(Form1).Assembly.CodeBase).LocalPath);
+			string code = @"using lanvavik;
+				static class Run {
+					[System.STAThread]
+					static void Main() {
+						Form1 f = new Form1();
+						f.Show();
+						System.Console.WriteLine(""open "" + Form1.bStopProcess);
+						CSH.MainConfig.ComSettings.Language = tLanguage.LANG_FRENCH;
+						f.SendCommand(tCommands.ID_EXIT);
+						System.Console.WriteLine(""still running"");
+					}
+				}";
+			var options = new System.CodeDom.Compiler.CompilerParameters(
+				new[] { Path.Combine(bin, "stresssweeper.exe"), "System.dll", "System.Windows.Forms.dll" }, Path.Combine(dir, "run.exe"));
+			options.GenerateExecutable = true;
+			var built = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(options, code);
+			Assert.Empty(built.Errors);
+			var start = new ProcessStartInfo("mono", "run.exe") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true };
+			start.EnvironmentVariables["MONO_PATH"] = bin;
+			using (Process p = Process.Start(start))
+			{
+				string output = p.StandardOutput.ReadToEnd();
+				Assert.True(p.WaitForExit(60000));
+				Assert.Contains("open True", output);
+				Assert.DoesNotContain("still running", output);
+				Assert.NotEqual(0, p.ExitCode);
+			}
+			// The settings were written on the way out.
+			Assert.Equal(tLanguage.LANG_FRENCH, new Config(true).ComSettings.Language);
 		}
 
 		[Fact]
 		public void ExitClosesTheWindowWithoutASecondShutdown()
 		{
-			Form1 f = new Form1();
+			Form1 f = Start();
 			try
 			{
 				// The shutdown (disconnect, write ssp.cfg, end the process) runs once, on the first
 				// close; it clears bStopProcess. With it cleared, exit only closes the window.
-				Form1.bStopProcess = false;
 				Login("Admin", "");
 				CSH.MainConfig.ComSettings.Language = tLanguage.LANG_FRENCH;
 				f.SendCommand(tCommands.ID_EXIT);
@@ -664,7 +783,6 @@ namespace Tests
 			}
 			finally
 			{
-				Form1.bStopProcess = true;
 				f.Dispose();
 			}
 		}

@@ -11,31 +11,42 @@ namespace Tests
 		public ZzControlsProbe() { TestEnv.Init(); }
 		static object Screen() { return typeof(Form1).GetField("ArrScreen", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null); }
 
+		static string log = "";
+		static void Log(string m) { log += m; System.IO.File.AppendAllText("/tmp/ctl-probe.log", m); }
 		[Fact]
 		public void Probe()
 		{
-			string log = "";
 			using (Form1 f = new Form1())
 			{
-				foreach (tScreen s in new tScreen[] { tScreen.TRAINING_PAGE, tScreen.PREVIEW_PAGE, tScreen.PREVIEW_PAGE2, tScreen.VIEWHISTORY2_PAGE, tScreen.VIEWHISTORY_PAGE })
+				Log("mark0\n");
+				Training t = null;
+				try { t = new Training(); t.GParent = f; } catch (Exception e) { Log("Training ctor threw " + e + "\n"); }
+				if (t != null)
 				{
-					try { f.SetPage(s); } catch (Exception e) { log += s + " threw " + e + "\n"; }
-					object o = Screen();
-					log += s + " -> " + (o == null ? "null" : o.GetType().Name) + "\n";
-					if (o is Training)
+					t.Size = new System.Drawing.Size(900, 600);
+					foreach (tCommands c in new tCommands[] { tCommands.ID_TRAINING_SUMMARY, tCommands.ID_SUBLIMINAL, tCommands.ID_TEXTPACER, tCommands.ID_SPECTRUM, tCommands.ID_TRAINING })
 					{
-						Training t = (Training)o;
-						foreach (tCommands c in new tCommands[] { tCommands.ID_TRAINING_SUMMARY, tCommands.ID_SUBLIMINAL, tCommands.ID_TEXTPACER, tCommands.ID_SPECTRUM, tCommands.ID_TRAINING })
-						{
-							try { t.SendCommand(c); } catch (Exception e) { log += c + " threw " + e + "\n"; }
-						}
-						try { t.ThreadProc(); } catch (Exception e) { log += "thread threw " + e + "\n"; }
-						MethodInfo tf = typeof(Training).GetMethod("TimerFunction", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public);
-						for (int i = 0; i < 3 && tf != null; i++)
-							try { tf.Invoke(t, null); } catch (Exception e) { log += "timer threw " + e + "\n"; }
+						try { t.SendCommand(c); } catch (Exception e) { Log(c + " threw " + e + "\n"); }
 					}
-					Application.DoEvents();
+					Log("markT\n");
+					try { t.ThreadProc(); } catch (Exception e) { Log("thread threw " + e + "\n"); }
+					try { t.Reset(); t.SetBands(); } catch (Exception e) { Log("reset threw " + e + "\n"); }
 				}
+				Log("mark1\n");
+				try { SessionSummary s = new SessionSummary(); s.Size = new System.Drawing.Size(900, 600); } catch (Exception e) { Log("SS threw " + e + "\n"); }
+				try { SessionSummary2 s = new SessionSummary2(); s.Size = new System.Drawing.Size(900, 600); } catch (Exception e) { Log("SS2 threw " + e + "\n"); }
+				try { ViewHistory2 s = new ViewHistory2(); s.Size = new System.Drawing.Size(900, 600); s.Open(); } catch (Exception e) { Log("VH2 threw " + e + "\n"); }
+				try { FeedBackForm fb = new FeedBackForm(null, 100, 10, false, ""); fb.InternalOpacity(0.5f); fb.UpdatePanel(); } catch (Exception e) { Log("FB threw " + e + "\n"); }
+				Log("mark2\n");
+				foreach (string m in new string[] { "SetMainMenu", "SetDataBaseMenu", "SetUsersMenu" })
+					try { typeof(LeadPanel).GetMethod(m, Type.EmptyTypes).Invoke(f.LeftPanel, null); } catch (Exception e) { Log(m + " threw " + e + "\n"); }
+				Log("mark3\n");
+				try { f.LeftPanel.Training(false, true); } catch (Exception e) { Log("LP training threw " + e + "\n"); }
+				try { f.LeftPanel.ViewSession(0, true, true, true); } catch (Exception e) { Log("LP vs threw " + e + "\n"); }
+				try { f.LeftPanel.SetExport(0); } catch (Exception e) { Log("LP exp threw " + e + "\n"); }
+				try { f.LeftPanel.ViewHistory(true); } catch (Exception e) { Log("LP vh threw " + e + "\n"); }
+				try { f.LeftPanel.ChangeImage(3, 1); f.LeftPanel.PacerLock(); f.LeftPanel.PacerUnlock(); } catch (Exception e) { Log("LP misc threw " + e + "\n"); }
+				Application.DoEvents();
 			}
 			Assert.True(false, log);
 		}

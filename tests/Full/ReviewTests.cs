@@ -1,0 +1,329 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using lanvavik;
+using Xunit;
+
+namespace Tests
+{
+	// Stored sessions through a logged-in Form1: the session list, the review pages (values
+	// recomputed by the engine stand-in from the stored beats), the notes, the printable report,
+	// the progress history and its report, and printing them through CUPS to its PDF printer.
+	public class ReviewTests : IDisposable
+	{
+		readonly string cwd = Directory.GetCurrentDirectory();
+		readonly Config config = CSH.MainConfig;
+		readonly bool home = CSH.bStressSweeperHomeEdition;
+		readonly string dir;
+
+		public ReviewTests()
+		{
+			TestEnv.Init();
+			dir = TestEnv.NewDir("review");
+			Directory.SetCurrentDirectory(dir);
+			CSH.MainConfig = new Config(true);
+		}
+
+		public void Dispose()
+		{
+			CSH.bStressSweeperHomeEdition = home;
+			CSH.MainConfig = config;
+			Directory.SetCurrentDirectory(cwd);
+		}
+
+		static object Screen()
+		{
+			return typeof(Form1).GetField("ArrScreen", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+		}
+
+		static T Find<T>(Control c, string name) where T : Control
+		{
+			return (T)c.Controls.Find(name, true)[0];
+		}
+
+		static T Field<T>(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo fi = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+				if (fi != null)
+					return (T)fi.GetValue(o);
+			}
+			throw new MissingFieldException(o.GetType().Name, name);
+		}
+
+		static List<float> Trend(GraphObject g)
+		{
+			return g.Plot.GraphTrend.AllTr.Cast<float>().ToList();
+		}
+
+		// Runs a step; drive is called once with each modal window it opens (message box, dialog).
+		static List<Form> Modal(Action step, Action<Form> drive)
+		{
+			List<Form> shown = new List<Form>();
+			using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+			{
+				timer.Tick += (s, e) => {
+					foreach (Form f in new ArrayList(Application.OpenForms))
+						if (f.Modal && f.Visible && !shown.Contains(f))
+						{
+							shown.Add(f);
+							drive(f);
+						}
+				};
+				timer.Start();
+				step();
+			}
+			return shown;
+		}
+
+		// Signs in as the administrator of the new database and selects a new client.
+		static long LogInWithClient(Form1 f)
+		{
+			f.Show();
+			Find<TextBox>((Form)Screen(), "UserID").Text = "Admin";
+			Find<TextBox>((Form)Screen(), "Password").Text = "";
+			typeof(SwitchClient).GetMethod("Enter_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Screen(), new object[] { null, EventArgs.Empty });
+			Assert.Equal((int)tScreen.STARTMENU_PAGE, f.CurrentPage);
+
+			ClientDB.stClient c = new ClientDB.stClient(0);
+			c.FirstName = "Rita";
+			c.LastName = "Review";
+			c.UserID = "rita";
+			c.Birthday = new DateTime(1975, 5, 6);
+			long client = new ClientDB().AddRecord(ref c);
+			SettingsDB.stSettings s = new SettingsDB.stSettings(0);
+			s.ClientID = (int)client;
+			s.SessionTime = 300;
+			s.AccTime = 30;
+			Assert.True(new SettingsDB().AddRecord(ref s));
+			Form1.Current_Client.SetCurrentClient((int)client);
+			return client;
+		}
+
+		// A session stored the way CurrentSession.SaveData stores a recording: the beats (RR, ms),
+		// their times (QRS ticks) and the pacer's breathing reference at each beat (ECG), of a
+		// person whose heart rate swings by swing bpm around hr with a breath of 10 s. Markers are
+		// stored as SaveEvents stores them, at 20 s, 40 s, ...
+		static long Session(long client, DateTime date, float hr, float swing, int seconds, int level, string note, params string[] markers)
+		{
+			List<short> rr = new List<short>();
+			List<int> ticks = new List<int>();
+			List<float> br = new List<float>();
+			double t = 0;
+			while (t < seconds * 1000.0)
+			{
+				double phase = 2 * Math.PI * t / 10000.0;
+				short beat = (short)Math.Round(60000.0 / (hr + swing * Math.Sin(phase)));
+				t += beat;
+				rr.Add(beat);
+				ticks.Add((int)t);
+				br.Add((float)(50 + 50 * Math.Sin(phase)));
+			}
+			DataDB.stData d = new DataDB.stData(0);
+			d.ClientID = client;
+			d.DateCreate = date;
+			d.Note = note;
+			d.PartType = level;
+			d.DeviceType = 3;
+			d.SampleRate = 100;
+			d.TestType = 1;
+			d.Time = seconds;
+			d.Window = 30;
+			d.RR = rr.ToArray();
+			d.QRS = ticks.ToArray();
+			d.ECG = br.ToArray();
+			long id = 0;
+			Assert.True(new DataDB().AddRecord(ref d, ref id));
+			for (int i = 0; i < markers.Length; i++)
+			{
+				EventDB.stEvent e = new EventDB.stEvent(0);
+				e.DataID = id;
+				e.Time = 20 * (i + 1);
+				e.Note = markers[i];
+				long eid = 0;
+				Assert.True(new EventDB().AddRecord(ref e, ref eid));
+			}
+			return id;
+		}
+
+		static int Beats(long id)
+		{
+			DataDB.stData d = new DataDB.stData(0);
+			Assert.True(new DataDB().GetRecord((int)id, ref d));
+			return d.RR.Length;
+		}
+
+		static List<long> Stored(long client)
+		{
+			ArrayList list = new ArrayList();
+			new DataDB().GetList((int)client, ref list, false);
+			return list.Cast<DataDB.stData>().Select(d => d.DataID).ToList();
+		}
+
+		//----------------------------------------------------------------------------------------------
+		// Printing: Mono's PrintDocument prints through libcups to the default CUPS queue, which
+		// the README sets up as the cups-pdf printer; it leaves each job as a PDF in its folder.
+
+		static string PdfFolder()
+		{
+			string out_ = "${HOME}/PDF";
+			if (File.Exists("/etc/cups/cups-pdf.conf"))
+				foreach (string l in File.ReadAllLines("/etc/cups/cups-pdf.conf"))
+					if (l.StartsWith("Out "))
+						out_ = l.Substring(4).Trim();
+			return out_.Replace("${HOME}", Environment.GetFolderPath(Environment.SpecialFolder.UserProfile));
+		}
+
+		static string Run(string exe, string args)
+		{
+			ProcessStartInfo si = new ProcessStartInfo(exe, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+			using (Process p = Process.Start(si))
+			{
+				string o = p.StandardOutput.ReadToEnd();
+				p.WaitForExit();
+				return o;
+			}
+		}
+
+		// Runs a step that prints through the program's print dialog (answered with its OK
+		// button) and returns the text of the PDF the job leaves, page by page.
+		static string[] PrintToPdf(Action step)
+		{
+			Assert.True(PrinterSettings.InstalledPrinters.Count > 0 && new PrinterSettings().IsValid,
+				"No default printer: printing needs CUPS running with the cups-pdf queue as its default " +
+				"(README, Install: apt-get install cups printer-driver-cups-pdf poppler-utils; cupsd; " +
+				"lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd; lpadmin -d PDF).");
+			string folder = PdfFolder();
+			HashSet<string> before = new HashSet<string>(Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0]);
+
+			List<Form> dialogs = Modal(step, d => {
+				foreach (Button b in d.Controls.OfType<Button>())
+					if (b.Text == "OK")
+						b.PerformClick();
+			});
+			Assert.Equal("Print", Assert.Single(dialogs).Text);
+
+			string pdf = null;
+			Stopwatch clock = Stopwatch.StartNew();
+			while (pdf == null && clock.ElapsedMilliseconds < 60000)
+			{
+				Thread.Sleep(250);
+				if (Directory.Exists(folder) && Run("lpstat", "-o").Trim() == "")
+					pdf = Directory.GetFiles(folder, "*.pdf").FirstOrDefault(p => !before.Contains(p) && new FileInfo(p).Length > 0);
+			}
+			Assert.True(pdf != null, "The print job left no PDF in " + folder + " within a minute (lpstat -W all -o; /var/log/cups/error_log).");
+			string text = Run("pdftotext", "-layout \"" + pdf + "\" -");
+			File.Delete(pdf);
+			return text.Split('\f').Where(p => p.Trim() != "").ToArray();
+		}
+
+		//----------------------------------------------------------------------------------------------
+
+		[Fact]
+		public void SessionListSelectsAllDeletesTheSelectedAndOpensTheFirstForReview()
+		{
+			using (Form1 f = new Form1())
+			{
+				long client = LogInWithClient(f);
+				long first = Session(client, new DateTime(2026, 4, 1, 8, 0, 0), 65, 4, 90, 0, "morning");
+				long second = Session(client, new DateTime(2026, 4, 2, 8, 0, 0), 65, 4, 120, 1, "after run");
+				long third = Session(client, new DateTime(2026, 4, 3, 8, 0, 0), 65, 4, 150, 2, "evening");
+
+				f.SendCommand(tCommands.ID_SESSION);
+				Assert.Equal((int)tScreen.SELECTSESSION_PAGE, f.CurrentPage);
+				SelectSession page = Assert.IsType<SelectSession>(Screen());
+				ListView list = Find<ListView>(page, "ClientList");
+				// Newest first: date, length, difficulty and the session's note; the first row is
+				// selected.
+				Assert.Equal(new[] { "evening", "after run", "morning" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text));
+				Assert.Equal(Score.LevelName(1), list.Items[1].SubItems[2].Text);
+				Assert.Equal(Form1.Current_Session.GetSessionLength(120, true), list.Items[1].SubItems[1].Text);
+				Assert.Equal(new[] { 0 }, list.SelectedIndices.Cast<int>());
+
+				f.SendCommand(tCommands.ID_SELECT_ALL);
+				Assert.Equal(3, list.SelectedItems.Count);
+
+				// Delete asks first; No keeps them all.
+				list.Items[0].Selected = false;
+				List<Form> asked = Modal(() => f.SendCommand(tCommands.ID_DELETE_SESSION), m => m.DialogResult = DialogResult.No);
+				Assert.Single(asked);
+				Assert.Equal(3, Stored(client).Count);
+				asked = Modal(() => f.SendCommand(tCommands.ID_DELETE_SESSION), m => m.DialogResult = DialogResult.Yes);
+				Assert.Equal(StringRS.GetString(StringID.IDS_DELETE_SELECTED), Field<string>(Assert.Single(asked), "msgbox_text"));
+				Assert.Equal(new[] { third }, Stored(client));
+				Assert.Equal(new[] { "evening" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text));
+
+				f.SendCommand(tCommands.ID_VIEW_SELECTED);
+				Assert.Equal((int)tScreen.REVIEW_PAGE, f.CurrentPage);
+				SessionSummary review = Assert.IsType<SessionSummary>(Screen());
+				Assert.Equal((int)third, review.ClientID);
+				Assert.Equal("evening", Find<TextBox>(review, "Note").Text);
+			}
+		}
+
+		[Fact]
+		public void ReviewRecomputesTheStoredBeatsAndSavesTheEditedNote()
+		{
+			using (Form1 f = new Form1())
+			{
+				long client = LogInWithClient(f);
+				// Breathing at 6 a minute swings the heart rate with it; a steady heart rate does not.
+				long calm = Session(client, new DateTime(2026, 4, 1, 8, 0, 0), 60, 8, 180, 0, "calm");
+				long steady = Session(client, new DateTime(2026, 4, 2, 8, 0, 0), 80, 0, 180, 0, "steady");
+
+				f.SetPage(tScreen.REVIEW_PAGE, (int)calm);
+				SessionSummary review = Assert.IsType<SessionSummary>(Screen());
+				try { typeof(SessionSummary).GetMethod("LoadData", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(int) }, null).Invoke(review, new object[] { (int)calm }); } catch (Exception ex) { File.WriteAllText("/tmp/review-dbg.txt", ex.ToString()); }
+				File.AppendAllText("/tmp/review-dbg.txt", "beats " + Draws.GetHRTSize() + " sess " + Draws.GetSessionTime());
+				try { _Draws.InitOffline(); _Draws.SendRR(1000); _Draws.SendRR(1000); _Draws.OfflineRecalc(30, 0); File.AppendAllText("/tmp/review-dbg.txt", " direct " + _Draws.GetHRTSize()); } catch (Exception ex) { File.AppendAllText("/tmp/review-dbg.txt", typeof(_Draws).Assembly.Location + " " + typeof(ReviewTests).Assembly.Location + " " + AppDomain.CurrentDomain.SetupInformation.ShadowCopyFiles + "\n"); File.AppendAllText("/tmp/review-dbg.txt", ex.ToString()); }
+				List<float> hr = Trend(Field<GraphObject>(review, "GraphRaw"));
+				List<float> score = Trend(Field<GraphObject>(review, "GraphScore"));
+				float[] spectrum = Field<GraphObject>(review, "GraphSpectrum").Plot.GraphTrend.Arr;
+				List<float> bands = Trend(Field<GraphObject>(review, "GraphScoreBands"));
+				// One point a beat, at the heart rate of the stored beats.
+				Assert.Equal(Beats(calm), hr.Count);
+				Assert.InRange(hr.Average(), 59f, 62f);
+				Assert.InRange(hr.Max(), 66f, 69f);
+				// The score counts once the 30 s window is full; the spectrum peaks at the breath
+				// (0.1 Hz, bin 26 of 128 up to 0.5 Hz); the time in the four bands adds up to 100%.
+				Assert.True(score.Take(20).All(v => v <= 0));
+				Assert.True(score.Max() > 10);
+				Assert.Equal(128, spectrum.Length);
+				Assert.InRange(Array.IndexOf(spectrum, spectrum.Max()), 25, 27);
+				Assert.Equal(4, bands.Count);
+				Assert.Equal(100f, bands.Sum(), 1);
+				Assert.True(bands[0] < 100);
+				Assert.Equal("calm", Find<TextBox>(review, "Note").Text);
+
+				Find<TextBox>(review, "Note").Text = "calm, then yawned";
+				f.SendCommand(tCommands.ID_SAVE);
+				DataDB.stData d = new DataDB.stData(0);
+				Assert.True(new DataDB().GetRecord((int)calm, ref d));
+				Assert.Equal("calm, then yawned", d.Note);
+
+				// Heart rate and score alone, of the same session.
+				f.SendCommand(tCommands.ID_HR_SCORE_GRAPHS);
+				Assert.Equal((int)tScreen.REVIEW_PAGE2, f.CurrentPage);
+				SessionSummary2 review2 = Assert.IsType<SessionSummary2>(Screen());
+				Assert.Equal(hr.Count, Trend(Field<GraphObject>(review2, "GraphRaw")).Count);
+				Assert.Equal(score.Max(), Trend(Field<GraphObject>(review2, "GraphScore")).Max(), 3);
+
+				// The steady session: its own heart rate, no score, all the time in the low band.
+				f.SetPage(tScreen.REVIEW_PAGE, (int)steady);
+				review = Assert.IsType<SessionSummary>(Screen());
+				Assert.True(Trend(Field<GraphObject>(review, "GraphRaw")).All(v => v == 80f));
+				Assert.True(Trend(Field<GraphObject>(review, "GraphScore")).All(v => v <= 0));
+				Assert.Equal(new[] { 100f, 0f, 0f, 0f }, Trend(Field<GraphObject>(review, "GraphScoreBands")));
+			}
+		}
+	}
+}
