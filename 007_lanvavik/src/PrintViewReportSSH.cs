@@ -370,6 +370,11 @@ namespace lanvavik
 		/// </summary>
 		private void pd_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs ev)
 		{
+			// Hundredths of an inch as points scaled by 0.72, not GraphicsUnit.Display: Mono's
+			// printer graphics (libgdiplus) place text in points under Display but lines in
+			// hundredths.
+			ev.Graphics.PageUnit = GraphicsUnit.Point;
+			ev.Graphics.ScaleTransform(0.72f, 0.72f);
 			ev.Graphics.DrawRectangle(Pens.Black, ev.MarginBounds);
 			Draw(ev.Graphics, ev.MarginBounds, PrintPage, true);
 			this.PrintPage++;

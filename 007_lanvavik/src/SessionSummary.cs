@@ -858,6 +858,7 @@ namespace lanvavik
 
         public void CloseForm(ref bool bRet)
         {
+            Form1.CurrentNote = Note.Text;
             CheckSave();
         }
 

@@ -583,6 +583,11 @@ Table tTable = new Table(StringRS.GetString( StringID.IDS_PATIENT_TREATMENT),pri
 
         private void pd_PrintPage(object sender, PrintPageEventArgs ev)
         {
+            // Hundredths of an inch as points scaled by 0.72, not GraphicsUnit.Display: Mono's
+            // printer graphics (libgdiplus) place text in points under Display but lines in
+            // hundredths.
+            ev.Graphics.PageUnit = GraphicsUnit.Point;
+            ev.Graphics.ScaleTransform(0.72f, 0.72f);
 
             // Draw gets the page index before it is incremented, so page 0 shows progress points 0
             // to 49, page 1 shows 50 to 99, and so on.

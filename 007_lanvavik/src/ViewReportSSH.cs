@@ -385,6 +385,11 @@ namespace lanvavik
 
 		private void pd_PrintPage(object sender, PrintPageEventArgs ev)
 		{
+			// Hundredths of an inch as points scaled by 0.72, not GraphicsUnit.Display: Mono's
+			// printer graphics (libgdiplus) place text in points under Display but lines in
+			// hundredths.
+			ev.Graphics.PageUnit = GraphicsUnit.Point;
+			ev.Graphics.ScaleTransform(0.72f, 0.72f);
 			Draw(ev.Graphics, ev.MarginBounds, PrintPage, true); 
 			PrintPage++;
 			if((PrintPage*50) > Form1.Current_Session.ProgressArr.Count)

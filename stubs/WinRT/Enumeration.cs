@@ -30,7 +30,7 @@ namespace Windows.Devices.Enumeration
         DeniedBySystem = 3
     }
 
-    public enum DeviceWatcherStatus
+    internal enum DeviceWatcherStatus
     {
         Created = 0,
         Started = 1,
@@ -44,9 +44,8 @@ namespace Windows.Devices.Enumeration
     {
         private readonly Dictionary<string, object> properties = new Dictionary<string, object>();
 
-        internal DeviceInformationUpdate(string id)
+        private DeviceInformationUpdate()
         {
-            Id = id;
         }
 
         public string Id { get; private set; }
@@ -121,7 +120,7 @@ namespace Windows.Devices.Enumeration
         public event TypedEventHandler<DeviceWatcher, DeviceInformationUpdate> Updated;
         public event TypedEventHandler<DeviceWatcher, DeviceInformationUpdate> Removed;
 
-        public DeviceWatcherStatus Status { get; private set; }
+        private DeviceWatcherStatus Status { get; set; }
 
         public void Start()
         {

@@ -13,43 +13,22 @@ namespace Windows.Storage.Streams
 {
     public interface IBuffer
     {
-        uint Capacity { get; }
-        uint Length { get; set; }
+        uint Length { get; }
     }
 
     /// <summary>
     /// A byte buffer; the value of a GATT notification arrives in one.
     /// </summary>
-    public sealed class Buffer : IBuffer
+    internal sealed class Buffer : IBuffer
     {
         internal readonly byte[] Bytes;
-        private uint length;
 
-        public Buffer(uint capacity)
+        internal Buffer(byte[] data)
         {
-            Bytes = new byte[capacity];
+            Bytes = (byte[])data.Clone();
         }
 
-        internal Buffer(byte[] data) : this((uint)data.Length)
-        {
-            Array.Copy(data, Bytes, data.Length);
-            length = (uint)data.Length;
-        }
-
-        public uint Capacity { get { return (uint)Bytes.Length; } }
-
-        public uint Length
-        {
-            get { return length; }
-            set
-            {
-                if (value > Capacity)
-                {
-                    throw new ArgumentOutOfRangeException("value");
-                }
-                length = value;
-            }
-        }
+        public uint Length { get { return (uint)Bytes.Length; } }
     }
 }
 

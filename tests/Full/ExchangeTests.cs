@@ -642,7 +642,9 @@ namespace Tests
 					Assert.Equal(1, c.Sex);
 					Form1.Current_Client.SetCurrentClient(41);
 					Assert.Equal("Cloud", Form1.Current_Client.tClient.LastName);
-					f.SendCommand(tCommands.ID_SESSION);
+					// The list first reads the client's training settings from the local database,
+					// which the cloud has not: that error is answered.
+					Drive(() => f.SendCommand(tCommands.ID_SESSION));
 					Assert.IsType<SelectSession>(Screen());
 					ListView rows = Find<ListView>("ClientList");
 					Assert.Equal(2, rows.Items.Count);

@@ -65,10 +65,24 @@ namespace Tests
 			return g.Plot.GraphTrend.AllTr.Cast<float>().ToList();
 		}
 
+		// The points a graph that keeps no whole trend holds (progress graphs, bands diagram).
+		static List<float> Shown(GraphObject g)
+		{
+			return g.Plot.GraphTrend.Arr.Take(g.Plot.GraphTrend.Fill).ToList();
+		}
+
+		// The time (%) in the four score bands, as the summary's bands diagram holds it.
+		static List<float> Bands(object page)
+		{
+			return Shown(Field<GraphObject>(page, "GraphScoreBands"));
+		}
+
 		// Runs a step; drive is called once with each modal window it opens (message box, dialog).
+		// A failure while driving one closes it and fails the test once the step returns.
 		static List<Form> Modal(Action step, Action<Form> drive)
 		{
 			List<Form> shown = new List<Form>();
+			Exception failed = null;
 			using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
 			{
 				timer.Tick += (s, e) => {
@@ -76,12 +90,22 @@ namespace Tests
 						if (f.Modal && f.Visible && !shown.Contains(f))
 						{
 							shown.Add(f);
-							drive(f);
+							try
+							{
+								drive(f);
+							}
+							catch (Exception ex)
+							{
+								failed = failed ?? ex;
+								f.DialogResult = DialogResult.Cancel;
+							}
 						}
 				};
 				timer.Start();
 				step();
 			}
+			if (failed != null)
+				throw failed;
 			return shown;
 		}
 
@@ -96,7 +120,9 @@ namespace Tests
 
 			ClientDB.stClient c = new ClientDB.stClient(0);
 			c.FirstName = "Rita";
-			c.LastName = "Review";
+			// A name of this run's own, which its printed pages show (no letters PDF text joins
+			// into ligatures).
+			c.LastName = "Review" + new string(Guid.NewGuid().ToString("N").Substring(0, 5).Select(h => "abcdeghjkmnopqrs"[Convert.ToInt32(h.ToString(), 16)]).ToArray());
 			c.UserID = "rita";
 			c.Birthday = new DateTime(1975, 5, 6);
 			long client = new ClientDB().AddRecord(ref c);
@@ -195,7 +221,8 @@ namespace Tests
 		}
 
 		// Runs a step that prints through the program's print dialog (answered with its OK
-		// button) and returns the text of the PDF the job leaves, page by page.
+		// button) and returns the pages' text of the PDF the job leaves: the new one that names
+		// the client (several test runs may print at once).
 		static string[] PrintToPdf(Action step)
 		{
 			Assert.True(PrinterSettings.InstalledPrinters.Count > 0 && new PrinterSettings().IsValid,
@@ -203,27 +230,47 @@ namespace Tests
 				"(README, Install: apt-get install cups printer-driver-cups-pdf poppler-utils; cupsd; " +
 				"lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd; lpadmin -d PDF).");
 			string folder = PdfFolder();
-			HashSet<string> before = new HashSet<string>(Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0]);
+			HashSet<string> seen = new HashSet<string>(Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0]);
 
 			List<Form> dialogs = Modal(step, d => {
 				foreach (Button b in d.Controls.OfType<Button>())
 					if (b.Text == "OK")
 						b.PerformClick();
+				// Not taken (no printer to print on): closed, so the step ends and the test fails.
+				if (d.Visible)
+					d.DialogResult = DialogResult.Cancel;
 			});
 			Assert.Equal("Print", Assert.Single(dialogs).Text);
 
-			string pdf = null;
+			string name = Form1.Current_Client.tClient.GetName();
+			Dictionary<string, long> sizes = new Dictionary<string, long>();
 			Stopwatch clock = Stopwatch.StartNew();
-			while (pdf == null && clock.ElapsedMilliseconds < 60000)
+			while (clock.ElapsedMilliseconds < 60000)
 			{
-				Thread.Sleep(250);
-				if (Directory.Exists(folder) && Run("lpstat", "-o").Trim() == "")
-					pdf = Directory.GetFiles(folder, "*.pdf").FirstOrDefault(p => !before.Contains(p) && new FileInfo(p).Length > 0);
+				Thread.Sleep(300);
+				if (!Directory.Exists(folder))
+					continue;
+				foreach (string pdf in Directory.GetFiles(folder, "*.pdf").Where(p => !seen.Contains(p)))
+				{
+					long size = new FileInfo(pdf).Length;
+					long last;
+					// Written out once its size holds between two looks.
+					if (size == 0 || !sizes.TryGetValue(pdf, out last) || last != size)
+					{
+						sizes[pdf] = size;
+						continue;
+					}
+					string text = Run("pdftotext", "-layout \"" + pdf + "\" -");
+					seen.Add(pdf);
+					if (text.Contains(name))
+					{
+						File.Delete(pdf);
+						return text.Split('\f').Where(p => p.Trim() != "").ToArray();
+					}
+				}
 			}
-			Assert.True(pdf != null, "The print job left no PDF in " + folder + " within a minute (lpstat -W all -o; /var/log/cups/error_log).");
-			string text = Run("pdftotext", "-layout \"" + pdf + "\" -");
-			File.Delete(pdf);
-			return text.Split('\f').Where(p => p.Trim() != "").ToArray();
+			Assert.Fail("The print job left no PDF in " + folder + " within a minute (lpstat -W all -o; /var/log/cups/error_log).");
+			return null;
 		}
 
 		//----------------------------------------------------------------------------------------------
@@ -282,13 +329,10 @@ namespace Tests
 
 				f.SetPage(tScreen.REVIEW_PAGE, (int)calm);
 				SessionSummary review = Assert.IsType<SessionSummary>(Screen());
-				try { typeof(SessionSummary).GetMethod("LoadData", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(int) }, null).Invoke(review, new object[] { (int)calm }); } catch (Exception ex) { File.WriteAllText("/tmp/review-dbg.txt", ex.ToString()); }
-				File.AppendAllText("/tmp/review-dbg.txt", "beats " + Draws.GetHRTSize() + " sess " + Draws.GetSessionTime());
-				try { _Draws.InitOffline(); _Draws.SendRR(1000); _Draws.SendRR(1000); _Draws.OfflineRecalc(30, 0); File.AppendAllText("/tmp/review-dbg.txt", " direct " + _Draws.GetHRTSize()); } catch (Exception ex) { File.AppendAllText("/tmp/review-dbg.txt", typeof(_Draws).Assembly.Location + " " + typeof(ReviewTests).Assembly.Location + " " + AppDomain.CurrentDomain.SetupInformation.ShadowCopyFiles + "\n"); File.AppendAllText("/tmp/review-dbg.txt", ex.ToString()); }
 				List<float> hr = Trend(Field<GraphObject>(review, "GraphRaw"));
 				List<float> score = Trend(Field<GraphObject>(review, "GraphScore"));
 				float[] spectrum = Field<GraphObject>(review, "GraphSpectrum").Plot.GraphTrend.Arr;
-				List<float> bands = Trend(Field<GraphObject>(review, "GraphScoreBands"));
+				List<float> bands = Bands(review);
 				// One point a beat, at the heart rate of the stored beats.
 				Assert.Equal(Beats(calm), hr.Count);
 				Assert.InRange(hr.Average(), 59f, 62f);
@@ -322,7 +366,185 @@ namespace Tests
 				review = Assert.IsType<SessionSummary>(Screen());
 				Assert.True(Trend(Field<GraphObject>(review, "GraphRaw")).All(v => v == 80f));
 				Assert.True(Trend(Field<GraphObject>(review, "GraphScore")).All(v => v <= 0));
-				Assert.Equal(new[] { 100f, 0f, 0f, 0f }, Trend(Field<GraphObject>(review, "GraphScoreBands")));
+				Assert.Equal(new[] { 100f, 0f, 0f, 0f }, Bands(review));
+			}
+		}
+
+		[Fact]
+		public void EditNoteOnTheReviewStoresTheEditedMarker()
+		{
+			using (Form1 f = new Form1())
+			{
+				long client = LogInWithClient(f);
+				long id = Session(client, new DateTime(2026, 4, 1, 8, 0, 0), 62, 5, 90, 0, "", "sigh", "cough");
+				f.SetPage(tScreen.REVIEW_PAGE, (int)id);
+				Assert.IsType<SessionSummary>(Screen());
+
+				List<Form> shown = Modal(() => f.SendCommand(tCommands.ID_EDIT_NOTE), d => {
+					ListBox notes = Find<ListBox>(d, "NoteList");
+					Assert.Equal(2, notes.Items.Count);
+					Assert.Contains("cough", notes.Items[1].ToString());
+					notes.SelectedIndex = 1;
+					Find<TextBox>(d, "NoteText").Text = "coughed twice";
+					Find<Button>(d, "SaveButton").PerformClick();
+				});
+				Assert.IsType<EditNoteDlg>(Assert.Single(shown));
+
+				List<EventDB.stEvent> stored = new List<EventDB.stEvent>();
+				new EventDB().GetList(id, ref stored, false);
+				Assert.Equal(new[] { "sigh", "coughed twice" }, stored.Select(e => e.Note));
+				Assert.Equal(new[] { 20f, 40f }, stored.Select(e => e.Time));
+			}
+		}
+
+		[Fact]
+		public void PrintableReportOfAStoredSessionPrintsItsPageAsPdf()
+		{
+			using (Form1 f = new Form1())
+			{
+				long client = LogInWithClient(f);
+				long id = Session(client, new DateTime(2026, 4, 1, 8, 0, 0), 60, 8, 180, 1, "slow breaths");
+				f.SetPage(tScreen.REVIEW_PAGE, (int)id);
+				f.SendCommand(tCommands.ID_PRINTABLE_REPORT);
+				Assert.Equal((int)tScreen.REVIEWREPORT_PAGE, f.CurrentPage);
+				SessionReport page = Assert.IsType<SessionReport>(Screen());
+				// The page's report holds the session recomputed from its beats.
+				PrintSessionReport report = Field<PrintSessionReport>(page, "Report");
+				Assert.Equal(Beats(id), Field<ArrayList>(report, "HRT").Count);
+				Assert.InRange(Field<int>(report, "iMeanHR"), 59, 62);
+				Assert.Equal(Score.LevelName(1), Score.LevelName(Field<int>(report, "Level")));
+
+				string[] pages = PrintToPdf(() => f.SendCommand(tCommands.ID_PRINT_REPORT));
+				string text = Assert.Single(pages);
+				Assert.Contains(StringRS.GetString(StringID.SESSION_RESULTS), text);
+				// The note, at the foot of the page, is on the paper only when text and lines are
+				// placed in the same units.
+				Assert.Contains(Form1.Current_Client.tClient.GetName(), text);
+				Assert.Contains(Score.LevelName(1), text);
+				Assert.Contains("slow breaths", text);
+				Assert.Contains(Field<int>(report, "iMeanHR").ToString(), text);
+			}
+		}
+
+		[Fact]
+		public void ProgressHistoryShowsEachSessionOldestFirstAndItsReportPrintsAsPdf()
+		{
+			using (Form1 f = new Form1())
+			{
+				long client = LogInWithClient(f);
+				Session(client, new DateTime(2026, 4, 3, 8, 0, 0), 60, 8, 120, 2, "");
+				Session(client, new DateTime(2026, 4, 1, 8, 0, 0), 75, 2, 120, 0, "");
+				Session(client, new DateTime(2026, 4, 2, 8, 0, 0), 68, 5, 120, 1, "");
+
+				f.SendCommand(tCommands.ID_SESSION);
+				f.SendCommand(tCommands.ID_VIEW_HISTORY);
+				Assert.Equal((int)tScreen.VIEWHISTORY_PAGE, f.CurrentPage);
+				ViewHistory history = Assert.IsType<ViewHistory>(Screen());
+				// One point a session, oldest first, with the values the engine gives each one's beats.
+				List<float> hr = Shown(Field<GraphObject>(history, "GraphRaw"));
+				Assert.Equal(3, hr.Count);
+				Assert.InRange(hr[0], 74f, 76f);
+				Assert.InRange(hr[1], 67f, 69.5f);
+				Assert.InRange(hr[2], 59f, 61.5f);
+				List<float> rsa = Shown(Field<GraphObject>(history, "GraphScore"));
+				Assert.True(rsa[0] < rsa[1] && rsa[1] < rsa[2]);
+				Assert.Equal(new[] { 0, 1, 2 }, Form1.Current_Session.ProgressArr.Cast<tProgress>().Select(p => p.Difficulty));
+
+				// The two-graph page: RSA with consistency, and the score bands, a session each.
+				f.SendCommand(tCommands.ID_VIEW_HISTORY2);
+				ViewHistory2 history2 = Assert.IsType<ViewHistory2>(Screen());
+				ArrayList pairs = Field<ArrayList>(Field<GraphObject>(history2, "GraphRaw").Plot, "TickArr");
+				Assert.Equal(rsa, pairs.Cast<tProgress2>().Select(p => p.V1));
+				Assert.Equal(3, Field<ArrayList>(Field<GraphObject>(history2, "GraphScore").Plot, "TickArr").Count);
+				f.SendCommand(tCommands.ID_VIEW_HISTORY_REPORT);
+				Assert.Equal((int)tScreen.VIEWHISTORYREPORT_PAGE, f.CurrentPage);
+				Assert.IsType<ViewReport>(Screen());
+
+				string text = Assert.Single(PrintToPdf(() => f.SendCommand(tCommands.ID_PRINT_REPORT)));
+				Assert.Contains(StringRS.GetString(StringID.IDS_SESSION_REPORT), text);
+				Assert.Contains(Form1.Current_Client.tClient.GetName(), text);
+				Assert.Contains(Form1.Current_Session.GetDates(), text);
+				Assert.Contains(StringRS.GetString(StringID.IDS_SESSION_TIME_MIN), text);
+			}
+		}
+
+		[Fact]
+		public void HomeEditionOpensItsOwnReviewHistoryAndReportPages()
+		{
+			using (Form1 f = new Form1())
+			{
+				long client = LogInWithClient(f);
+				CSH.bStressSweeperHomeEdition = true;
+				long older = Session(client, new DateTime(2026, 4, 1, 8, 0, 0), 70, 3, 120, 0, "first try");
+				long id = Session(client, new DateTime(2026, 4, 2, 8, 0, 0), 60, 8, 120, 0, "second try");
+
+				f.SetPage(tScreen.REVIEW_PAGE, (int)id);
+				SessionSummarySSH review = Assert.IsType<SessionSummarySSH>(Screen());
+				Assert.Equal(Beats(id), Trend(Field<GraphObject>(review, "GraphRaw")).Count);
+				Assert.Equal("second try", Find<TextBox>(review, "Note").Text);
+
+				f.SendCommand(tCommands.ID_PRINTABLE_REPORT);
+				Assert.Equal((int)tScreen.REVIEWREPORT_PAGE, f.CurrentPage);
+				SessionReportSSH report = Assert.IsType<SessionReportSSH>(Screen());
+				Assert.Equal(Beats(id), Field<ArrayList>(Field<PrintSessionReport>(report, "Report"), "HRT").Count);
+
+				f.SendCommand(tCommands.ID_SESSION);
+				f.SendCommand(tCommands.ID_VIEW_HISTORY);
+				ViewHistorySSH history = Assert.IsType<ViewHistorySSH>(Screen());
+				Assert.Equal(2, Shown(Field<GraphObject>(history, "GraphSust")).Count);
+				// The history report prints one page through PrintViewReportSSH.
+				string text = Assert.Single(PrintToPdf(() => f.SendCommand(tCommands.ID_PRINT_REPORT)));
+				Assert.Contains(Form1.Current_Client.tClient.GetName(), text);
+				Assert.Contains(Form1.Current_Session.GetDates(), text);
+				Assert.Contains(StringRS.GetString("Page"), text);
+
+				f.SendCommand(tCommands.ID_VIEW_HISTORY_REPORT);
+				Assert.Equal((int)tScreen.VIEWHISTORYREPORT_PAGE, f.CurrentPage);
+				Assert.IsType<ViewReportSSH>(Screen());
+				text = Assert.Single(PrintToPdf(() => f.SendCommand(tCommands.ID_PRINT_REPORT)));
+				Assert.Contains(StringRS.GetString(StringID.ID_SESSION_PROGRESS), text);
+			}
+		}
+
+		[Fact]
+		public void DeleteOnTheReviewRemovesTheSessionAndReturnsToTheList()
+		{
+			using (Form1 f = new Form1())
+			{
+				long client = LogInWithClient(f);
+				long kept = Session(client, new DateTime(2026, 4, 1, 8, 0, 0), 64, 4, 60, 0, "kept");
+				long gone = Session(client, new DateTime(2026, 4, 2, 8, 0, 0), 64, 4, 60, 0, "gone");
+				f.SendCommand(tCommands.ID_SESSION);
+				f.SendCommand(tCommands.ID_VIEW_SELECTED);
+				Assert.Equal((int)gone, Assert.IsType<SessionSummary>(Screen()).ClientID);
+
+				List<Form> asked = Modal(() => f.SendCommand(tCommands.ID_DELETE_SESSION), m => m.DialogResult = DialogResult.Yes);
+				Assert.Equal(StringRS.GetString(StringID.SESSION_DELETE_QUESTION), Field<string>(Assert.Single(asked), "msgbox_text"));
+				Assert.Equal(new[] { kept }, Stored(client));
+				Assert.Equal((int)tScreen.SELECTSESSION_PAGE, f.CurrentPage);
+				ListView list = Find<ListView>(Assert.IsType<SelectSession>(Screen()), "ClientList");
+				Assert.Equal(new[] { "kept" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text));
+			}
+		}
+
+		[Fact]
+		public void HistoryReportPrintsFiftySessionsAPage()
+		{
+			using (Form1 f = new Form1())
+			{
+				long client = LogInWithClient(f);
+				for (int i = 0; i < 51; i++)
+					Session(client, new DateTime(2026, 1, 1, 8, 0, 0).AddDays(i), 70 - i / 5f, 4, 45, 0, "");
+				f.SendCommand(tCommands.ID_SESSION);
+				f.SendCommand(tCommands.ID_VIEW_HISTORY);
+				Assert.Equal(51, Form1.Current_Session.ProgressArr.Count);
+				// The page shows the first fifty.
+				Assert.Equal(50, Shown(Field<GraphObject>(Assert.IsType<ViewHistory>(Screen()), "GraphRaw")).Count);
+				f.SendCommand(tCommands.ID_VIEW_HISTORY_REPORT);
+
+				string[] pages = PrintToPdf(() => f.SendCommand(tCommands.ID_PRINT_REPORT));
+				Assert.Equal(2, pages.Length);
+				Assert.All(pages, p => Assert.Contains(Form1.Current_Client.tClient.GetName(), p));
 			}
 		}
 	}

@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using lanvavik;
@@ -11,6 +12,10 @@ namespace Tests
 	// settings (StartTraining), opened the way Form1 opens them and driven through Form1.SendCommand.
 	public class SettingsTests
 	{
+		// The engine stand-in's module licence: only a test's own call opens it.
+		[DllImport("htdraws")]
+		static extern void OpenModuleForTest(int open);
+
 		public SettingsTests()
 		{
 			TestEnv.Init();
@@ -138,6 +143,7 @@ namespace Tests
 				new SettingsDB().AddRecord(ref s);
 				long current = Client().tClient.ClientID;
 				Client().tClient.ClientID = client;
+				OpenModuleForTest(1);
 				try
 				{
 					f.SetPage(tScreen.STARTTRAINING_PAGE);
@@ -156,6 +162,7 @@ namespace Tests
 				}
 				finally
 				{
+					OpenModuleForTest(0);
 					Client().tClient.ClientID = current;
 				}
 			}

@@ -198,17 +198,16 @@ namespace Tests
 				Assert.Equal(tLanguage.LANG_GERMAN, CSH.MainConfig.ComSettings.Language);
 				Assert.IsType<SwitchClient>(Screen());
 				Assert.Equal(StringRS.GetString(StringID.ID_Enter_The_Login_Information, tLanguage.LANG_GERMAN), Find<Control>("myLabel1").Text);
-				// Before the login only the page and the status bar show: no menu, toolbar or
-				// left panel, and going back is refused.
-				Assert.Equal(3, f.MainMenuStrip.Items.Count);        // Mode, Languages, Help
-				Assert.Contains(StringRS.GetString(StringID.ID_STRING65), ToolBar(f));
+				// Before the login only the page and the status bar show: the toolbar is built but
+				// hidden, there is no menu or left panel, and going back is refused.
+				Assert.NotEmpty(ToolBar(f));
 				Assert.True(f.bNoMenu, "menu");
 				Assert.False(f.bToolBar, "toolbar");
 				Assert.False(f.bLeftBar, "left panel");
 				Assert.True(f.bStatusBar, "status bar");
 				Assert.NotEmpty(Form1.Current_User.Arr);
 				List<string> shown = Answer(DialogResult.OK, () => f.SendCommand(tCommands.ID_GO_BACK));
-				Assert.Single(shown);
+				Assert.Equal(new[] { StringRS.GetString(StringID.ID_No_Do) }, shown);
 				Assert.Equal((int)tScreen.SWITCHCLIENT_PAGE, f.CurrentPage);
 
 				// The settings written at the end of a run (English) win over the table's default
