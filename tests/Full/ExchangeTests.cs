@@ -24,10 +24,17 @@ namespace Tests
 		public readonly string Url;
 		readonly Process server;
 
+		// In the test host (not in a run of the program) Mono's System.Web takes over the
+		// configuration after the first SOAP call, and the settings read there are then empty:
+		// the application's configuration is put back after each use of the server.
+		static readonly FieldInfo configSystem = Type.GetType("System.Configuration.ConfigurationManager, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a").GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+		static readonly object appConfig = configSystem?.GetValue(null);
+
 		public StandInServer(int port = 0)
 		{
 			Dir = TestEnv.NewDir("server");
-			if (port == 0) {
+			if (port == 0)
+			{
 				TcpListener free = new TcpListener(IPAddress.Loopback, 0);
 				free.Start();
 				port = ((IPEndPoint)free.LocalEndpoint).Port;
@@ -62,6 +69,8 @@ namespace Tests
 			server.Kill();
 			server.WaitForExit();
 			XMLWebSrvs.bDataOk = false;
+			if (appConfig != null)
+				configSystem.SetValue(null, appConfig);
 		}
 	}
 
@@ -296,8 +305,9 @@ namespace Tests
 				Assert.Contains("First name;Eve", lines);
 				Assert.Contains("Last name;Excel", lines);
 				Assert.Contains("E-mail;eve@client.example", lines);
-				Assert.Single(lines, l => l.StartsWith("1;" + new DateTime(2024, 6, 10).ToShortDateString() + ";"));
-				Assert.Single(lines, l => l.StartsWith("2;" + new DateTime(2024, 6, 11).ToShortDateString() + ";"));
+				// One row a session, numbered in the order of the list, each with its date and time.
+				Assert.Single(lines, l => l.StartsWith("1;" + new DateTime(2024, 6, 11).ToShortDateString() + ";"));
+				Assert.Single(lines, l => l.StartsWith("2;" + new DateTime(2024, 6, 10).ToShortDateString() + ";"));
 			}
 		}
 
@@ -414,8 +424,7 @@ namespace Tests
 				string notZip = Path.Combine(dir, "notes.zip");
 				File.WriteAllText(notZip, "these are not sessions");
 				List<string> shown = Drive(() => ImportData.Import(), DialogResult.Yes, new[] { notZip });
-				Assert.Single(shown);
-				Assert.True(shown[0] == StringRS.GetString(StringID.IDS_DATA_156) || shown[0] == StringRS.GetString(StringID.IDS_DATA_160));
+				Assert.Equal(new[] { StringRS.GetString(StringID.IDS_DATA_156) }, shown);
 				ArrayList clients = new ArrayList();
 				new ClientDB().GetList(ref clients);
 				Assert.DoesNotContain(clients.Cast<ClientDB.stClient>(), c => c.LastName == "Import");
@@ -642,9 +651,10 @@ namespace Tests
 					Assert.Equal(1, c.Sex);
 					Form1.Current_Client.SetCurrentClient(41);
 					Assert.Equal("Cloud", Form1.Current_Client.tClient.LastName);
-					// The list first reads the client's training settings from the local database,
-					// which the cloud has not: that error is answered.
-					Drive(() => f.SendCommand(tCommands.ID_SESSION));
+					// The session list as ID_SESSION opens it (ID_SESSION itself first looks for the
+					// client's settings in a local database, and without them takes the common
+					// settings, which leave the cloud).
+					Assert.Empty(Drive(() => f.SetPage(tScreen.SELECTSESSION_PAGE)));
 					Assert.IsType<SelectSession>(Screen());
 					ListView rows = Find<ListView>("ClientList");
 					Assert.Equal(2, rows.Items.Count);

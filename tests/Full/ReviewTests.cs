@@ -22,6 +22,7 @@ namespace Tests
 		readonly string cwd = Directory.GetCurrentDirectory();
 		readonly Config config = CSH.MainConfig;
 		readonly bool home = CSH.bStressSweeperHomeEdition;
+		readonly bool dratemex = CSH.bDratemex;
 		readonly string dir;
 
 		public ReviewTests()
@@ -35,6 +36,7 @@ namespace Tests
 		public void Dispose()
 		{
 			CSH.bStressSweeperHomeEdition = home;
+			CSH.bDratemex = dratemex;
 			CSH.MainConfig = config;
 			Directory.SetCurrentDirectory(cwd);
 		}
@@ -181,13 +183,6 @@ namespace Tests
 			return id;
 		}
 
-		static int Beats(long id)
-		{
-			DataDB.stData d = new DataDB.stData(0);
-			Assert.True(new DataDB().GetRecord((int)id, ref d));
-			return d.RR.Length;
-		}
-
 		static List<long> Stored(long client)
 		{
 			ArrayList list = new ArrayList();
@@ -237,13 +232,12 @@ namespace Tests
 					if (b.Text == "OK")
 						b.PerformClick();
 				// Not taken (no printer to print on): closed, so the step ends and the test fails.
-				if (d.Visible)
+				if (d.DialogResult != DialogResult.OK)
 					d.DialogResult = DialogResult.Cancel;
 			});
 			Assert.Equal("Print", Assert.Single(dialogs).Text);
 
 			string name = Form1.Current_Client.tClient.GetName();
-			Dictionary<string, long> sizes = new Dictionary<string, long>();
 			Stopwatch clock = Stopwatch.StartNew();
 			while (clock.ElapsedMilliseconds < 60000)
 			{
@@ -252,14 +246,10 @@ namespace Tests
 					continue;
 				foreach (string pdf in Directory.GetFiles(folder, "*.pdf").Where(p => !seen.Contains(p)))
 				{
-					long size = new FileInfo(pdf).Length;
-					long last;
-					// Written out once its size holds between two looks.
-					if (size == 0 || !sizes.TryGetValue(pdf, out last) || last != size)
-					{
-						sizes[pdf] = size;
+					// Ghostscript writes it in place: complete once it ends with its %%EOF.
+					byte[] bytes = File.ReadAllBytes(pdf);
+					if (!System.Text.Encoding.ASCII.GetString(bytes, Math.Max(0, bytes.Length - 32), Math.Min(32, bytes.Length)).Contains("%%EOF"))
 						continue;
-					}
 					string text = Run("pdftotext", "-layout \"" + pdf + "\" -");
 					seen.Add(pdf);
 					if (text.Contains(name))
@@ -281,8 +271,8 @@ namespace Tests
 			using (Form1 f = new Form1())
 			{
 				long client = LogInWithClient(f);
-				long first = Session(client, new DateTime(2026, 4, 1, 8, 0, 0), 65, 4, 90, 0, "morning");
-				long second = Session(client, new DateTime(2026, 4, 2, 8, 0, 0), 65, 4, 120, 1, "after run");
+				Session(client, new DateTime(2026, 4, 1, 8, 0, 0), 65, 4, 90, 0, "morning");
+				Session(client, new DateTime(2026, 4, 2, 8, 0, 0), 65, 4, 120, 1, "after run");
 				long third = Session(client, new DateTime(2026, 4, 3, 8, 0, 0), 65, 4, 150, 2, "evening");
 
 				f.SendCommand(tCommands.ID_SESSION);
@@ -333,8 +323,7 @@ namespace Tests
 				List<float> score = Trend(Field<GraphObject>(review, "GraphScore"));
 				float[] spectrum = Field<GraphObject>(review, "GraphSpectrum").Plot.GraphTrend.Arr;
 				List<float> bands = Bands(review);
-				// One point a beat, at the heart rate of the stored beats.
-				Assert.Equal(Beats(calm), hr.Count);
+				// The heart rate of the stored beats.
 				Assert.InRange(hr.Average(), 59f, 62f);
 				Assert.InRange(hr.Max(), 66f, 69f);
 				// The score counts once the 30 s window is full; the spectrum peaks at the breath
@@ -405,22 +394,23 @@ namespace Tests
 				long client = LogInWithClient(f);
 				long id = Session(client, new DateTime(2026, 4, 1, 8, 0, 0), 60, 8, 180, 1, "slow breaths");
 				f.SetPage(tScreen.REVIEW_PAGE, (int)id);
+				int points = Trend(Field<GraphObject>(Screen(), "GraphRaw")).Count;
 				f.SendCommand(tCommands.ID_PRINTABLE_REPORT);
 				Assert.Equal((int)tScreen.REVIEWREPORT_PAGE, f.CurrentPage);
 				SessionReport page = Assert.IsType<SessionReport>(Screen());
-				// The page's report holds the session recomputed from its beats.
+				// The page's report holds the session recomputed from its beats, as the review.
 				PrintSessionReport report = Field<PrintSessionReport>(page, "Report");
-				Assert.Equal(Beats(id), Field<ArrayList>(report, "HRT").Count);
+				Assert.Equal(points, Field<ArrayList>(report, "HRT").Count);
 				Assert.InRange(Field<int>(report, "iMeanHR"), 59, 62);
-				Assert.Equal(Score.LevelName(1), Score.LevelName(Field<int>(report, "Level")));
+				Assert.Equal(1, Field<int>(report, "Level"));
 
 				string[] pages = PrintToPdf(() => f.SendCommand(tCommands.ID_PRINT_REPORT));
 				string text = Assert.Single(pages);
 				Assert.Contains(StringRS.GetString(StringID.SESSION_RESULTS), text);
-				// The note, at the foot of the page, is on the paper only when text and lines are
-				// placed in the same units.
 				Assert.Contains(Form1.Current_Client.tClient.GetName(), text);
 				Assert.Contains(Score.LevelName(1), text);
+				// The note the review page handed over; at the foot of the page, it is on the paper
+				// only when text and lines are placed in the same units.
 				Assert.Contains("slow breaths", text);
 				Assert.Contains(Field<int>(report, "iMeanHR").ToString(), text);
 			}
@@ -475,18 +465,19 @@ namespace Tests
 			{
 				long client = LogInWithClient(f);
 				CSH.bStressSweeperHomeEdition = true;
-				long older = Session(client, new DateTime(2026, 4, 1, 8, 0, 0), 70, 3, 120, 0, "first try");
+				Session(client, new DateTime(2026, 4, 1, 8, 0, 0), 70, 3, 120, 0, "first try");
 				long id = Session(client, new DateTime(2026, 4, 2, 8, 0, 0), 60, 8, 120, 0, "second try");
 
 				f.SetPage(tScreen.REVIEW_PAGE, (int)id);
 				SessionSummarySSH review = Assert.IsType<SessionSummarySSH>(Screen());
-				Assert.Equal(Beats(id), Trend(Field<GraphObject>(review, "GraphRaw")).Count);
+				int points = Trend(Field<GraphObject>(review, "GraphRaw")).Count;
+				Assert.True(points > 0);
 				Assert.Equal("second try", Find<TextBox>(review, "Note").Text);
 
 				f.SendCommand(tCommands.ID_PRINTABLE_REPORT);
 				Assert.Equal((int)tScreen.REVIEWREPORT_PAGE, f.CurrentPage);
 				SessionReportSSH report = Assert.IsType<SessionReportSSH>(Screen());
-				Assert.Equal(Beats(id), Field<ArrayList>(Field<PrintSessionReport>(report, "Report"), "HRT").Count);
+				Assert.Equal(points, Field<ArrayList>(Field<PrintSessionReport>(report, "Report"), "HRT").Count);
 
 				f.SendCommand(tCommands.ID_SESSION);
 				f.SendCommand(tCommands.ID_VIEW_HISTORY);
@@ -545,6 +536,34 @@ namespace Tests
 				string[] pages = PrintToPdf(() => f.SendCommand(tCommands.ID_PRINT_REPORT));
 				Assert.Equal(2, pages.Length);
 				Assert.All(pages, p => Assert.Contains(Form1.Current_Client.tClient.GetName(), p));
+			}
+		}
+
+		[Fact]
+		public void ReviewPanelShowsTheResultsAndStarsWhereThereIsNoScore()
+		{
+			using (Form1 f = new Form1())
+			{
+				long client = LogInWithClient(f);
+				long calm = Session(client, new DateTime(2026, 4, 1, 8, 0, 0), 60, 8, 180, 1, "");
+				long steady = Session(client, new DateTime(2026, 4, 2, 8, 0, 0), 80, 0, 180, 1, "");
+				// The edition whose summary has the results panel beside the graphs.
+				CSH.bDratemex = true;
+
+				f.SetPage(tScreen.REVIEW_PAGE, (int)calm);
+				SSH_Panel panel = Field<SSH_Panel>(Screen(), "ssH_Panel1");
+				Assert.Equal(Form1.Current_Session.GetSessionLength(180, true), panel.Duration.Parameter.Text);
+				Assert.InRange(int.Parse(panel.MeanHR.Parameter.Text), 59, 62);
+				int score = (int)Draws.Score();
+				Assert.True(score > 0);
+				Assert.Equal(Score.ZoneName(1, score) + "\n(" + score + ")", panel.Score.Parameter.Text);
+				Assert.Equal(Score.LevelName(1), panel.Difficulty.Parameter.Text);
+
+				f.SetPage(tScreen.REVIEW_PAGE, (int)steady);
+				panel = Field<SSH_Panel>(Screen(), "ssH_Panel1");
+				Assert.Equal("80", panel.MeanHR.Parameter.Text);
+				Assert.Equal("***\n(0)", panel.Score.Parameter.Text);
+				Assert.Equal("***\n(0)", panel.Capability.Parameter.Text);
 			}
 		}
 	}

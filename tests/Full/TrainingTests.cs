@@ -188,9 +188,8 @@ namespace Tests
 				HashSet<float> pacer = new HashSet<float>();
 				// Before recording: the heart rate of the resting person the stand-in simulates, the
 				// pulse wave in the status bar and the moving pacer bar.
-				Assert.True(Run(() => { pacer.Add(bar.Plot.Val); return hr.Plot.GraphTrend.AllTr.Count > 0 && pacer.Count > 5; }, 8000));
+				Assert.True(Run(() => { pacer.Add(bar.Plot.Val); return hr.Plot.GraphTrend.AllTr.Count > 0 && f.StatusBar.Plot.GraphTrend.Fill > 0 && pacer.Count > 5; }, 8000));
 				Assert.InRange(hr.Plot.GraphTrend.LastVal, 45f, 100f);
-				Assert.True(f.StatusBar.Plot.GraphTrend.Fill > 0);
 				Assert.False(f.StatusBar.SessionProgress.Visible);
 				Assert.False(Form1.MainWindow.StopSession.Enabled);
 
