@@ -21,7 +21,7 @@ namespace lanvavik
 
 		private bool bOpen;
 		private int ClientID;
-		private PrintSessionReport Report = new PrintSessionReport();
+		protected PrintSessionReport Report = new PrintSessionReport();
 
 		public SessionReport()
 		{
@@ -148,8 +148,13 @@ namespace lanvavik
 				Size size = e.Graphics.MeasureString("W", Font).ToSize();
 				r.Size = new Size(r.Width - size.Width * 4, r.Height - size.Height * 2);
 				r.Offset(size.Width, size.Height);
-				Report.Draw(e.Graphics, r, false);
+				DrawReport(e.Graphics, r);
 			}
+		}
+
+		protected virtual void DrawReport(Graphics g, Rectangle r)
+		{
+			Report.Draw(g, r, false);
 		}
 	}
 }

@@ -71,18 +71,27 @@ namespace Tests
 		}
 
 		// Shows the dialog modally, as the screens do, and lets act drive it once it is up.
+		// A failed step, or a dialog still up after 30 s, closes it and fails the test.
 		static DialogResult ShowAndDrive(Form dlg, Action act)
 		{
+			Exception failed = null;
+			DateTime end = DateTime.Now.AddSeconds(30);
+			DialogResult r;
 			using (Timer t = new Timer { Interval = 100 })
 			{
+				bool done = false;
 				t.Tick += (s, e) => {
-					if (!dlg.Visible) return;
-					t.Stop();
-					act();
+					if (DateTime.Now > end) { failed = new TimeoutException("dialog still open"); dlg.Close(); return; }
+					if (done || !dlg.Visible) return;
+					done = true;
+					try { act(); }
+					catch (Exception ex) { failed = ex; dlg.Close(); }
 				};
 				t.Start();
-				return dlg.ShowDialog();
+				r = dlg.ShowDialog();
 			}
+			if (failed != null) throw failed;
+			return r;
 		}
 
 		[Fact]

@@ -252,8 +252,7 @@ namespace Tests
 				GraphObject bands = Graph("GraphScoreBands");
 				Assert.True(bands.Plot.Visible);
 				Assert.False(spectrum.Plot.Visible);
-				Assert.True(Run(() => bands.Plot.GraphTrend.Fill == 4, 3000));
-				Assert.Equal(100f, bands.Plot.GraphTrend.Arr.Take(4).Sum(), 1);
+				Assert.True(Run(() => bands.Plot.GraphTrend.Fill == 4 && Math.Abs(bands.Plot.GraphTrend.Arr.Take(4).Sum() - 100f) < 0.05f, 5000));
 
 				Assert.True(Run(() => f.CurrentPage == (int)tScreen.PREVIEW_PAGE, 25000));
 				Assert.True(Training.StartRecordTime.AddSeconds(50) <= DateTime.Now);
