@@ -13,8 +13,32 @@ namespace Tests
 	{
 		public static readonly string Root = Path.Combine(Path.GetTempPath(), "ht-tests-" + Guid.NewGuid().ToString("N"));
 
+		static bool started;
+
+		// In the test host (not in a run of the program) Mono's System.Web takes over the
+		// configuration after the first SOAP call, and the settings read there are then empty:
+		// tests that read settings put the application's configuration back first.
+		static readonly System.Reflection.FieldInfo configSystem = Type.GetType("System.Configuration.ConfigurationManager, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a").GetField("configSystem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+		static object appConfig;
+
+		public static void RestoreConfig()
+		{
+			if (appConfig != null)
+				configSystem.SetValue(null, appConfig);
+		}
+
 		public static void Init()
 		{
+			if (!started)
+			{
+				started = true;
+				int loaded = System.Configuration.ConfigurationManager.AppSettings.Count;
+				appConfig = configSystem?.GetValue(null);
+				// An exception in a timer step of a test then fails the test instead of waiting
+				// in the error dialog.
+				try { System.Windows.Forms.Application.SetUnhandledExceptionMode(System.Windows.Forms.UnhandledExceptionMode.ThrowException); }
+				catch (InvalidOperationException) { }
+			}
 			if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
 				Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Root, "registry"));
 			Directory.CreateDirectory(Root);

@@ -24,14 +24,9 @@ namespace Tests
 		public readonly string Url;
 		readonly Process server;
 
-		// In the test host (not in a run of the program) Mono's System.Web takes over the
-		// configuration after the first SOAP call, and the settings read there are then empty:
-		// the application's configuration is put back after each use of the server.
-		static readonly FieldInfo configSystem = Type.GetType("System.Configuration.ConfigurationManager, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a").GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
-		static readonly object appConfig = configSystem?.GetValue(null);
-
 		public StandInServer(int port = 0)
 		{
+			TestEnv.RestoreConfig();
 			Dir = TestEnv.NewDir("server");
 			if (port == 0)
 			{
@@ -69,8 +64,7 @@ namespace Tests
 			server.Kill();
 			server.WaitForExit();
 			XMLWebSrvs.bDataOk = false;
-			if (appConfig != null)
-				configSystem.SetValue(null, appConfig);
+			TestEnv.RestoreConfig();
 		}
 	}
 
