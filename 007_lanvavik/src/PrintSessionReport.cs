@@ -255,6 +255,39 @@ namespace lanvavik
 		}
 
 		/// <summary>
+		/// Draws the page frame, the header and the client and result tables, which both editions'
+		/// pages share. Returns the inner frame; Y is left under the tables.
+		/// </summary>
+		protected Rectangle DrawHead(Graphics g, Rectangle MarginBounds, out float CWidth, out float CHar, out float Y)
+		{
+			Y = MarginBounds.Top;
+			string Header = StringRS.GetString(StringID.APPLICATION_SHORT_NAME) + " - " + StringRS.GetString(StringID.SESSION_RESULTS);
+
+			Size sz = g.MeasureString("W", printFont).ToSize();
+			CHar = sz.Height;
+			CWidth = sz.Width;
+			int CtI = (int)(CHar / 5);
+			int CwI = (int)(CWidth / 5);
+
+			Rectangle ARect = new Rectangle(MarginBounds.X + CwI, MarginBounds.Y + CwI, MarginBounds.Width - CwI * 2, MarginBounds.Height - CtI * 2);
+			g.FillRectangle(Brushes.White, MarginBounds);
+			g.DrawRectangle(Pens.Black, MarginBounds);
+			g.DrawRectangle(Pens.Black, ARect);
+
+			Rectangle R = ARect;
+			R.Size = new Size(R.Size.Width, (int)(CHar * 2));
+			PrintGraph.DrawMedStr(g, R, Header, headerFont);
+			Y += CHar * 2;
+			g.DrawLine(Pens.Black, ARect.Left, Y, ARect.Right, Y);
+
+			CreateParamTable(g, CWidth, CHar, ARect);
+			tTable.DrawTable(g, CWidth, CHar, ref Y, ARect);
+			CreateResultTable(g, CWidth, CHar, ARect);
+			tTable.DrawTable(g, CWidth, CHar, ref Y, ARect);
+			return ARect;
+		}
+
+		/// <summary>
 		/// Draws the report page into MarginBounds. bPrint draws the band diagram in the printer's
 		/// colours.
 		/// </summary>
@@ -262,30 +295,8 @@ namespace lanvavik
 		{
 			try
 			{
-				float Y = MarginBounds.Top;
-				string Header = StringRS.GetString(StringID.APPLICATION_SHORT_NAME) + " - " + StringRS.GetString(StringID.SESSION_RESULTS);
-
-				Size sz = g.MeasureString("W", printFont).ToSize();
-				float CHar = sz.Height;
-				float CWidth = sz.Width;
-				int CtI = (int)(CHar / 5);
-				int CwI = (int)(CWidth / 5);
-
-				Rectangle ARect = new Rectangle(MarginBounds.X + CwI, MarginBounds.Y + CwI, MarginBounds.Width - CwI * 2, MarginBounds.Height - CtI * 2);
-				g.FillRectangle(Brushes.White, MarginBounds);
-				g.DrawRectangle(Pens.Black, MarginBounds);
-				g.DrawRectangle(Pens.Black, ARect);
-
-				Rectangle R = ARect;
-				R.Size = new Size(R.Size.Width, (int)(CHar * 2));
-				PrintGraph.DrawMedStr(g, R, Header, headerFont);
-				Y += CHar * 2;
-				g.DrawLine(Pens.Black, ARect.Left, Y, ARect.Right, Y);
-
-				CreateParamTable(g, CWidth, CHar, ARect);
-				tTable.DrawTable(g, CWidth, CHar, ref Y, ARect);
-				CreateResultTable(g, CWidth, CHar, ARect);
-				tTable.DrawTable(g, CWidth, CHar, ref Y, ARect);
+				float Y, CWidth, CHar;
+				Rectangle ARect = DrawHead(g, MarginBounds, out CWidth, out CHar, out Y);
 
 				// Four graphs share the space down to the note, which keeps four text lines.
 				int GraphHeight = (int)((ARect.Bottom - Y - CHar * 4) / 4.0f);

@@ -22,30 +22,8 @@ namespace lanvavik
 		{
 			try
 			{
-				float Y = MarginBounds.Top;
-				string Header = StringRS.GetString(StringID.APPLICATION_SHORT_NAME) + " - " + StringRS.GetString(StringID.SESSION_RESULTS);
-
-				Size sz = g.MeasureString("W", printFont).ToSize();
-				float CHar = sz.Height;
-				float CWidth = sz.Width;
-				int CtI = (int)(CHar / 5);
-				int CwI = (int)(CWidth / 5);
-
-				Rectangle ARect = new Rectangle(MarginBounds.X + CwI, MarginBounds.Y + CwI, MarginBounds.Width - CwI * 2, MarginBounds.Height - CtI * 2);
-				g.FillRectangle(Brushes.White, MarginBounds);
-				g.DrawRectangle(Pens.Black, MarginBounds);
-				g.DrawRectangle(Pens.Black, ARect);
-
-				Rectangle R = ARect;
-				R.Size = new Size(R.Size.Width, (int)(CHar * 2));
-				PrintGraph.DrawMedStr(g, R, Header, headerFont);
-				Y += CHar * 2;
-				g.DrawLine(Pens.Black, ARect.Left, Y, ARect.Right, Y);
-
-				CreateParamTable(g, CWidth, CHar, ARect);
-				tTable.DrawTable(g, CWidth, CHar, ref Y, ARect);
-				CreateResultTable(g, CWidth, CHar, ARect);
-				tTable.DrawTable(g, CWidth, CHar, ref Y, ARect);
+				float Y, CWidth, CHar;
+				Rectangle ARect = DrawHead(g, MarginBounds, out CWidth, out CHar, out Y);
 
 				// Two graphs share the space down to the comments, which keep six text lines.
 				int GraphHeight = (int)((ARect.Bottom - Y - CHar * 6) / 2.0f);
