@@ -459,7 +459,7 @@ namespace lanvavik
 					GraphScore.SetTimeScale(0, TimeScale, true, 5, 300);
 
 					int Index = 0;
-					// GetRRData returns a positive value while an index is available; each beat
+					// GetRRData returns a positive value while an index is available; each half-second
 					// adds one point to both graphs.
 					while(Draws.GetRRData( Index, ref RR, ref Tm, ref Score)  > 0)
 					{

@@ -314,19 +314,12 @@ static float synchrony(const double *hr, const double *br, int n)
 //----------------------------------------------------------------------------------------------
 // Score, bands
 
-static float band_limit(int b, double t_ms)
+/* The level's limits, the same that the score is judged by (GetBandLevel). */
+static int band_of(float score)
 {
 	int lev = E.level < 0 ? 0 : E.level > 2 ? 2 : E.level;
-	float v = BAND_LEVELS[lev][b];
-	if (E.accumulate)
-		v *= (float)clampd((t_ms / 1000.0 - E.window) / (E.ramp > 0 ? E.ramp : 1), 0, 1);
-	return v;
-}
-
-static int band_of(float score, double t_ms)
-{
 	int b = 0;
-	while (b < 3 && score >= band_limit(b, t_ms))
+	while (b < 3 && score >= BAND_LEVELS[lev][b])
 		b++;
 	return b;
 }
@@ -796,16 +789,22 @@ EXPORT int GetRaw(int Ind, int Start, float *Val)
 //----------------------------------------------------------------------------------------------
 // Live values (of the record: the session, or what was sent offline)
 
-/* Beat Index: heart rate (bpm), its time (s) and the score then (-1 before there is one). */
+/* The heart rate sampled at FS from the start, up to the last beat: sample Index's heart rate
+ * (bpm), its time (s) and the score then (-1 before there is one). */
 EXPORT int GetRRData(int Index, float *Val, float *Time, float *Score)
 {
 	LOCK;
 	sim_advance();
-	int r = Index >= 0 && Index < R.hr.n;
+	double tn = Index * 1000.0 / FS, v;
+	int r = Index >= 0 && R.t.n > 0 && tn <= R.t.a[R.t.n - 1];
 	if (r) {
-		*Val = R.hr.a[Index];
-		*Time = (float)(R.t.a[Index] / 1000.0);
-		*Score = R.score.a[Index];
+		int j = first_beat_at(tn);
+		resample(R.hr.a, j > 0 ? j - 1 : 0, tn, 1, &v);
+		*Val = (float)v;
+		*Time = (float)(tn / 1000.0);
+		if (R.t.a[j] > tn)
+			j--;
+		*Score = j >= 0 ? R.score.a[j] : -1;
 	}
 	UNLOCK;
 	return r;
@@ -932,7 +931,7 @@ EXPORT void GetTimes(float *Low, float *Medium, float *High, float *Super)
 	int c[4] = { 0, 0, 0, 0 }, n = 0;
 	for (int i = 0; i < R.s_rep.n; i++)
 		if (R.s_rep.a[i] >= 0) {
-			c[band_of(R.s_rep.a[i], R.s_t.a[i])]++;
+			c[band_of(R.s_rep.a[i])]++;
 			n++;
 		}
 	*Low = n ? 100.0f * c[0] / n : 0;
@@ -949,7 +948,7 @@ EXPORT int GetBand(void)
 	sim_advance();
 	int b = 0;
 	if (R.s_rep.n && R.s_rep.a[R.s_rep.n - 1] >= 0)
-		b = band_of(R.s_rep.a[R.s_rep.n - 1], R.s_t.a[R.s_t.n - 1]);
+		b = band_of(R.s_rep.a[R.s_rep.n - 1]);
 	UNLOCK;
 	return b;
 }

@@ -92,13 +92,15 @@ namespace Tests
 			}
 			Draws.OfflineRecalc(64, 1);
 
+			// The heart rate two records a second, up to the last beat just after 300 s.
 			float hr = 0, time = 0, score = 0;
-			for (int i = 0; i < rr.Count; i++)
+			int n = 0;
+			for (; Draws.GetRRData(n, ref hr, ref time, ref score) > 0; n++)
 			{
-				Assert.True(Draws.GetRRData(i, ref hr, ref time, ref score) > 0);
-				Assert.Equal(60000f / rr[i], hr, 2);
+				Assert.Equal(n * 0.5f, time);
+				Assert.InRange(hr, 54f, 66f);
 			}
-			Assert.Equal(0, Draws.GetRRData(rr.Count, ref hr, ref time, ref score));
+			Assert.InRange(n, 601, 603);
 			Assert.InRange(Draws.MeanHRT(), 59.5f, 61f);
 			// The session spectrum (line -1) spans 0..0.5 Hz, as SessionSummary draws it.
 			int pts = Draws.GetSpectr3DPts(-1), peak = 0;
