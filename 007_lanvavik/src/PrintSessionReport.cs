@@ -238,7 +238,7 @@ namespace lanvavik
 		}
 
 		/// <summary>
-		/// Trend graph over the whole session: time in seconds, one value per beat, rounded up to
+		/// Trend graph over the whole session: time in seconds, two values a second, rounded up to
 		/// whole half minutes as on the summary screen.
 		/// </summary>
 		protected PrintGraph DrawTrend(Graphics g, Rectangle GR, string Name, float Beg, float Dim, ArrayList Arr, float idx, float idy, ref float Y)
@@ -304,12 +304,12 @@ namespace lanvavik
 
 				PrintGraph GHRT = DrawTrend(g, GR, StringRS.GetString(StringID.TRENDLEGEND_HEARTRATE), 40, 80, HRT, CWidth, CHar, ref Y);
 				GHRT.bEvents = true;
-				GHRT.DrawGraphPlot(g, GHRT.Arr.Count, 0);
+				GHRT.DrawGraphPlot(g, (int)(GHRT.SweepTime * 2), 0);
 
 				GR.Location = new Point(ARect.Left, (int)Y);
 				PrintGraph GScore = DrawTrend(g, GR, StringRS.GetString(StringID.TRENDLEGEND_PERFORMANCE_SCORE), 0, 100, ScoreArr, CWidth, CHar, ref Y);
 				GScore.SetBandScale(BandLow, BandMed, BandHigh);
-				GScore.DrawGraphPlot(g, GScore.Arr.Count, 0);
+				GScore.DrawGraphPlot(g, (int)(GScore.SweepTime * 2), 0);
 
 				GR.Location = new Point(ARect.Left, (int)Y);
 				PrintGraph GSpectr = new PrintGraph(g, StringRS.GetString(StringID.POWER_SPECTRUM), GR, 0, 1, printFont, scaleFont, headerFont, CWidth, CHar);

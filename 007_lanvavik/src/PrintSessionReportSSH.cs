@@ -31,12 +31,12 @@ namespace lanvavik
 
 				PrintGraph GHRT = DrawTrend(g, GR, StringRS.GetString(StringID.ID_HEARTRATE), 40, 80, HRT, CWidth, CHar, ref Y);
 				GHRT.bEvents = true;
-				GHRT.DrawGraphPlot(g, GHRT.Arr.Count, 0);
+				GHRT.DrawGraphPlot(g, (int)(GHRT.SweepTime * 2), 0);
 
 				GR.Location = new Point(ARect.Left, (int)Y);
 				PrintGraph GScore = DrawTrend(g, GR, StringRS.GetString(StringID.ID_SCORE), 0, 100, ScoreArr, CWidth, CHar, ref Y);
 				GScore.SetBandScale(BandLow, BandMed, BandHigh);
-				GScore.DrawGraphPlot(g, GScore.Arr.Count, 0);
+				GScore.DrawGraphPlot(g, (int)(GScore.SweepTime * 2), 0);
 
 				Rectangle NR = new Rectangle(ARect.Left + (int)CWidth, (int)Y, ARect.Width - (int)CWidth * 2, (int)(CHar * 2));
 				PrintGraph.DrawLeftStr(g, NR, StringRS.GetString(StringID.ID_COMMENTS) + ":", headerFont);
