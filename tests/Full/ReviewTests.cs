@@ -360,6 +360,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ReviewGraphsSpanTheWholeSessionAndItsBandsHoldItsScore()
+		{
+			using (Form1 f = new Form1())
+			{
+				long client = LogInWithClient(f);
+				long id = Session(client, new DateTime(2026, 4, 1, 8, 0, 0), 60, 8, 90, 0, "");
+				f.SetPage(tScreen.REVIEW_PAGE, (int)id);
+				// Two points a second, as the time axis counts them, up to the last beat at 90 s.
+				Assert.InRange(Trend(Field<GraphObject>(Screen(), "GraphRaw")).Count, 179, 182);
+				// A score that builds up over minutes is still low after 90 s, and so is all its time.
+				Assert.Equal(Score.ZoneName(0, 0), Score.ZoneName(0, Draws.Score()));
+				Assert.Equal(new[] { 100f, 0f, 0f, 0f }, Bands(Screen()));
+			}
+		}
+
+		[Fact]
 		public void EditNoteOnTheReviewStoresTheEditedMarker()
 		{
 			using (Form1 f = new Form1())
