@@ -876,7 +876,8 @@ namespace lanvavik
 			for (int i=0; i<EventArr.Count; i++)
 			{
 				EventDB.stEvent E = EventArr[i];
-				if (E.bUpdated)
+				// A marker of a session not stored yet (DataID 0) is saved with the session.
+				if (E.bUpdated && E.DataID != 0)
 				{
 					DB.UpdateRecord(ref E);
 				}

@@ -1473,8 +1473,8 @@ namespace lanvavik
 							BottomToolBar.Update();
 							BottomToolBar.Invalidate();
 						}
-						// The pacer menu items are enabled again on every entry to training;
-						// LockPacer disables them.
+						// The pacer menu items and the left panel's pacer control are enabled again on
+						// every entry to training; LockPacer disables them.
 						UnLockPacer();
 						ArrPages.bNoResize = false;
 						ArrScreen = new Training();
@@ -3357,6 +3357,7 @@ namespace lanvavik
 		public void UnLockPacer() {
 			PacerIncr.Enabled = true;
 			PacerDecr.Enabled = true;
+			LeftPanel.PacerUnlock();
 		}
 		public void SetUser(string User, string PW) {
 			// Acts only on valid credentials. The bars are switched on before RecalcLayout, the

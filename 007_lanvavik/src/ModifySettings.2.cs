@@ -601,6 +601,7 @@ public partial class ModifySettings : BaseForm
 			bShowPacer = false;
 			bAutoStart = false;
 			bAutoSave = false;
+			bShowNext = true;
 			bLoopLow = false;
 			bLoopMed = false;
 			bLoopHigh = false;

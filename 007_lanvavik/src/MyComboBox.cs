@@ -249,13 +249,7 @@ namespace lanvavik
 					Items.Add(NOSOUND);
 					for(int i=0; i < FileArr.GetLongLength(0); i++)
 					{
-						string			tmp = (string) FileArr[i];
-						int             indx = tmp.LastIndexOf("\\");
-						if(indx >= 0)
-						{
-							string      resStr = tmp.Substring(indx + 1);
-							Items.Add(resStr);
-						}
+						Items.Add(System.IO.Path.GetFileName((string) FileArr[i]));
 					}
 				}
 			
@@ -520,13 +514,7 @@ namespace lanvavik
 					{Items.Add(NOIMAGE);}
 					for(int i=0; i < FileArr.GetLongLength(0); i++)
 					{
-						string			tmp = (string) FileArr[i];
-						int             indx = tmp.LastIndexOf("\\");
-						if(indx >= 0)
-						{
-							string      resStr = tmp.Substring(indx + 1);
-							Items.Add(resStr);
-						}
+						Items.Add(System.IO.Path.GetFileName((string) FileArr[i]));
 					}
 				}
 			

@@ -326,10 +326,12 @@ namespace lanvavik
                     Print();
                     break;
                 case tCommands.ID_PRINTABLE_REPORT:
-                    GParent.SetPage(tScreen.REVIEWREPORT_PAGE, ClientID);
+                    if (bPreview) GParent.SetPage(tScreen.PREVIEWREPORT_PAGE);
+                    else GParent.SetPage(tScreen.REVIEWREPORT_PAGE, ClientID);
                     break;
                 case tCommands.ID_HR_SCORE_GRAPHS:
-                    GParent.SetPage(tScreen.REVIEW_PAGE2, ClientID);
+                    if (bPreview) GParent.SetPage(tScreen.PREVIEW_PAGE2);
+                    else GParent.SetPage(tScreen.REVIEW_PAGE2, ClientID);
                     break;
                 case tCommands.ID_GO_BACK:
                     GParent.SetPage(tScreen.SELECTSESSION_PAGE);

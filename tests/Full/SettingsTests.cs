@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -67,6 +68,53 @@ namespace Tests
 				Assert.True(((RadioButton)Find("Length15")).Checked);
 				Assert.True(((RadioButton)Find("Advanced")).Checked);
 				Assert.True(((CheckBox)Find("HRTFiltr")).Checked);
+			}
+		}
+
+		// A client without a settings row is shown the pre-session page (its "Show next time" box
+		// is the only way back) also after the first save.
+		[Fact]
+		public void FirstSaveOfANewClientKeepsThePreSessionPage()
+		{
+			using (Form1 f = new Form1())
+			{
+				int client = 800000 + new Random().Next(100000);
+				f.SetPage(tScreen.MODIFYSETT_PAGE, client);
+				f.SendCommand(tCommands.ID_SAVE);
+				SettingsDB.stSettings s = new SettingsDB.stSettings(0);
+				Assert.True(new SettingsDB().GetList(client, ref s));
+				Assert.True(s.ShowNext());
+			}
+		}
+
+		// The sound and image lists name the files of the program's folders as the settings keep them.
+		[Fact]
+		public void SoundAndImageListsShowTheSavedFileNames()
+		{
+			string cwd = Directory.GetCurrentDirectory(), dir = TestEnv.NewDir("lists");
+			Directory.CreateDirectory(Path.Combine(dir, "sound"));
+			Directory.CreateDirectory(Path.Combine(dir, "images"));
+			File.WriteAllBytes(Path.Combine(dir, "sound", "high.wav"), new byte[0]);
+			File.WriteAllBytes(Path.Combine(dir, "images", "calm-lake.png"), new byte[0]);
+			using (Form1 f = new Form1())
+			{
+				int client = 800000 + new Random().Next(100000);
+				SettingsDB.stSettings s = new SettingsDB.stSettings(0);
+				s.ClientID = client;
+				s.High = "high.wav";
+				s.FB_Image = "calm-lake.png";
+				new SettingsDB().AddRecord(ref s);
+				Directory.SetCurrentDirectory(dir);
+				try
+				{
+					f.SetPage(tScreen.MODIFYSETT_PAGE, client);
+					Assert.Equal("high.wav", Find("HighSoundCB").Text);
+					Assert.Equal("calm-lake.png", Find("FBImageCB").Text);
+				}
+				finally
+				{
+					Directory.SetCurrentDirectory(cwd);
+				}
 			}
 		}
 

@@ -258,6 +258,13 @@ namespace Tests
 				Assert.True(Training.StartRecordTime.AddSeconds(50) <= DateTime.Now);
 				Assert.IsType<SessionSummary>(Screen());
 				Assert.Equal(0, Rows(client));
+				// The preview's graphs and report are the preview's pages, of this recording.
+				f.SendCommand(tCommands.ID_HR_SCORE_GRAPHS);
+				Assert.Equal((int)tScreen.PREVIEW_PAGE2, f.CurrentPage);
+				f.SendCommand(tCommands.ID_SESSION_SUMMARY);
+				f.SendCommand(tCommands.ID_PRINTABLE_REPORT);
+				Assert.Equal((int)tScreen.PREVIEWREPORT_PAGE, f.CurrentPage);
+				f.SendCommand(tCommands.ID_SESSION_SUMMARY);
 				f.SendCommand(tCommands.ID_SAVE);
 				Assert.Equal((int)tScreen.SELECTSESSION_PAGE, f.CurrentPage);
 
@@ -382,9 +389,55 @@ namespace Tests
 				Assert.Equal((int)tScreen.TRAINING_PAGE, f.CurrentPage);
 				Training next = Live();
 				Assert.NotSame(t, next);
+				// The pacer rate, locked while recording, can be changed again.
+				float rate = Form1.MainPacer.PacerRate;
+				typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<ChoiceElem>(f.LeftPanel.ChBar2, "PacerIncrElem"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+				Assert.NotEqual(rate, Form1.MainPacer.PacerRate);
 				Assert.True(Field<bool>(next, "bDriverOpen"));
 				Assert.False(Field<bool>(next, "bRecord"));
 				Assert.Equal(0, Rows(client));
+			}
+		}
+
+		// The preview's markers are not stored yet: editing one there leaves the stored ones be.
+		[Fact]
+		public void EditingAMarkerInThePreviewLeavesAnotherSessionsMarker()
+		{
+			using (Form1 f = new Form1())
+			{
+				long client = LogInWithClient(f);
+				DataDB.stData d = new DataDB.stData(0);
+				d.ClientID = client;
+				long id = 0, eid = 0;
+				Assert.True(new DataDB().AddRecord(ref d, ref id));
+				EventDB.stEvent stored = new EventDB.stEvent(0);
+				stored.DataID = id;
+				stored.Note = "felt restless";
+				Assert.True(new EventDB().AddRecord(ref stored, ref eid));
+
+				Start(f);
+				f.SendCommand(tCommands.ID_START_RECORD);
+				Assert.True(Run(() => Draws.GetHRTSize() > 2, 6000));
+				AddNote(f, "calm");
+				Training.StartRecordTime = DateTime.Now.AddSeconds(-95);
+				Answer(() => f.SendCommand(tCommands.ID_STOP_SESSION), DialogResult.Yes);
+				using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+				{
+					timer.Tick += (s, e) => {
+						foreach (EditNoteDlg dlg in Application.OpenForms.OfType<EditNoteDlg>().Where(x => x.Visible).ToList())
+						{
+							Find<ListBox>(dlg, "NoteList").SelectedIndex = 0;
+							Find<TextBox>(dlg, "NoteText").Text = "calmer";
+							Find<Button>(dlg, "SaveButton").PerformClick();
+						}
+					};
+					timer.Start();
+					f.SendCommand(tCommands.ID_EDIT_NOTE);
+				}
+				Assert.Equal("calmer", Form1.Current_Session.EventArr[0].Note);
+				List<EventDB.stEvent> events = new List<EventDB.stEvent>();
+				new EventDB().GetList(id, ref events, false);
+				Assert.Equal("felt restless", Assert.Single(events).Note);
 			}
 		}
 
