@@ -112,11 +112,11 @@ namespace lanvavik
 				StringID.ID_PRINTKEY4, StringID.ID_PRINTKEY5};
 			for (int i = 0; i < Lines.Length; i++)
 			{
-				g.DrawString(StringRS.GetString(Lines[i]), printFont, Brushes.Black, R);
+				g.DrawString(StringRS.GetString(Lines[i]), printFont, Brushes.Black, R.Location);
 				R.Offset(0, height * 2);
 			}
 			R.Offset(0, height);
-			g.DrawString(StringRS.GetString(StringID.ID_PRINTKEY6) + Key, headerFont, Brushes.Black, R);
+			g.DrawString(StringRS.GetString(StringID.ID_PRINTKEY6) + Key, headerFont, Brushes.Black, R.Location);
 		}
 
 		private void PrintKey_Paint(object sender, System.Windows.Forms.PaintEventArgs e)

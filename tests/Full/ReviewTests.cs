@@ -417,6 +417,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void KeyCardPrintsTheKeyAndItsLetter()
+		{
+			using (Form1 f = new Form1())
+			{
+				LogInWithClient(f);
+				// The key: this run's own name, by which PrintToPdf knows its PDF.
+				Form1.MainDataService.Tag = Form1.Current_Client.tClient.GetName();
+				f.SetPage(tScreen.PRINTKEY_PAGE);
+				string text = Assert.Single(PrintToPdf(() => f.SendCommand(tCommands.ID_PRINT_REPORT)));
+				Assert.Contains(StringRS.GetString(StringID.ID_PRINTKEY6) + Form1.MainDataService.Tag, text);
+				Assert.Contains(StringRS.GetString(StringID.ID_PRINTKEY1).Split(' ')[0], text);
+			}
+		}
+
+		[Fact]
 		public void ProgressHistoryShowsEachSessionOldestFirstAndItsReportPrintsAsPdf()
 		{
 			using (Form1 f = new Form1())
