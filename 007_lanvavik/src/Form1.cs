@@ -2029,11 +2029,12 @@ namespace lanvavik
 			} else
 			if(Command == tCommands.ID_SESSION) {
 				// The session list opens only with a client selected (ID above 0) and not for a
-				// temporary user.
+				// temporary user. A cloud client has no settings in a local database.
 				bool IsSelected = (Current_Client.tClient.ClientID > 0);
 				if(IsSelected && !bTemporaryUser) {
 					SettingsDB.stSettings stSett = new SettingsDB.stSettings();
-					StartTraining.GetUserSettings(ref stSett);
+					if(!CSH.MainConfig.stSettings.bAWS)
+						StartTraining.GetUserSettings(ref stSett);
 					SetPage(tScreen.SELECTSESSION_PAGE);
 				}
 				return;

@@ -645,11 +645,10 @@ namespace Tests
 					Assert.Equal(1, c.Sex);
 					Form1.Current_Client.SetCurrentClient(41);
 					Assert.Equal("Cloud", Form1.Current_Client.tClient.LastName);
-					// The session list as ID_SESSION opens it (ID_SESSION itself first looks for the
-					// client's settings in a local database, and without them takes the common
-					// settings, which leave the cloud).
-					Assert.Empty(Drive(() => f.SetPage(tScreen.SELECTSESSION_PAGE)));
+					// Session opens the list from the service, with no error and the cloud mode kept.
+					Assert.Empty(Drive(() => f.SendCommand(tCommands.ID_SESSION)));
 					Assert.IsType<SelectSession>(Screen());
+					Assert.True(CSH.MainConfig.stSettings.bAWS);
 					ListView rows = Find<ListView>("ClientList");
 					Assert.Equal(2, rows.Items.Count);
 					Assert.Equal("502", rows.Items[1].SubItems[4].Text);
