@@ -912,59 +912,70 @@ namespace lanvavik
 
 		/// <summary>
 		/// Writes the client block, then one block per selected session ending with its heartbeat
-		/// intervals, one per line; File.CreateText replaces any existing file.
+		/// intervals, one per line, each block only when its option is ticked; File.CreateText
+		/// replaces any existing file.
 		/// </summary>
 		public void AsciiExport()
 		{
 			String Delim = ",";
 			using(StreamWriter outputFile = File.CreateText(FileName.Text))
 			{
-				outputFile.WriteLine(" "+ Delim);
-				outputFile.WriteLine(StringRS.GetString(StringID.DTI_SELECT_CLIENT) + Delim);
-				outputFile.WriteLine(" " + Delim);
-				outputFile.WriteLine(StringRS.GetString(StringID.TI_FIRST_NAME)  + " : " +Form1.Current_Client.tClient.FirstName+ Delim);
-				outputFile.WriteLine(StringRS.GetString(StringID.TI_LAST_NAME) + " : " +Form1.Current_Client.tClient.LastName+ Delim);
-				outputFile.WriteLine(StringRS.GetString(StringID.TI_DATE_OF_BRTH) + " : " +Form1.Current_Client.tClient.Birthday.ToString()+ Delim);
-				outputFile.WriteLine(StringRS.GetString(StringID.TI_GENDER) + " : " +Form1.Current_Client.tClient.Gender()+ Delim);
-				outputFile.WriteLine(StringRS.GetString(StringID.NP_INFO_ALIAS) +" : "+ Form1.Current_Client.tClient.Alias+ Delim);
-				outputFile.WriteLine(StringRS.GetString(StringID.NP_INFO_ADDRESS) + " : " +Form1.Current_Client.tClient.Street+Form1.Current_Client.tClient.City+Form1.Current_Client.tClient.Zip+ Delim);
-				outputFile.WriteLine(StringRS.GetString(StringID.TI_PHONE_NUMBER) +" : "+ Form1.Current_Client.tClient.HomePhone+ Delim);
-				outputFile.WriteLine(StringRS.GetString(StringID.NP_INFO_EMAIL)+" : "+ Form1.Current_Client.tClient.Email+ Delim);
+				if (ClientInfo.Checked)
+				{
+					outputFile.WriteLine(" "+ Delim);
+					outputFile.WriteLine(StringRS.GetString(StringID.DTI_SELECT_CLIENT) + Delim);
+					outputFile.WriteLine(" " + Delim);
+					outputFile.WriteLine(StringRS.GetString(StringID.TI_FIRST_NAME)  + " : " +Form1.Current_Client.tClient.FirstName+ Delim);
+					outputFile.WriteLine(StringRS.GetString(StringID.TI_LAST_NAME) + " : " +Form1.Current_Client.tClient.LastName+ Delim);
+					outputFile.WriteLine(StringRS.GetString(StringID.TI_DATE_OF_BRTH) + " : " +Form1.Current_Client.tClient.Birthday.ToString()+ Delim);
+					outputFile.WriteLine(StringRS.GetString(StringID.TI_GENDER) + " : " +Form1.Current_Client.tClient.Gender()+ Delim);
+					outputFile.WriteLine(StringRS.GetString(StringID.NP_INFO_ALIAS) +" : "+ Form1.Current_Client.tClient.Alias+ Delim);
+					outputFile.WriteLine(StringRS.GetString(StringID.NP_INFO_ADDRESS) + " : " +Form1.Current_Client.tClient.Street+Form1.Current_Client.tClient.City+Form1.Current_Client.tClient.Zip+ Delim);
+					outputFile.WriteLine(StringRS.GetString(StringID.TI_PHONE_NUMBER) +" : "+ Form1.Current_Client.tClient.HomePhone+ Delim);
+					outputFile.WriteLine(StringRS.GetString(StringID.NP_INFO_EMAIL)+" : "+ Form1.Current_Client.tClient.Email+ Delim);
+				}
 				for (int i=0;i<Form1.Current_Session.Selected();i++)
 				{
                     Form1.Current_Session.SetSelection(i);
                     outputFile.WriteLine(" " + Delim);
                     outputFile.WriteLine(StringRS.GetString(StringID.DTI_SESIION_INFO) + Delim);
                     outputFile.WriteLine(" " + Delim);
-                    // Date, level and duration lines carry no trailing delimiter, unlike the other
-                    // lines in the block.
-                    outputFile.WriteLine(StringRS.GetString(StringID.DTI_DATE) + " : " +
-                        Form1.Current_Session.tData.DateCreate.ToString());
-                    outputFile.WriteLine(StringRS.GetString(StringID.DTI_LEV) + " : " +
-                        Score.LevelName(Form1.Current_Session.tData.PartType));
-                    outputFile.WriteLine(StringRS.GetString(StringID.DTI_DUR) + " : " +
-                        Form1.Current_Session.GetSessionLength(Form1.Current_Session.tData, false));
-                    outputFile.WriteLine(StringRS.GetString(StringID.LBL_MRHT) + " : " +
-                        Form1.Current_Session.GetMHRT().ToString() + Delim);
-                    outputFile.WriteLine(StringRS.GetString(StringID.LBL_ACH) + " : " +
-                        Form1.Current_Session.GetAchScore().ToString() + Delim);
-                    outputFile.WriteLine(StringRS.GetString(StringID.LBL_COR) + " : " +
-                        Form1.Current_Session.GetConsistency().ToString() + Delim);
-                    outputFile.WriteLine(StringRS.GetString(StringID.LBL_REP) + " : " +
-                        Form1.Current_Session.GetRegPower().ToString() + Delim);
-                    outputFile.WriteLine(StringRS.GetString(StringID.LBL_RATE) + " : " +
-                        Form1.Current_Session.GetPacerRate().ToString() + Delim);
-                    outputFile.WriteLine(StringRS.GetString(StringID.HI_NOTES) + " : " +
-                        Form1.Current_Session.tData.Note + Delim);
-                    outputFile.WriteLine(" " + Delim);
-                    outputFile.WriteLine(StringRS.GetString(StringID.TI_HEARTBEAT_INT) + " : " + Delim);
-                    outputFile.WriteLine(" " + Delim);
-                    // Intervals are written one per line with a trailing comma; the loop reads
-                    // tData.RR directly, so it relies on RR being non-null for every selected
-                    // session.
-                    for (int j = 0; j < Form1.Current_Session.tData.RR.GetLongLength(0); j++)
+                    if (SessionResults.Checked)
                     {
-                        outputFile.WriteLine(Form1.Current_Session.tData.RR[j].ToString() + Delim);
+                        // Date, level and duration lines carry no trailing delimiter, unlike the other
+                        // lines in the block.
+                        outputFile.WriteLine(StringRS.GetString(StringID.DTI_DATE) + " : " +
+                            Form1.Current_Session.tData.DateCreate.ToString());
+                        outputFile.WriteLine(StringRS.GetString(StringID.DTI_LEV) + " : " +
+                            Score.LevelName(Form1.Current_Session.tData.PartType));
+                        outputFile.WriteLine(StringRS.GetString(StringID.DTI_DUR) + " : " +
+                            Form1.Current_Session.GetSessionLength(Form1.Current_Session.tData, false));
+                        outputFile.WriteLine(StringRS.GetString(StringID.LBL_MRHT) + " : " +
+                            Form1.Current_Session.GetMHRT().ToString() + Delim);
+                        outputFile.WriteLine(StringRS.GetString(StringID.LBL_ACH) + " : " +
+                            Form1.Current_Session.GetAchScore().ToString() + Delim);
+                        outputFile.WriteLine(StringRS.GetString(StringID.LBL_COR) + " : " +
+                            Form1.Current_Session.GetConsistency().ToString() + Delim);
+                        outputFile.WriteLine(StringRS.GetString(StringID.LBL_REP) + " : " +
+                            Form1.Current_Session.GetRegPower().ToString() + Delim);
+                        outputFile.WriteLine(StringRS.GetString(StringID.LBL_RATE) + " : " +
+                            Form1.Current_Session.GetPacerRate().ToString() + Delim);
+                    }
+                    if (Comments.Checked)
+                        outputFile.WriteLine(StringRS.GetString(StringID.HI_NOTES) + " : " +
+                            Form1.Current_Session.tData.Note + Delim);
+                    if (HIntervals.Checked)
+                    {
+                        outputFile.WriteLine(" " + Delim);
+                        outputFile.WriteLine(StringRS.GetString(StringID.TI_HEARTBEAT_INT) + " : " + Delim);
+                        outputFile.WriteLine(" " + Delim);
+                        // Intervals are written one per line with a trailing comma; the loop reads
+                        // tData.RR directly, so it relies on RR being non-null for every selected
+                        // session.
+                        for (int j = 0; j < Form1.Current_Session.tData.RR.GetLongLength(0); j++)
+                        {
+                            outputFile.WriteLine(Form1.Current_Session.tData.RR[j].ToString() + Delim);
+                        }
                     }
 				}
 			}
@@ -1182,7 +1193,7 @@ namespace lanvavik
 
 		public void XMLExport( tLanguage Language)
 		{
-            ExportData.XMLExportFile(FileName.Text, Language);
+            ExportData.XMLExportFile(FileName.Text, Language, ClientInfo.Checked, SessionResults.Checked, HIntervals.Checked, Comments.Checked);
 		}
 
 

@@ -61,21 +61,22 @@ namespace lanvavik
 
 		/// <summary>
 		/// Root element holds one client block followed by one session block per selected session,
-		/// written in selection order.
+		/// written in selection order. Each block the Export page's options leave out is not written.
 		/// </summary>
-		public static void XMLExportFile(string File, tLanguage Language) {
+		public static void XMLExportFile(string File, tLanguage Language, bool bClient = true, bool bResults = true, bool bIntervals = true, bool bNotes = true) {
 
 			XmlTextWriter writer = new XmlTextWriter(File, System.Text.Encoding.Unicode);
 			writer.Formatting = Formatting.Indented;
 			writer.WriteStartElement("ssp_xml_" + StringRS.GetString(StringID.IDS_STRESSSWEEPER, Language));
-			ExportData.WriteClient(writer, Language);
+			if (bClient)
+				ExportData.WriteClient(writer, Language);
 
 			// SetSelection changes Current_Session's current record, so after the export it is
 			// left on the last selected session.
 			for(int i=0; i<Form1.Current_Session.Selected(); i++)
 			{
 				Form1.Current_Session.SetSelection(i);
-				ExportData.WriteSession(writer, Language);
+				ExportData.WriteSession(writer, Language, bResults, bIntervals, bNotes);
 			}
 
 
@@ -100,19 +101,22 @@ namespace lanvavik
 			writer.WriteEndElement();
 		}
 
-		public static void WriteSession(XmlWriter writer, tLanguage Language) {
+		public static void WriteSession(XmlWriter writer, tLanguage Language, bool bResults = true, bool bIntervals = true, bool bNotes = true) {
 
 			writer.WriteStartElement(StringRS.GetString(StringID.IDS_SESSIONDATA, Language));
-			writer.WriteElementString(StringRS.GetString(StringID.IDS_SESSIONDATE, Language), Form1.Current_Session.tData.DateCreate.ToString());
-			writer.WriteElementString(StringRS.GetString(StringID.IDS_LEVELDETAILS, Language), Score.LevelName(Form1.Current_Session.tData.PartType,Language));
-			writer.WriteElementString(StringRS.GetString(StringID.IDS_PLAYTIME_SECS, Language), Form1.Current_Session.tData.Time.ToString());
-			writer.WriteElementString(StringRS.GetString(StringID.IDS_PERIOD_SECS, Language), Form1.Current_Session.tData.Window.ToString());
-			writer.WriteElementString(StringRS.GetString(StringID.IDS_COHERENCESCORE, Language), Form1.Current_Session.GetMHRT().ToString());
-			writer.WriteElementString(StringRS.GetString(StringID.IDS_ACHIEVEMENTSCORE, Language), Form1.Current_Session.GetAchScore().ToString());
-			writer.WriteElementString(StringRS.GetString(StringID.IDS_CONSISTENCYSCORE, Language), Form1.Current_Session.GetConsistency().ToString());
-			writer.WriteElementString(StringRS.GetString(StringID.IDS_REGULARITYSCORE, Language), Form1.Current_Session.GetRegPower().ToString());
-			writer.WriteElementString(StringRS.GetString(StringID.IDS_PACERRATE, Language), Form1.Current_Session.GetPacerRate().ToString());
-			writer.WriteElementString(StringRS.GetString(StringID.IDS_NOTES, Language), Form1.Current_Session.tData.Note);
+			if (bResults) {
+				writer.WriteElementString(StringRS.GetString(StringID.IDS_SESSIONDATE, Language), Form1.Current_Session.tData.DateCreate.ToString());
+				writer.WriteElementString(StringRS.GetString(StringID.IDS_LEVELDETAILS, Language), Score.LevelName(Form1.Current_Session.tData.PartType,Language));
+				writer.WriteElementString(StringRS.GetString(StringID.IDS_PLAYTIME_SECS, Language), Form1.Current_Session.tData.Time.ToString());
+				writer.WriteElementString(StringRS.GetString(StringID.IDS_PERIOD_SECS, Language), Form1.Current_Session.tData.Window.ToString());
+				writer.WriteElementString(StringRS.GetString(StringID.IDS_COHERENCESCORE, Language), Form1.Current_Session.GetMHRT().ToString());
+				writer.WriteElementString(StringRS.GetString(StringID.IDS_ACHIEVEMENTSCORE, Language), Form1.Current_Session.GetAchScore().ToString());
+				writer.WriteElementString(StringRS.GetString(StringID.IDS_CONSISTENCYSCORE, Language), Form1.Current_Session.GetConsistency().ToString());
+				writer.WriteElementString(StringRS.GetString(StringID.IDS_REGULARITYSCORE, Language), Form1.Current_Session.GetRegPower().ToString());
+				writer.WriteElementString(StringRS.GetString(StringID.IDS_PACERRATE, Language), Form1.Current_Session.GetPacerRate().ToString());
+			}
+			if (bNotes)
+				writer.WriteElementString(StringRS.GetString(StringID.IDS_NOTES, Language), Form1.Current_Session.tData.Note);
 
 			writer.WriteStartElement(StringRS.GetString(StringID.IDS_RAWECG, Language));
 
@@ -144,20 +148,22 @@ namespace lanvavik
 			writer.WriteElementString("ESD", "");
 			writer.WriteEndElement();
 
-			writer.WriteStartElement(StringRS.GetString(StringID.IDS_RRINTERVALS, Language));
+			if (bIntervals) {
+				writer.WriteStartElement(StringRS.GetString(StringID.IDS_RRINTERVALS, Language));
 
-			int RRT;
-			// Stops at the shorter of RR and QRS so neither array is indexed past its end.
-			for (int i=0; i < Form1.Current_Session.tData.RR.GetLongLength(0) && i < Form1.Current_Session.tData.QRS.GetLongLength(0); i++)
-			{
-				// RRT is each beat's QRS position relative to the first beat, so the first entry
-				// is always 0.
-				RRT = Form1.Current_Session.tData.QRS[i]-Form1.Current_Session.tData.QRS[0];
-				writer.WriteElementString("RR", Form1.Current_Session.tData.RR[i].ToString());
-				writer.WriteElementString("RRT", RRT.ToString());
+				int RRT;
+				// Stops at the shorter of RR and QRS so neither array is indexed past its end.
+				for (int i=0; i < Form1.Current_Session.tData.RR.GetLongLength(0) && i < Form1.Current_Session.tData.QRS.GetLongLength(0); i++)
+				{
+					// RRT is each beat's QRS position relative to the first beat, so the first entry
+					// is always 0.
+					RRT = Form1.Current_Session.tData.QRS[i]-Form1.Current_Session.tData.QRS[0];
+					writer.WriteElementString("RR", Form1.Current_Session.tData.RR[i].ToString());
+					writer.WriteElementString("RRT", RRT.ToString());
+				}
+				writer.WriteElementString("ESD", "");
+				writer.WriteEndElement();
 			}
-			writer.WriteElementString("ESD", "");
-			writer.WriteEndElement();
 
 			writer.WriteEndElement();
 		}

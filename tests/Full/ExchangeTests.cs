@@ -282,6 +282,32 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AsciiAndXmlExportLeaveOutTheUntickedBlocks()
+		{
+			using (Form1 f = new Form1())
+			{
+				LogIn(f);
+				long client = AddClient("Otto", "Options");
+				AddSession(client, new DateTime(2024, 7, 1, 9, 0, 0), Beats(50, 700), 0);
+				foreach (string format in new[] { "Ascii", "XML" })
+				{
+					OpenExport(f, client, format);
+					Find<CheckBox>("ClientInfo").Checked = false;
+					Find<CheckBox>("Comments").Checked = false;
+					string file = Path.Combine(dir, "options." + format);
+					Find<TextBox>("FileName").Text = file;
+					Assert.Empty(Drive(() => f.SendCommand(tCommands.ID_EXPORT_SESSION)));
+					// No client, no comment; the session's results and its beats.
+					string text = File.ReadAllText(file);
+					Assert.DoesNotContain("Otto", text);
+					Assert.DoesNotContain("note 1", text);
+					Assert.Contains(new DateTime(2024, 7, 1, 9, 0, 0).ToString(), text);
+					Assert.Contains("710", text);
+				}
+			}
+		}
+
+		[Fact]
 		public void ExcelExportHandsTheClientAndEachSessionToTheSpreadsheet()
 		{
 			using (Form1 f = new Form1())
