@@ -282,6 +282,32 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AsciiAndXmlExportLeaveOutTheUntickedBlocks()
+		{
+			using (Form1 f = new Form1())
+			{
+				LogIn(f);
+				long client = AddClient("Otto", "Options");
+				AddSession(client, new DateTime(2024, 7, 1, 9, 0, 0), Beats(50, 700), 0);
+				foreach (string format in new[] { "Ascii", "XML" })
+				{
+					OpenExport(f, client, format);
+					Find<CheckBox>("ClientInfo").Checked = false;
+					Find<CheckBox>("Comments").Checked = false;
+					string file = Path.Combine(dir, "options." + format);
+					Find<TextBox>("FileName").Text = file;
+					Assert.Empty(Drive(() => f.SendCommand(tCommands.ID_EXPORT_SESSION)));
+					// No client, no comment; the session's results and its beats.
+					string text = File.ReadAllText(file);
+					Assert.DoesNotContain("Otto", text);
+					Assert.DoesNotContain("note 1", text);
+					Assert.Contains(new DateTime(2024, 7, 1, 9, 0, 0).ToString(), text);
+					Assert.Contains("710", text);
+				}
+			}
+		}
+
+		[Fact]
 		public void ExcelExportHandsTheClientAndEachSessionToTheSpreadsheet()
 		{
 			using (Form1 f = new Form1())
@@ -645,11 +671,10 @@ namespace Tests
 					Assert.Equal(1, c.Sex);
 					Form1.Current_Client.SetCurrentClient(41);
 					Assert.Equal("Cloud", Form1.Current_Client.tClient.LastName);
-					// The session list as ID_SESSION opens it (ID_SESSION itself first looks for the
-					// client's settings in a local database, and without them takes the common
-					// settings, which leave the cloud).
-					Assert.Empty(Drive(() => f.SetPage(tScreen.SELECTSESSION_PAGE)));
+					// Session opens the list from the service, with no error and the cloud mode kept.
+					Assert.Empty(Drive(() => f.SendCommand(tCommands.ID_SESSION)));
 					Assert.IsType<SelectSession>(Screen());
+					Assert.True(CSH.MainConfig.stSettings.bAWS);
 					ListView rows = Find<ListView>("ClientList");
 					Assert.Equal(2, rows.Items.Count);
 					Assert.Equal("502", rows.Items[1].SubItems[4].Text);
