@@ -730,7 +730,12 @@ namespace Com.ProdReg.BInit.Forms
 				m_bCheckEvaluationInitiated = true;
 				ActionsForCheckEvaluation();
 			}
-			tbRequestSN0.Focus();
+			// Only when the focus comes from outside the page: under Mono each move between its
+			// boxes raises Enter again.
+			if (!tpRequestActivation.ContainsFocus)
+			{
+				tbRequestSN0.Focus();
+			}
         }
 
 
@@ -857,7 +862,10 @@ namespace Com.ProdReg.BInit.Forms
 
 		private void tpEnterActivationKey_Enter(object sender, System.EventArgs e)
 		{
-			tbActivationAKA0.Focus();
+			if (!tpEnterActivationKey.ContainsFocus)
+			{
+				tbActivationAKA0.Focus();
+			}
         }
 
 		private void btnActivationPrev_Click(object sender, System.EventArgs e)

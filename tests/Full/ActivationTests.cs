@@ -87,6 +87,19 @@ namespace Tests
 			};
 		}
 
+		// Clicks into the box, then types in one go as the keyboard does: each character goes to the
+		// box that has the focus then.
+		static Func<Form, bool> Type(string box, string text)
+		{
+			MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+			return f => {
+				Find<TextBox>(f, box).Focus();
+				foreach (char c in text)
+					wndProc.Invoke(f.ActiveControl, new object[] { Message.Create(f.ActiveControl.Handle, 0x0102, (IntPtr)c, IntPtr.Zero) });
+				return true;
+			};
+		}
+
 		static Func<Form, bool> WaitFor(string tab)
 		{
 			return f => SelectedTab(f) == tab;
@@ -117,6 +130,18 @@ namespace Tests
 			Assert.Contains("cannot be used until activation is complete", shown[1]);
 			Assert.Equal(2, shown.Count);
 			Assert.NotEqual(0, result);
+		}
+
+		[Fact]
+		public void SerialTypedInOneGoFillsTheFiveBoxes()
+		{
+			string typed = null;
+			CheckState(new List<string>(),
+				Click("btnWelcomeNext"), WaitFor("tpRequestActivation"),
+				Type("tbRequestSN0", "abcdefghijklmnopqrstuvwxy"),
+				f => { typed = string.Join("-", Array.ConvertAll(new[] { 0, 1, 2, 3, 4 }, i => Find<TextBox>(f, "tbRequestSN" + i).Text)); return true; },
+				Click("btnRequestExit"));
+			Assert.Equal("ABCDE-FGHIJ-KLMNO-PQRST-UVWXY", typed);
 		}
 
 		[Fact]
@@ -169,12 +194,7 @@ namespace Tests
 			var shown = new List<string>();
 			int result = CheckState(shown,
 				WaitFor("tpEnterActivationKey"),
-				f => {
-					foreach (string g in new string[] { "A", "B", "C", "D" })
-						for (int i = 0; i < 4; i++)
-							Find<TextBox>(f, "tbActivationAK" + g + i).Text = "0123F";
-					return true;
-				},
+				Type("tbActivationAKA0", string.Concat(System.Linq.Enumerable.Repeat("0123F", 16))),
 				Click("btnActivationNext"),
 				f => shown.Count > 0,
 				Click("btnActivationExit"));
