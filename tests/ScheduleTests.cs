@@ -52,6 +52,27 @@ namespace Tests
 			}
 		}
 
+		// The trainer's Preview (ModifySettings), from a process of its own: here a domain of its own,
+		// which keeps its own cache of the registry as a process does.
+		static void TrainerPreview()
+		{
+			lanvavik.RegistrData.SetMessage(0, "Breathe with the pacer");
+			lanvavik.RegistrData.SetUpdate(0, 1);
+		}
+
+		[Fact]
+		public void ShowsThePreviewTheTrainerAsksForWhileRunning()
+		{
+			using (var form = new Schedule.Form1())
+			{
+				WriteSchedule(DateTime.Now.AddHours(1));
+				Call(form, "timer1_Elapsed", null, null);
+				AppDomain.CreateDomain("trainer", null, AppDomain.CurrentDomain.SetupInformation).DoCallBack(TrainerPreview);
+				Call(form, "timer1_Elapsed", null, null);
+				Assert.True(form.Visible);
+			}
+		}
+
 		[Fact]
 		public void ClickRecordsTheLastStart()
 		{

@@ -96,9 +96,11 @@ namespace lanvavik
 				}
 				catch
 				{
+					regKey.Close();
 					regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 					regKey.SetValue(EnableScheduleKey,0);
 				}
+				regKey.Close();
 				flag=(Val>0);
 			} 
 			catch{}
@@ -111,6 +113,7 @@ namespace lanvavik
 			{
 				RegistryKey regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 				regKey.SetValue(EnableScheduleKey,Enable==true?1:0);
+				regKey.Close();
 				flag=true;
 			}
 			catch{}
@@ -134,9 +137,11 @@ namespace lanvavik
 				}
 				catch
 				{
+					regKey.Close();
 					regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 					regKey.SetValue(RepeatKey,0);
 				}
+				regKey.Close();
 				Res=(int)Val;
 			} 
 			catch{}
@@ -152,6 +157,7 @@ namespace lanvavik
 			{
 				RegistryKey regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 				regKey.SetValue(RepeatKey,(int)CT);
+				regKey.Close();
 				flag=true;
 			}
 			catch{}
@@ -177,9 +183,11 @@ namespace lanvavik
 				}
 				catch
 				{
+					regKey.Close();
 					regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 					regKey.SetValue(FirstStartKey,0);
 				}
+				regKey.Close();
 			} 
 			catch{}
 			return Res;
@@ -191,6 +199,7 @@ namespace lanvavik
 			{
 				RegistryKey regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 				regKey.SetValue(FirstStartKey,Time.ToSeconds());
+				regKey.Close();
 				flag=true;
 			}
 			catch{}
@@ -210,6 +219,7 @@ namespace lanvavik
 			try
 			{
 				Res=(string)regKey.GetValue(WorkDir);
+				regKey.Close();
 			}
 			catch{}
 			return Res;
@@ -254,6 +264,7 @@ namespace lanvavik
 			{
 				RegistryKey regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 				regKey.SetValue(BkImageKey,ScheduleBkImageFile);
+				regKey.Close();
 			} 
 			catch{}
 		}
@@ -274,9 +285,11 @@ namespace lanvavik
 				}
 				catch
 				{
+					regKey.Close();
 					regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 					regKey.SetValue(BkImageKey,"");
 				}
+				regKey.Close();
 			} 
 			catch{}
 		}
@@ -293,6 +306,7 @@ namespace lanvavik
 			{
 				RegistryKey regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 				regKey.SetValue(MessageFontKey,FS);
+				regKey.Close();
 				flag=true;
 			}
 			catch{}
@@ -315,9 +329,11 @@ namespace lanvavik
 				}
 				catch
 				{
+					regKey.Close();
 					regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 					regKey.SetValue(MessageFontKey,10);
 				}
+				regKey.Close();
 			} 
 			catch{}
 		}
@@ -328,6 +344,7 @@ namespace lanvavik
 			{
 				RegistryKey regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 				regKey.SetValue(MessageKey,Text);
+				regKey.Close();
 			} 
 			catch{}
 		}
@@ -347,9 +364,11 @@ namespace lanvavik
 				}
 				catch
 				{
+					regKey.Close();
 					regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 					regKey.SetValue(MessageKey,"");
 				}
+				regKey.Close();
 			} 
 			catch{}
 		}
@@ -361,6 +380,7 @@ namespace lanvavik
 			{
 				RegistryKey regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 				regKey.SetValue(MessageFontColorKey,Color);
+				regKey.Close();
 				flag=true;
 			}
 			catch{}
@@ -378,9 +398,11 @@ namespace lanvavik
 				}
 				catch
 				{
+					regKey.Close();
 					regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 					regKey.SetValue(MessageFontColorKey,0);
 				}
+				regKey.Close();
 			} 
 			catch{}
 		}
@@ -393,6 +415,7 @@ namespace lanvavik
 			{
 				RegistryKey regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 				regKey.SetValue(MessageDurationKey,FS);
+				regKey.Close();
 				flag=true;
 			}
 			catch{}
@@ -414,9 +437,11 @@ namespace lanvavik
 				}
 				catch
 				{
+					regKey.Close();
 					regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 					regKey.SetValue(MessageDurationKey,10);
 				}
+				regKey.Close();
 			} 
 			catch{}
 		}
@@ -429,6 +454,7 @@ namespace lanvavik
 			{
 				RegistryKey regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 				regKey.SetValue(MessagePositionKey,FS);
+				regKey.Close();
 				flag=true;
 			}
 			catch{}
@@ -449,9 +475,11 @@ namespace lanvavik
 				}
 				catch
 				{
+					regKey.Close();
 					regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 					regKey.SetValue(MessagePositionKey,10);
 				}
+				regKey.Close();
 			} 
 			catch{}
 		}
@@ -463,6 +491,7 @@ namespace lanvavik
 			{
 				RegistryKey regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 				regKey.SetValue(MessageUpdateKey,FS);
+				regKey.Close();
 				flag=true;
 			}
 			catch{}
@@ -483,9 +512,11 @@ namespace lanvavik
 				}
 				catch
 				{
+					regKey.Close();
 					regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 					regKey.SetValue(MessageUpdateKey,10);
 				}
+				regKey.Close();
 			} 
 			catch{}
 		}
@@ -498,6 +529,7 @@ namespace lanvavik
 			{
 				RegistryKey regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 				regKey.SetValue(MessageNameKey,FS);
+				regKey.Close();
 				flag=true;
 			}
 			catch{}
@@ -516,13 +548,16 @@ namespace lanvavik
 				try
 				{
 					FS=(string)regKey.GetValue(MessageNameKey);
+					regKey.Close();
 					return true;
 				}
 				catch
 				{
+					regKey.Close();
 					regKey=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GetKey(Version),true);
 					regKey.SetValue(MessageNameKey,"Resilience Builder Reminder");
 				}
+				regKey.Close();
 			} 
 			catch{}
 			return false;
@@ -543,6 +578,7 @@ namespace lanvavik
                     Tmp = ((string)regKey.GetValue(EnableFCFGKey));
                     if (Tmp != null)
                         Val = Tmp;
+                    regKey.Close();
                 }
                 catch
                 {

@@ -77,9 +77,11 @@ namespace Schedule
 				}
 				catch
 				{
+					rkey.Close();
 					rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 					rkey.SetValue( EnableScheduleKey, 0 );
 				}
+				rkey.Close();
 				// A missing or unreadable value reads as disabled.
 				bResult = Value > 0;
 			}
@@ -95,6 +97,7 @@ namespace Schedule
 			{
 				RegistryKey rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 				rkey.SetValue( EnableScheduleKey, Enable ? 1 : 0 );
+				rkey.Close();
 				bResult = true;
 			}
 			catch
@@ -117,9 +120,11 @@ namespace Schedule
 				}
 				catch
 				{
+					rkey.Close();
 					rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 					rkey.SetValue( RepeatKey, 0 );
 				}
+				rkey.Close();
 				Second = (int)Value;
 			}
 			catch
@@ -134,6 +139,7 @@ namespace Schedule
 			{
 				RegistryKey rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 				rkey.SetValue( RepeatKey, (int)CT );
+				rkey.Close();
 				bResult = true;
 			}
 			catch
@@ -158,9 +164,11 @@ namespace Schedule
 				}
 				catch
 				{
+					rkey.Close();
 					rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 					rkey.SetValue( FirstStartKey, 0 );
 				}
+				rkey.Close();
 			}
 			catch
 			{
@@ -174,6 +182,7 @@ namespace Schedule
 			{
 				RegistryKey rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 				rkey.SetValue( RegistrData.FirstStartKey, Time.ToSeconds() );
+				rkey.Close();
 				bResult = true;
 			}
 			catch
@@ -196,9 +205,11 @@ namespace Schedule
 				}
 				catch
 				{
+					rkey.Close();
 					rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 					rkey.SetValue( LastStartTimeKey, 0 );
 				}
+				rkey.Close();
 			}
 			catch
 			{
@@ -212,6 +223,7 @@ namespace Schedule
 			{
 				RegistryKey rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 				rkey.SetValue( LastStartTimeKey, Time.ToSeconds() );
+				rkey.Close();
 				bResult = true;
 			}
 			catch
@@ -235,9 +247,11 @@ namespace Schedule
 				}
 				catch
 				{
+					rkey.Close();
 					rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 					rkey.SetValue( LastStartDateKey, 0 );
 				}
+				rkey.Close();
 			}
 			catch
 			{
@@ -251,6 +265,7 @@ namespace Schedule
 			{
 				RegistryKey rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 				rkey.SetValue( LastStartDateKey, Time.ToDays() );
+				rkey.Close();
 				bResult = true;
 			}
 			catch
@@ -266,6 +281,7 @@ namespace Schedule
 			{
 				// A missing value returns null, not the empty string.
 				WorkDirectory = (string)rkey.GetValue( WorkDir );
+				rkey.Close();
 			}
 			catch
 			{
@@ -291,6 +307,7 @@ namespace Schedule
 			{
 				RegistryKey rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 				rkey.SetValue( BkImageKey, ScheduleBkImageFile );
+				rkey.Close();
 			}
 			catch
 			{
@@ -310,9 +327,11 @@ namespace Schedule
 				}
 				catch
 				{
+					rkey.Close();
 					rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 					rkey.SetValue( BkImageKey, "" );
 				}
+				rkey.Close();
 			}
 			catch
 			{
@@ -326,6 +345,7 @@ namespace Schedule
 			{
 				RegistryKey rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 				rkey.SetValue( MessageFontKey, FS );
+				rkey.Close();
 				bResult = true;
 			}
 			catch
@@ -347,9 +367,11 @@ namespace Schedule
 				}
 				catch
 				{
+					rkey.Close();
 					rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 					rkey.SetValue( MessageFontKey, 10 );
 				}
+				rkey.Close();
 			}
 			catch
 			{
@@ -361,6 +383,7 @@ namespace Schedule
 			{
 				RegistryKey rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 				rkey.SetValue( MessageKey, Text );
+				rkey.Close();
 			}
 			catch
 			{
@@ -380,9 +403,11 @@ namespace Schedule
 				}
 				catch
 				{
+					rkey.Close();
 					rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 					rkey.SetValue( MessageKey, "" );
 				}
+				rkey.Close();
 			}
 			catch
 			{
@@ -396,6 +421,7 @@ namespace Schedule
 			{
 				RegistryKey rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 				rkey.SetValue( MessageFontColorKey, Color );
+				rkey.Close();
 				bResult = true;
 			}
 			catch
@@ -416,9 +442,11 @@ namespace Schedule
 				}
 				catch
 				{
+					rkey.Close();
 					rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 					rkey.SetValue( MessageFontColorKey, 0 );
 				}
+				rkey.Close();
 			}
 			catch
 			{
@@ -432,6 +460,7 @@ namespace Schedule
 			{
 				RegistryKey rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 				rkey.SetValue( MessageDurationKey, FS );
+				rkey.Close();
 				bResult = true;
 			}
 			catch
@@ -452,9 +481,11 @@ namespace Schedule
 				}
 				catch
 				{
+					rkey.Close();
 					rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 					rkey.SetValue( MessageDurationKey, 10 );
 				}
+				rkey.Close();
 			}
 			catch
 			{
@@ -468,6 +499,7 @@ namespace Schedule
 			{
 				RegistryKey rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 				rkey.SetValue( MessagePositionKey, FS );
+				rkey.Close();
 				bResult = true;
 			}
 			catch
@@ -489,9 +521,11 @@ namespace Schedule
 				}
 				catch
 				{
+					rkey.Close();
 					rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 					rkey.SetValue( MessagePositionKey, 10 );
 				}
+				rkey.Close();
 			}
 			catch
 			{
@@ -505,6 +539,7 @@ namespace Schedule
 			{
 				RegistryKey rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 				rkey.SetValue( MessageUpdateKey, FS );
+				rkey.Close();
 				bResult = true;
 			}
 			catch
@@ -526,9 +561,11 @@ namespace Schedule
 				}
 				catch
 				{
+					rkey.Close();
 					rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 					rkey.SetValue( MessageUpdateKey, 0 );
 				}
+				rkey.Close();
 			}
 			catch
 			{
@@ -542,6 +579,7 @@ namespace Schedule
 			{
 				RegistryKey rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 				rkey.SetValue( MessageNameKey, FS );
+				rkey.Close();
 				bResult = true;
 			}
 			catch
@@ -572,9 +610,11 @@ namespace Schedule
 				}
 				if( !bResult )
 				{
+					rkey.Close();
 					rkey = Registry.LocalMachine.OpenSubKey( GetKey( Version ), true);
 					rkey.SetValue( MessageNameKey, "Resilience Builder Reminder" );
 				}
+				rkey.Close();
 			}
 			catch
 			{
