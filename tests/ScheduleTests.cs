@@ -1,6 +1,9 @@
 using System;
+using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using Microsoft.Win32;
 using Xunit;
 
@@ -74,21 +77,56 @@ namespace Tests
 		}
 
 		[Fact]
-		public void ClickRecordsTheLastStart()
+		public void ShowsTheChosenPicture()
 		{
 			string cwd = Directory.GetCurrentDirectory();
-			Directory.SetCurrentDirectory(TestEnv.NewDir("schedule"));   // no trainer here to start
+			Directory.SetCurrentDirectory(TestEnv.NewDir("schedule"));
 			try
 			{
+				Directory.CreateDirectory("images");   // where the trainer's settings copy the picture
+				using (var picture = new Bitmap(200, 100))
+					picture.Save(Path.Combine(Directory.GetCurrentDirectory(), "images", "calm.png"));
+				string image = "calm.png";
+				Schedule.RegistrData.SetBkImageFile(0, ref image);
 				using (var form = new Schedule.Form1())
 				{
-					Call(form, "Form1_Click");
+					Call(form, "Form1_Load");
+					Assert.Equal(new Size(200, 100), form.BackgroundImage.Size);
 				}
 			}
 			finally
 			{
 				Directory.SetCurrentDirectory(cwd);
 			}
+		}
+
+		[Fact]
+		public void ClickStartsTheTrainerAndRecordsTheLastStart()
+		{
+			string trainer = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "stresssweeper.exe");
+			bool started = false;
+			// The click waits for the trainer, which shows its activation wizard: ended here once seen.
+			var end = new Thread(() => {
+				for (int i = 0; i < 300 && !started; i++, Thread.Sleep(100))
+					foreach (Process p in Process.GetProcesses())
+						try { if (File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(trainer)) { started = true; p.Kill(); } } catch (IOException) { }
+			});
+			string cwd = Directory.GetCurrentDirectory();
+			Directory.SetCurrentDirectory(TestEnv.NewDir("schedule"));   // the reminder started from elsewhere
+			try
+			{
+				using (var form = new Schedule.Form1())
+				{
+					end.Start();
+					Call(form, "Form1_Click");
+					end.Join();
+				}
+			}
+			finally
+			{
+				Directory.SetCurrentDirectory(cwd);
+			}
+			Assert.True(started);
 			var time = new Schedule.TimeStr(true);
 			var date = new Schedule.DateStr(true);
 			Schedule.RegistrData.GetLastStart(0, ref time);

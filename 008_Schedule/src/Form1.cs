@@ -221,7 +221,7 @@ namespace Schedule
 			if( BkImageFile.Length > 0 )
 			{
 				// Resolved against the current directory, not the executable's folder.
-				string ImageFile = Directory.GetCurrentDirectory() + "\\images\\" + BkImageFile;
+				string ImageFile = Path.Combine( Directory.GetCurrentDirectory(), "images", BkImageFile );
 				try
 				{
 					Bitmap bm = GetImage( ImageFile );
@@ -310,6 +310,8 @@ namespace Schedule
 			SetStart();
 			this.timer2.Enabled = false;
 			this.Hide();
+			// Takes the window off the screen before StartApplication blocks this thread.
+			Application.DoEvents();
 			StartApplication();
 			this.timer1.Enabled = true;
 		}
@@ -368,7 +370,7 @@ namespace Schedule
 			{
 				ProcessStartInfo OSpecified = new ProcessStartInfo();
 				OSpecified.Arguments="";
-				OSpecified.FileName = "stresssweeper.exe";
+				OSpecified.FileName = Path.Combine( AppDomain.CurrentDomain.BaseDirectory, "stresssweeper.exe" );
 				OSpecified.UseShellExecute=false;
 				OSpecified.CreateNoWindow=true;
 				Process myProcess = new Process();
