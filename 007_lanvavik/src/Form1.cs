@@ -304,8 +304,8 @@ namespace lanvavik
 			// Creates the command menu for the client mode.
 			CreateMenu();
 			LogFile.Append("Start F8");
-			// bNoMenu is still false at this point, so the main page bar of Mode, Languages and
-			// Help is built before HideMenu hides it.
+			// The login page that Main.Open opened has already set bNoMenu, so this builds
+			// nothing; the page a login opens builds the bar.
 			CreateMenuMain();
 			LogFile.Append("Start F9");
 			// Setup Priority.
@@ -596,6 +596,8 @@ namespace lanvavik
 		private void Form1_Load(object sender, System.EventArgs e)
 		{
 			LogFile.Append("Form1 Load 1");
+			// Mono scales the controls once more on the first show.
+			RecalcLayout();
 			LogFile.Append("Form1 Load E");
 		}
 
@@ -1584,10 +1586,11 @@ namespace lanvavik
 				// top-level Form is given a parent.
 				ArrPages.Child = null;
 				ArrPages.Child = (BaseForm)ArrScreen;
-				ArrPages.SetForm();
 				this.Cursor  = Cursors.Default;
 				((Form)ArrScreen).Visible = true;
 				((Form)ArrScreen).Show();
+				// Placed after Show, which under Mono scales the screen.
+				ArrPages.SetForm();
 			}
 			catch(Exception e)
 			{
@@ -3361,7 +3364,7 @@ namespace lanvavik
 		public void SetUser(string User, string PW) {
 			// Acts only on valid credentials. The bars are switched on before RecalcLayout, the
 			// user is marked non-admin with data access, and the start menu opens.
-			// RestoreAfterNoGoBack runs last.
+			// RestoreAfterNoGoBack runs before it, so the start menu builds its menu bar.
 			if(Current_Client.CheckAndSet(User, PW, this)) {
 				bLeftBar    = true;
 				bToolBar    = true;
@@ -3369,8 +3372,8 @@ namespace lanvavik
 				BottomToolBar.Visible = true;
 				RecalcLayout();
 				SetAdmin(false, true);
-				SetPage(tScreen.STARTMENU_PAGE);
 				RestoreAfterNoGoBack();
+				SetPage(tScreen.STARTMENU_PAGE);
 			}
 		}
 		private void Disclaimer_Click(System.Object sender,System.EventArgs E)

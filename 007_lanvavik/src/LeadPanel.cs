@@ -2177,8 +2177,9 @@ namespace lanvavik
 
 		/// <summary>
 		/// Stacks the visible groups top-down with FHY between them and stretches each to the panel
-		/// width, minus the insets and the strip. A hidden group does not advance the running Y, so
-		/// the next group takes its place.
+		/// width, minus the insets and the strip; folded, the groups keep their width (Mono keeps a
+		/// window once sized to nothing off the screen). A hidden group does not advance the
+		/// running Y, so the next group takes its place.
 		/// </summary>
 		private void RecalcLayout()
 		{
@@ -2191,12 +2192,14 @@ namespace lanvavik
 			// it is visible.
 			if (ChBar0 != null && ChBar0.Visible)
 			{
-				ChBar0.Size = new Size(Size.Width - 2 * SHX - HorBar, ChBar0.Size.Height);
+				if (Size.Width > 2 * SHX + HorBar)
+					ChBar0.Size = new Size(Size.Width - 2 * SHX - HorBar, ChBar0.Size.Height);
 				YOut = ChBar0.Size.Height + ChBar0.Location.Y;
 			}
 			if (ChBar1 != null)
 			{
-				ChBar1.Size = new Size(Size.Width - 2 * SHX - HorBar, ChBar1.Size.Height);
+				if (Size.Width > 2 * SHX + HorBar)
+					ChBar1.Size = new Size(Size.Width - 2 * SHX - HorBar, ChBar1.Size.Height);
 				ChBar1.Location = new Point(SHX, FHY + YOut);
 			}
 			// ChBar1 always advances YP, even when hidden. Every screen shows ChBar1 except
@@ -2204,14 +2207,16 @@ namespace lanvavik
 			int YP = ChBar1.Size.Height + ChBar1.Location.Y + FHY;
 			if (ChBar2 != null)
 			{
-				ChBar2.Size = new Size(Size.Width - 2 * SHX - HorBar, ChBar2.Size.Height);
+				if (Size.Width > 2 * SHX + HorBar)
+					ChBar2.Size = new Size(Size.Width - 2 * SHX - HorBar, ChBar2.Size.Height);
 				ChBar2.Location = new Point(SHX, YP);
 				if (ChBar2.Visible)
 					YP = ChBar2.Size.Height + ChBar2.Location.Y + FHY;
 			}
 			if (ChBar3 != null)
 			{
-				ChBar3.Size = new Size(Size.Width - 2 * SHX - HorBar, ChBar3.Size.Height);
+				if (Size.Width > 2 * SHX + HorBar)
+					ChBar3.Size = new Size(Size.Width - 2 * SHX - HorBar, ChBar3.Size.Height);
 				ChBar3.Location = new Point(SHX, YP);
 				if (ChBar3.Visible)
 					YP = ChBar3.Size.Height + ChBar3.Location.Y + FHY;
@@ -2219,7 +2224,8 @@ namespace lanvavik
 			// ChBar4 is last, so its bottom edge is not needed.
 			if (ChBar4 != null)
 			{
-				ChBar4.Size = new Size(Size.Width - 2 * SHX - HorBar, ChBar4.Size.Height);
+				if (Size.Width > 2 * SHX + HorBar)
+					ChBar4.Size = new Size(Size.Width - 2 * SHX - HorBar, ChBar4.Size.Height);
 				ChBar4.Location = new Point(SHX, YP);
 			}
 			// Both toggle buttons sit flush with the right edge and are vertically centred, so

@@ -293,6 +293,7 @@ namespace lanvavik
                     GParent.bStatusBar = true;
                     GParent.RecalcLayout();
                     GParent.SetAdmin(false, true);
+                    GParent.RestoreAfterNoGoBack();
                     // Only this build without BioBalance starts a new run straight away; all
                     // others land on the start menu.
                     if (CSH.bWainVersion && !CSH.bBioBalance)
@@ -304,7 +305,6 @@ namespace lanvavik
                         GParent.SetPage(tScreen.STARTMENU_PAGE);
                     }
                     GParent.BottomToolBar.Visible = true;
-                    GParent.RestoreAfterNoGoBack();
 
                 }
                 else if (Form1.Current_User.CheckAndSet(sID, sPassword, GParent))
@@ -317,9 +317,9 @@ namespace lanvavik
                     GParent.RecalcLayout();
                     // Staff sign in as admin, with access to user data as granted to that account.
                     GParent.SetAdmin(true, Form1.Current_User.tClient.GetAccessToUserData());
+                    GParent.RestoreAfterNoGoBack();
                     GParent.SetPage(tScreen.STARTMENU_PAGE);
                     GParent.BottomToolBar.Visible = true;
-                    GParent.RestoreAfterNoGoBack();
 
 
                 }
@@ -476,6 +476,7 @@ namespace lanvavik
 
 	               GParent.RecalcLayout();
 	               GParent.SetAdmin(false,true);
+                   GParent.RestoreAfterNoGoBack();
 
                    GParent.TemporaryUser();
 

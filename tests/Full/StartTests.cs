@@ -2,7 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -176,6 +178,16 @@ namespace Tests
 			return texts.ToArray();
 		}
 
+		// Lets the window handle its events for a second, as its message loop does between steps.
+		static void Pump()
+		{
+			for (int i = 0; i < 20; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(50);
+			}
+		}
+
 		//----------------------------------------------------------------------------------------
 		[Fact]
 		public void StartBuildsTheWindowAndOpensTheLoginOnTheDatabasesItCreates()
@@ -221,6 +233,82 @@ namespace Tests
 			{
 				Assert.Equal(tLanguage.LANG_ENGLISH, CSH.MainConfig.ComSettings.Language);
 				Assert.Equal(StringRS.GetString(StringID.ID_Enter_The_Login_Information, tLanguage.LANG_ENGLISH), Find<Control>("myLabel1").Text);
+			}
+		}
+
+		[Fact]
+		public void LoginAndClientEditPagesLieInsideTheWindow()
+		{
+			using (Form1 f = Start())
+			{
+				Rectangle window = f.RectangleToScreen(f.ClientRectangle);
+				Func<Control, bool> inside = c => window.Contains(c.RectangleToScreen(c.ClientRectangle));
+				Assert.True(inside(Find<TextBox>("UserID")) && inside(Find<TextBox>("Password")) && inside(Find<Button>("Enter")), "login");
+				Login("Admin", "");
+				f.SendCommand(tCommands.ID_CREATE_NEW_PATIENT);
+				Assert.True(inside((Form)Screen()), "client edit");
+			}
+		}
+
+		[Fact]
+		public void LeftPanelOpenedAfterALoginShowsItsGroups()
+		{
+			using (Form1 f = Start())
+			{
+				Login("Admin", "");
+				Pump();
+				f.SendCommand(tCommands.ID_LEFTPANEL_OPENCLOSE);
+				Pump();
+				// The first group's entries (below its caption) show their dark text on the screen.
+				ChoiceBar bar = f.LeftPanel.ChBar1;
+				int top = bar.Controls[0].Top;
+				Rectangle r = bar.RectangleToScreen(new Rectangle(0, top, bar.Width, bar.Height - top));
+				using (Bitmap bm = new Bitmap(r.Width, r.Height))
+				{
+					using (Graphics g = Graphics.FromImage(bm))
+						g.CopyFromScreen(r.Location, Point.Empty, r.Size);
+					bool text = false;
+					for (int x = 0; x < r.Width; x++)
+						for (int y = 0; y < r.Height; y++)
+							text |= bm.GetPixel(x, y).GetBrightness() < 0.2f;
+					Assert.True(text);
+				}
+			}
+		}
+
+		[Fact]
+		public void MenuBarShowsTheClientPagesMenusRightAfterALogin()
+		{
+			bool home = CSH.bStressSweeperHomeEdition;
+			tLoginType login = Form1.LoginType;
+			Func<Form1, bool> clientMenus = f => new[] { "ModeMenu", "ViewMenu", "CommandMenu", "Languages", "HelpMenu" }
+				.Select(n => Field<ToolStripItem>(f, n)).SequenceEqual(f.MainMenuStrip.Items.Cast<ToolStripItem>().Where(i => i.Visible));
+			using (Form1 f = Start())
+			{
+				Login("Admin", "");
+				Assert.True(clientMenus(f), "first login");
+			}
+			try
+			{
+				// In the home edition the temporary user, first in the list, logs in first.
+				CSH.bStressSweeperHomeEdition = true;
+				Form1.LoginType = tLoginType.LOGIN_CB;
+				using (Form1 f = Start())
+				{
+					Find<ComboBox>("UserLogins").SelectedIndex = 0;
+					Click(Find<Button>("Enter"));
+					Assert.True(Form1.bTemporaryUser);
+					f.SendCommand(tCommands.ID_SWITCH_CLIENT);
+					Find<ComboBox>("UserLogins").SelectedIndex = 2;
+					Click(Find<Button>("Enter"));
+					Assert.True(Form1.bAdmin);
+					Assert.True(clientMenus(f), "after the temporary user");
+				}
+			}
+			finally
+			{
+				CSH.bStressSweeperHomeEdition = home;
+				Form1.LoginType = login;
 			}
 		}
 
