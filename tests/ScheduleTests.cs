@@ -45,11 +45,11 @@ namespace Tests
 		{
 			using (var form = new Schedule.Form1())
 			{
-				WriteSchedule(DateTime.Now.AddHours(1));
+				WriteSchedule(DateTime.Today.AddDays(1).AddSeconds(-1));   // due at the end of today
 				Call(form, "timer1_Elapsed", null, null);
 				Assert.False(form.Visible);
 
-				WriteSchedule(DateTime.Now.AddMinutes(-1));
+				WriteSchedule(DateTime.Today);
 				Call(form, "timer1_Elapsed", null, null);
 				Assert.True(form.Visible);
 			}
@@ -68,7 +68,7 @@ namespace Tests
 		{
 			using (var form = new Schedule.Form1())
 			{
-				WriteSchedule(DateTime.Now.AddHours(1));
+				WriteSchedule(DateTime.Today.AddDays(1).AddSeconds(-1));   // due at the end of today
 				Call(form, "timer1_Elapsed", null, null);
 				AppDomain.CreateDomain("trainer", null, AppDomain.CurrentDomain.SetupInformation).DoCallBack(TrainerPreview);
 				Call(form, "timer1_Elapsed", null, null);
