@@ -331,6 +331,36 @@ namespace lanvavik
             return bReturn;
         }
 
+        /// <summary>
+        /// Gives an empty table its pacer sound themes: a name and the General MIDI programs for
+        /// inhale, hold, exhale and pause.
+        /// </summary>
+        public void FirstFill()
+        {
+            ArrayList arr = new ArrayList();
+
+            GetList(ref arr);
+            if (arr.Count == 0)
+            {
+                object[,] Themes = {
+                    { "Flute and Cello", 73, 73, 42, 42 },
+                    { "Harp and Choir", 46, 52, 46, 52 },
+                    { "Piano and Strings", 0, 48, 0, 48 },
+                    { "Vibraphone and Warm Pad", 11, 89, 11, 89 } };
+
+                for (int i = 0; i < Themes.GetLength(0); i++)
+                {
+                    stPacerSnd New = new stPacerSnd(0);
+                    New.Name = (string)Themes[i, 0];
+                    New.Instr1 = (int)Themes[i, 1];
+                    New.Instr2 = (int)Themes[i, 2];
+                    New.Instr3 = (int)Themes[i, 3];
+                    New.Instr4 = (int)Themes[i, 4];
+                    AddRecord(ref New);
+                }
+            }
+        }
+
         // Delete all pacer sounds
         public Boolean DeleteAllRecord()
         {

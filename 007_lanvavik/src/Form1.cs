@@ -2624,6 +2624,7 @@ namespace lanvavik
 			PacerSndDB PS = new PacerSndDB();
 			if(PS.CheckTable())
 				created = true;
+			PS.FirstFill();
 
 			ClientDB CLTD = new ClientDB();
 			if(CLTD.CheckTable())

@@ -302,7 +302,7 @@ namespace lanvavik
 		{
 			bool bRes = false;
 			string store = System.IO.Directory.GetCurrentDirectory();
-			store = store + "\\sound" + "\\";
+			store = Path.Combine(store, "sound");
 			OpenFileDialog openFileDialog1 = new OpenFileDialog() ; 
 
 			openFileDialog1.InitialDirectory = System.IO.Directory.GetCurrentDirectory();
@@ -321,14 +321,13 @@ namespace lanvavik
 			{
 				string str = openFileDialog1.FileName;
 
-				// Only the part after the last backslash is kept. For example, "C:\x\rain.wav"
-				// gives Name "rain.wav" and the copy goes to "<current dir>\sound\rain.wav".
-				int nPos = str.LastIndexOf("\\");
-				if( nPos >= 0)
+				// Only the file name is kept. For example, "C:\x\rain.wav" gives Name "rain.wav"
+				// and the copy goes to "<current dir>\sound\rain.wav".
+				string stops = Path.GetFileName(str);
+				if( stops.Length > 0)
 				{
-					string stops = str.Substring (nPos + 1);
 					Name = stops;
-					store += stops;
+					store = Path.Combine(store, stops);
 
 					try
 					{
@@ -576,7 +575,7 @@ namespace lanvavik
 		{
 			bool bRes = false;
 			string store = System.IO.Directory.GetCurrentDirectory();
-			store = store + "\\images" + "\\";
+			store = Path.Combine(store, "images");
 			OpenFileDialog openFileDialog1 = new OpenFileDialog() ; 
 
 			openFileDialog1.InitialDirectory = System.IO.Directory.GetCurrentDirectory();
@@ -588,12 +587,11 @@ namespace lanvavik
 			{
 				string str = openFileDialog1.FileName;
 
-				int nPos = str.LastIndexOf("\\");
-				if( nPos >= 0)
+				string stops = Path.GetFileName(str);
+				if( stops.Length > 0)
 				{
-					string stops = str.Substring (nPos + 1);
 					Name = stops;
-					store += stops;
+					store = Path.Combine(store, stops);
 
 					try
 					{

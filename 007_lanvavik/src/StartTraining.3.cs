@@ -390,7 +390,7 @@ namespace lanvavik
         protected bool GetFile ( ref string Name, bool bWavOnly )
         {
             bool bRet = false;
-            string To = (Directory.GetCurrentDirectory () + "\\sound\\");
+            string To = Path.Combine ( Directory.GetCurrentDirectory (), "sound" );
             OpenFileDialog openFileDialog1 = new OpenFileDialog ();
 
             openFileDialog1.InitialDirectory = Directory.GetCurrentDirectory ();
@@ -409,12 +409,11 @@ namespace lanvavik
             {
                 string From = openFileDialog1.FileName;
                 
-                int lidx = From.LastIndexOf ( "\\" );
-                if ( lidx >= 0 )
+                string S = Path.GetFileName ( From );
+                if ( S.Length > 0 )
                 {
-                    string S = From.Substring ( lidx + 1 );
                     Name = S;
-                    To += S;
+                    To = Path.Combine ( To, S );
                     try
                     {
                         // File.Copy does not overwrite, so picking a file that is already in the
@@ -495,7 +494,7 @@ namespace lanvavik
         protected bool GetImageFile ( ref string Name )
         {
             bool bRet = false;
-            string To = (Directory.GetCurrentDirectory () + "\\images\\");
+            string To = Path.Combine ( Directory.GetCurrentDirectory (), "images" );
             OpenFileDialog openFileDialog1 = new OpenFileDialog ();
 
             openFileDialog1.InitialDirectory = Directory.GetCurrentDirectory ();
@@ -507,12 +506,11 @@ namespace lanvavik
             {
                 string From = openFileDialog1.FileName;
                 
-                int lidx = From.LastIndexOf ( "\\" );
-                if ( lidx >= 0 )
+                string S = Path.GetFileName ( From );
+                if ( S.Length > 0 )
                 {
-                    string S = From.Substring ( lidx + 1 );
                     Name = S;
-                    To += S;
+                    To = Path.Combine ( To, S );
                     try
                     {
                         File.Copy ( openFileDialog1.FileName, To );

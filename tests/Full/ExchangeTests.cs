@@ -12,6 +12,7 @@ using System.Threading;
 using System.Windows.Forms;
 using lanvavik;
 using Xunit;
+using static Tests.TestEnv;
 
 namespace Tests
 {
@@ -103,59 +104,6 @@ namespace Tests
 		static T Find<T>(string name) where T : Control
 		{
 			return (T)((Form)Screen()).Controls.Find(name, true)[0];
-		}
-
-		static object Field(object o, string name)
-		{
-			for (Type t = o.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo fi = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-				if (fi != null)
-					return fi.GetValue(o);
-			}
-			return null;
-		}
-
-		// Runs a step of the program and answers each modal window it opens: a file dialog gets the
-		// next of files (null: cancelled), a message box is noted and answered with answer, any
-		// other dialog goes to other.
-		static List<string> Drive(Action step, DialogResult answer = DialogResult.OK, string[] files = null, Action<Form> other = null)
-		{
-			List<string> shown = new List<string>();
-			Queue<string> paths = new Queue<string>(files ?? new string[0]);
-			using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 150 })
-			{
-				timer.Tick += (s, e) => {
-					foreach (Form f in new ArrayList(Application.OpenForms))
-					{
-						if (!f.Modal || !f.Visible)
-							continue;
-						if (f.GetType().Name == "MessageBoxForm")
-						{
-							shown.Add((string)Field(f, "msgbox_text"));
-							f.DialogResult = answer;
-						}
-						else if (Field(f, "owner") is FileDialog fd)
-						{
-							string path = paths.Count > 0 ? paths.Dequeue() : null;
-							if (path == null)
-								((Button)Field(fd, "cancelButton")).PerformClick();
-							else
-							{
-								((ComboBox)Field(fd, "fileNameComboBox")).Text = path;
-								((Button)Field(fd, "openSaveButton")).PerformClick();
-							}
-						}
-						else if (other != null)
-							other(f);
-						else
-							f.DialogResult = DialogResult.Cancel;
-					}
-				};
-				timer.Start();
-				step();
-			}
-			return shown;
 		}
 
 		// Shows the window as Main does (its lists keep a selection only then) and signs in as the

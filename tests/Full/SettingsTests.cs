@@ -118,6 +118,43 @@ namespace Tests
 			}
 		}
 
+		// A sound and an image added with their buttons, the file dialog answered with files outside
+		// the working folder, are copied into its folders, listed by their names, selected and saved.
+		[Fact]
+		public void SoundAndImageAddedWithTheirButtonsAreCopiedListedAndSaved()
+		{
+			string cwd = Directory.GetCurrentDirectory(), dir = TestEnv.NewDir("add"), picked = TestEnv.NewDir("picked");
+			Directory.CreateDirectory(Path.Combine(dir, "sound"));   // made by the installer
+			File.WriteAllBytes(Path.Combine(picked, "chime.wav"), new byte[] { 1 });
+			File.WriteAllBytes(Path.Combine(picked, "sunset.png"), new byte[] { 2 });
+			using (Form1 f = new Form1())
+			{
+				int client = 800000 + new Random().Next(100000);
+				Directory.SetCurrentDirectory(dir);
+				try
+				{
+					f.Show();
+					f.SetPage(tScreen.MODIFYSETT_PAGE, client);
+					Assert.Empty(TestEnv.Drive(() => Click(Find("AddHigh")), files: new[] { Path.Combine(picked, "chime.wav") }));
+					Assert.Empty(TestEnv.Drive(() => Click(Find("AddFBImage")), files: new[] { Path.Combine(picked, "sunset.png") }));
+					Assert.Equal(new byte[] { 1 }, File.ReadAllBytes(Path.Combine(dir, "sound", "chime.wav")));
+					Assert.Equal(new byte[] { 2 }, File.ReadAllBytes(Path.Combine(dir, "images", "sunset.png")));
+					Assert.Equal("chime.wav", Find("HighSoundCB").Text);
+					Assert.Equal("sunset.png", Find("FBImageCB").Text);
+					f.SendCommand(tCommands.ID_SAVE);
+
+					SettingsDB.stSettings s = new SettingsDB.stSettings(0);
+					Assert.True(new SettingsDB().GetList(client, ref s));
+					Assert.Equal("chime.wav", s.High);
+					Assert.Equal("sunset.png", s.FB_Image);
+				}
+				finally
+				{
+					Directory.SetCurrentDirectory(cwd);
+				}
+			}
+		}
+
 		// The reminder reads the home edition's key (its Version stays 0), where the screen writes
 		// in that edition.
 		[Fact]

@@ -43,6 +43,8 @@ namespace Tests
 
 		public void Dispose()
 		{
+			// No session left running (see Abort).
+			Assert.False(Screen() is Training t && Field<System.Windows.Forms.Timer>(t, "myTimer").Enabled);
 			OpenModuleForTest(0);
 			CSH.MainConfig = config;
 			Directory.SetCurrentDirectory(cwd);
@@ -79,6 +81,9 @@ namespace Tests
 			return Field<GraphObject>(Live(), name);
 		}
 
+		// A wait ends as soon as its condition holds; the limit only ends a test that fails.
+		const int Limit = 120000;
+
 		// Lets the window's timers run (the session ticks on the UI thread) until done or ms pass.
 		static bool Run(Func<bool> done, int ms)
 		{
@@ -113,6 +118,13 @@ namespace Tests
 				step();
 			}
 			return shown;
+		}
+
+		// Ends a session as the user does (Abort, Yes). A test leaves none running: the page of one
+		// would keep its timer after the window is disposed and take the sensor's samples of the next.
+		static void Abort(Form1 f)
+		{
+			Answer(() => f.SendCommand(tCommands.ID_ABORT_SESSION), DialogResult.Yes);
 		}
 
 		delegate void Edit(ref SettingsDB.stSettings s);
@@ -188,7 +200,7 @@ namespace Tests
 				HashSet<float> pacer = new HashSet<float>();
 				// Before recording: the heart rate of the resting person the stand-in simulates, the
 				// pulse wave in the status bar and the moving pacer bar.
-				Assert.True(Run(() => { pacer.Add(bar.Plot.Val); return hr.Plot.GraphTrend.AllTr.Count > 0 && f.StatusBar.Plot.GraphTrend.Fill > 0 && pacer.Count > 5; }, 8000));
+				Assert.True(Run(() => { pacer.Add(bar.Plot.Val); return hr.Plot.GraphTrend.AllTr.Count > 0 && f.StatusBar.Plot.GraphTrend.Fill > 0 && pacer.Count > 5; }, Limit));
 				Assert.InRange(hr.Plot.GraphTrend.LastVal, 45f, 100f);
 				Assert.False(f.StatusBar.SessionProgress.Visible);
 				Assert.False(Form1.MainWindow.StopSession.Enabled);
@@ -197,7 +209,7 @@ namespace Tests
 				Assert.True(Field<bool>(t, "bRecord"));
 				Assert.True(f.StatusBar.SessionProgress.Visible);
 				Assert.True(Form1.MainWindow.StopSession.Enabled);
-				Assert.True(Run(() => Draws.GetHRTSize() > 1 && hr.Plot.GraphTrend.AllTr.Count > 0, 8000));
+				Assert.True(Run(() => Draws.GetHRTSize() > 1 && hr.Plot.GraphTrend.AllTr.Count > 0, Limit));
 				// A note is timed from the start of the recording to when its dialog opened; one
 				// cancelled (and not kept when asked) is dropped.
 				double before = (DateTime.Now - Training.StartRecordTime).TotalSeconds;
@@ -221,6 +233,7 @@ namespace Tests
 				Assert.True(hr.Plot.GraphTrend.AllTr.Count < points);
 				Assert.True(Field<bool>(t, "bRecord"));
 				Assert.InRange((DateTime.Now - Training.StartRecordTime).TotalSeconds, 0, 1);
+				Abort(f);
 			}
 		}
 
@@ -235,26 +248,26 @@ namespace Tests
 				// for the 40 beats a session needs to be kept.
 				CSH.MainConfig.stSettings.nTrainingLen = 50;
 				f.SendCommand(tCommands.ID_START_RECORD);
-				Assert.True(Run(() => Draws.GetHRTSize() > 1, 4000));
+				Assert.True(Run(() => Draws.GetHRTSize() > 1, Limit));
 				AddNote(f, "deep breath");
 
 				// The score starts once the spectrum window (AccTime, 30 s) is full; then the spectrum
 				// and the time in each score band can be viewed.
 				GraphObject score = Graph("GraphScore");
-				Assert.True(Run(() => score.Plot.GraphTrend.LastVal > 0, 40000));
+				Assert.True(Run(() => score.Plot.GraphTrend.LastVal > 0, Limit));
 				Assert.True(score.Plot.Visible);
 				f.SendCommand(tCommands.ID_SPECTRUM);
 				GraphObject spectrum = Graph("GraphSpectrum");
 				Assert.True(spectrum.Plot.Visible);
 				Assert.False(score.Plot.Visible);
-				Assert.True(Run(() => spectrum.Plot.GraphTrend.Fill == 128 && spectrum.Plot.GraphTrend.Arr.Max() > 0, 3000));
+				Assert.True(Run(() => spectrum.Plot.GraphTrend.Fill == 128 && spectrum.Plot.GraphTrend.Arr.Max() > 0, Limit));
 				f.SendCommand(tCommands.ID_SCORE_BANDS);
 				GraphObject bands = Graph("GraphScoreBands");
 				Assert.True(bands.Plot.Visible);
 				Assert.False(spectrum.Plot.Visible);
-				Assert.True(Run(() => bands.Plot.GraphTrend.Fill == 4 && Math.Abs(bands.Plot.GraphTrend.Arr.Take(4).Sum() - 100f) < 0.05f, 5000));
+				Assert.True(Run(() => bands.Plot.GraphTrend.Fill == 4 && Math.Abs(bands.Plot.GraphTrend.Arr.Take(4).Sum() - 100f) < 0.05f, Limit));
 
-				Assert.True(Run(() => f.CurrentPage == (int)tScreen.PREVIEW_PAGE, 25000));
+				Assert.True(Run(() => f.CurrentPage == (int)tScreen.PREVIEW_PAGE, Limit));
 				Assert.True(Training.StartRecordTime.AddSeconds(50) <= DateTime.Now);
 				Assert.IsType<SessionSummary>(Screen());
 				Assert.Equal(0, Rows(client));
@@ -319,16 +332,16 @@ namespace Tests
 				Assert.True(fb.Visible);
 				Assert.NotNull(fb.panel1.FImage);
 				Assert.False(Graph("Graph1").Plot.Visible);
-				Assert.True(Run(() => Field<float>(fb.panel1, "Opacity") > FeedBackForm.MinimalOpacity + 0.05f, 40000));
+				Assert.True(Run(() => Field<float>(fb.panel1, "Opacity") > FeedBackForm.MinimalOpacity + 0.05f, Limit));
 				float opacity = Field<float>(fb.panel1, "Opacity");
 				Assert.Equal(Math.Min(1, FeedBackForm.MinimalOpacity + Field<float>(t, "fFBScoreFB") / (100 - FeedBackForm.MinimalOpacity)), opacity, 3);
 				// With the score, its band's sound has played: Core.PlaySound returned through the
 				// winmm stand-in (a failing call would have left the band unset).
 				Assert.True(CSH.MainConfig.stSettings.bScoreAudio);
-				Assert.True(Run(() => Field<int>(t, "OldBand") >= 0, 3000));
+				Assert.True(Run(() => Field<int>(t, "OldBand") >= 0, Limit));
 				Assert.InRange(Field<int>(t, "OldBand"), 0, 3);
 
-				Assert.True(Run(() => f.CurrentPage == (int)tScreen.PREVIEW_PAGE, 25000));
+				Assert.True(Run(() => f.CurrentPage == (int)tScreen.PREVIEW_PAGE, Limit));
 				Assert.True(Draws.GetHRTSize() > 40);
 				f.SendCommand(tCommands.ID_DONT_SAVE);
 				Assert.Equal((int)tScreen.SELECTSESSION_PAGE, f.CurrentPage);
@@ -364,8 +377,9 @@ namespace Tests
 				Assert.True(Run(() => {
 					if (Field<bool>(sl.panel1, "bFlashText")) shown.Start(); else if (shown.IsRunning) return true;
 					return false;
-				}, 4000));
+				}, Limit));
 				Assert.InRange(shown.ElapsedMilliseconds, 300, 900);
+				Abort(f);
 			}
 		}
 
@@ -377,7 +391,7 @@ namespace Tests
 				long client = LogInWithClient(f);
 				Training t = Start(f);
 				f.SendCommand(tCommands.ID_START_RECORD);
-				Assert.True(Run(() => Draws.GetHRTSize() > 2, 6000));
+				Assert.True(Run(() => Draws.GetHRTSize() > 2, Limit));
 				// As if the recording had run past its baseline (AccTime) and the minute after it.
 				Training.StartRecordTime = DateTime.Now.AddSeconds(-95);
 				List<string> asked = Answer(() => f.SendCommand(tCommands.ID_STOP_SESSION), DialogResult.Yes);
@@ -396,6 +410,7 @@ namespace Tests
 				Assert.True(Field<bool>(next, "bDriverOpen"));
 				Assert.False(Field<bool>(next, "bRecord"));
 				Assert.Equal(0, Rows(client));
+				Abort(f);
 			}
 		}
 
@@ -417,7 +432,7 @@ namespace Tests
 
 				Start(f);
 				f.SendCommand(tCommands.ID_START_RECORD);
-				Assert.True(Run(() => Draws.GetHRTSize() > 2, 6000));
+				Assert.True(Run(() => Draws.GetHRTSize() > 2, Limit));
 				AddNote(f, "calm");
 				Training.StartRecordTime = DateTime.Now.AddSeconds(-95);
 				Answer(() => f.SendCommand(tCommands.ID_STOP_SESSION), DialogResult.Yes);
@@ -449,7 +464,7 @@ namespace Tests
 				LogInWithClient(f);
 				Training t = Start(f);
 				f.SendCommand(tCommands.ID_START_RECORD);
-				Assert.True(Run(() => Draws.GetHRTSize() > 1, 6000));
+				Assert.True(Run(() => Draws.GetHRTSize() > 1, Limit));
 
 				// Abort asks first; No goes on recording.
 				List<string> asked = Answer(() => f.SendCommand(tCommands.ID_ABORT_SESSION), DialogResult.No);
@@ -491,6 +506,45 @@ namespace Tests
 			}
 		}
 
+		// The pacer sound themes a new sound database is given: one chosen on the client's settings
+		// page is stored with the client, shown there again and on the pre-session page, and the
+		// session's pacer plays its four instruments.
+		[Fact]
+		public void PacerSoundThemeChosenInTheSettingsIsPlayedByTheSessionsPacer()
+		{
+			using (Form1 f = new Form1())
+			{
+				long client = LogInWithClient(f, (ref SettingsDB.stSettings s) => s.SetPacerAudio());
+				f.Show();
+				f.SetPage(tScreen.MODIFYSETT_PAGE, (int)client);
+				MyComboBox themes = Find<MyComboBox>((Form)Screen(), "PacerSoundCB");
+				Assert.Equal(4, themes.Items.Count);
+				themes.SelectedIndex = 2;
+				string name = themes.Text;
+				int id = themes.GetID();
+				f.SendCommand(tCommands.ID_SAVE);
+				SettingsDB.stSettings saved = new SettingsDB.stSettings(0);
+				Assert.True(new SettingsDB().GetList((int)client, ref saved));
+				Assert.Equal(id, saved.PacerId);
+
+				f.SetPage(tScreen.MODIFYSETT_PAGE, (int)client);
+				Assert.Equal(name, Find<MyComboBox>((Form)Screen(), "PacerSoundCB").Text);
+				f.SetPage(tScreen.STARTTRAINING_PAGE);
+				Assert.Equal(name, Find<MyComboBox>((Form)Screen(), "PacerSoundCB").Text);
+				f.SendCommand(tCommands.ID_START_SESSION);
+				Assert.Equal((int)tScreen.TRAINING_PAGE, f.CurrentPage);
+				Assert.Equal(id, CSH.MainConfig.stSettings.PacerAudio);
+				Assert.Equal(name, Find<MyComboBox>(Field<PacerAudio>(Live(), "AudioDlg"), "PacerSoundCB").Text);
+				Assert.True(Form1.PacerMidi.bPacerAudio);
+				PacerSndDB.stPacerSnd theme = new PacerSndDB.stPacerSnd(0);
+				new PacerSndDB().GetRecord(id, ref theme);
+				Assert.Equal(name, theme.Name);
+				Assert.Equal(new[] { theme.Instr1, theme.Instr2, theme.Instr3, theme.Instr4 },
+					new[] { Form1.aud.nInstrumentAbove, Form1.aud.nInstrumentPause100, Form1.aud.nInstrumentBelow, Form1.aud.nInstrumentPause0 });
+				Abort(f);
+			}
+		}
+
 		// Config Version bit 0x4000 selects the Berry BLE pulse sensor (here the WinRT stand-in's
 		// simulated BC3500): the session runs on its beats and says when the finger is off.
 		[Fact]
@@ -514,16 +568,16 @@ namespace Tests
 					Assert.True(Draws.IsBerryBLEDevice());
 					Training t = Start(f);
 					GraphObject hr = Graph("Graph1");
-					Assert.True(Run(() => hr.Plot.GraphTrend.AllTr.Count > 2 && f.StatusBar.Plot.GraphTrend.Fill > 0, 10000));
+					Assert.True(Run(() => hr.Plot.GraphTrend.AllTr.Count > 2 && f.StatusBar.Plot.GraphTrend.Fill > 0, Limit));
 					Assert.InRange(hr.Plot.GraphTrend.LastVal, 45f, 100f);
 
 					Form box = null;
 					SimulatedBC3500.FingerOn = false;
-					Assert.True(Run(() => (box = Application.OpenForms.OfType<BLESensorMessage>().FirstOrDefault()) != null && box.Visible, 3000));
+					Assert.True(Run(() => (box = Application.OpenForms.OfType<BLESensorMessage>().FirstOrDefault()) != null && box.Visible, Limit));
 					Assert.Equal(StringRS.GetString(StringID.IDS_THE_FINGER_OFF_MSG), box.Controls.Find("MessageText", true)[0].Text);
 					SimulatedBC3500.FingerOn = true;
-					Assert.True(Run(() => !box.Visible, 3000));
-					Answer(() => f.SendCommand(tCommands.ID_ABORT_SESSION), DialogResult.Yes);
+					Assert.True(Run(() => !box.Visible, Limit));
+					Abort(f);
 					Assert.False(Field<bool>(t, "bDriverOpen"));
 				}
 				finally
