@@ -124,7 +124,7 @@ namespace Tests
 		public void SoundAndImageAddedWithTheirButtonsAreCopiedListedAndSaved()
 		{
 			string cwd = Directory.GetCurrentDirectory(), dir = TestEnv.NewDir("add"), picked = TestEnv.NewDir("picked");
-			Directory.CreateDirectory(Path.Combine(dir, "sound"));   // made by the installer
+			Directory.CreateDirectory(Path.Combine(dir, "sound"));   // made by the build in its output folder
 			File.WriteAllBytes(Path.Combine(picked, "chime.wav"), new byte[] { 1 });
 			File.WriteAllBytes(Path.Combine(picked, "sunset.png"), new byte[] { 2 });
 			using (Form1 f = new Form1())
