@@ -101,23 +101,7 @@ namespace Tests
 		// Runs a step and answers every message box it opens with answer; returns their texts.
 		static List<string> Answer(Action step, DialogResult answer)
 		{
-			List<string> shown = new List<string>();
-			using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
-			{
-				timer.Tick += (s, e) => {
-					foreach (Form f in new ArrayList(Application.OpenForms))
-					{
-						if (f.Modal && f.Visible && f.GetType().Name == "MessageBoxForm")
-						{
-							shown.Add(Field<string>(f, "msgbox_text"));
-							f.DialogResult = answer;
-						}
-					}
-				};
-				timer.Start();
-				step();
-			}
-			return shown;
+			return TestEnv.Drive(step, answer, other: d => { });
 		}
 
 		// Ends a session as the user does (Abort, Yes). A test leaves none running: the page of one
