@@ -160,7 +160,7 @@ namespace MISATIA
                 DataColumnCollection myDataColumnCollection = myDataSet.Tables[0].Columns;
                 string sCommand = "ALTER TABLE " + TableName;
                 string sAddCommand = " ADD ";
-                string sDeleteCommand = " DROP ";
+                string sDeleteCommand = " DROP COLUMN ";
                 bool bFirst = true;
                 bool bFirstDelete = true;
 
@@ -211,6 +211,7 @@ namespace MISATIA
                                 break;
                             case DbType.Single:
                             case DbType.Real:
+                            case DbType.Float:
                                 sAddCommand += "REAL";
                                 break;
                             case DbType.Integer:
@@ -398,7 +399,7 @@ namespace MISATIA
         /// <summary>
         /// Makes sure the table exists and matches TableInfo. If the schema can be read, the table
         /// is migrated. Otherwise the table is created, and if that fails the database is created
-        /// first and the table created again. Always returns true, whatever the outcome.
+        /// first and the table created again. Returns false only when that last create fails.
         /// </summary>
         public bool CheckTable(string TableName, string DBName)
         {
@@ -413,6 +414,7 @@ namespace MISATIA
             {
                 if (!CreateTable(TableName, DBName))
                 {
+                    bRet=false;
                     CreateDatabase(DBName);
                     if (CreateTable(TableName, DBName))
                         bRet=true;

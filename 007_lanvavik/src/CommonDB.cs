@@ -412,8 +412,8 @@ namespace lanvavik
 		}
 		/// <summary>
 		/// If the table can be read it is updated in place; if not, it is created, and if that
-		/// fails the database is created and the create is tried once more. It returns true in
-		/// every case.
+		/// fails the database is created and the create is tried once more. It returns false only
+		/// when that last create fails too.
 		/// </summary>
 		public bool CheckTable(string TableName,string DBName)
 		{
@@ -425,6 +425,7 @@ namespace lanvavik
 			{
 				if (CreateTable(TableName,DBName)==false)
 				{
+					bRetCode=false;
 					CreateDatabase(DBName);
 					if (CreateTable(TableName,DBName)==true)
 					{
