@@ -50,7 +50,7 @@ namespace MISATIA
 				if(!bSql)
 				{
 					Catalog cClass = new Catalog();
-					cClass.Create("Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+ DBName + DataBaseProperties.GetPW());
+					cClass.Create("Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+ new OleDbConnection(DBName).DataSource + DataBaseProperties.GetPW());
 					cClass = null;
 					// Releases the COM catalog so the new file is not held open when it is next
 					// used.
@@ -60,6 +60,7 @@ namespace MISATIA
 			catch (Exception ex)
 			{
 				lanvavik.LogFile.Append("CDB26:" + ex.Message + " Code: CDB");
+				return false;
 			}
 			return true;
 		}
