@@ -34,7 +34,7 @@ namespace MISATIA
         /// <summary>
         /// The same struct is reused for every entry and only some fields change between adds. The
         /// struct is copied into the ArrayList, so earlier entries are not affected, but settings
-        /// carry forward, such as bPrimaryKey staying true.
+        /// carry forward unless reset, as bPrimaryKey is after the key field.
         /// </summary>
         private void CreateInfo()
         {
@@ -46,6 +46,7 @@ namespace MISATIA
             typeStruct.ODType = DbType.UnsignedInt;
             TableInfo.Add(typeStruct);
 
+            typeStruct.bPrimaryKey = false;
             typeStruct.Name = "Tag";
             typeStruct.Type = DataBaseProperties.DataBaseFieldType.DB_INT16;
             typeStruct.ODType = DbType.SmallInt;
