@@ -1130,9 +1130,9 @@ namespace MISATIA
                      Data.ScoreAvrAT = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)32, ref i);
                      Data.ScoreAvrFB = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)33, ref i);
 
-                     Data.SL_Delay = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)33, ref i);
+                     Data.SL_Delay = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)34, ref i);
 
-                     Data.SL_PersonalText = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)25, ref i);
+                     Data.SL_PersonalText = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)35, ref i);
 
 
                      Data.PC_Mask = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)36, ref i);
