@@ -195,6 +195,7 @@ namespace lanvavik
                                 Add+="IMAGE";
                                 break;
                             case DbType.Real:
+                            case DbType.Float:
                             case DbType.Single:
                                 Add+="REAL";
                                 break;
@@ -384,6 +385,7 @@ namespace lanvavik
                 if (!CreateTable(TableName, DBName))
                 {
                     //Create DataBase
+                    bret=false;
                     CreateDatabase(DBName);
                     if (CreateTable(TableName, DBName))
                     {
