@@ -85,7 +85,7 @@ namespace lanvavik
 				{
                 return "Data Source='" + CheckSqlDB(file) + "'; LCID=1033; Password=<db-password>; Encrypt = TRUE;";
 				}
-			return ("Provider=Microsoft.Jet.OLEDB.4.0;Data source= " + CheckMADB(CSH.MainConfig.stSettings.DB_Sound_Name) + GetPW());
+			return ("Provider=Microsoft.Jet.OLEDB.4.0;Data source= " + CheckMADB(file) + GetPW());
 			}
 
 		/// <summary>
