@@ -592,8 +592,8 @@ namespace lanvavik
                     Data.SL_Color = (Int32)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)SettingsField.SF_Color, ref pole);
                     Data.ScoreAvrAT = (Int32)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)SettingsField.SF_ScoreAvrAT, ref pole);
                     Data.ScoreAvrFB = (Int32)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)SettingsField.SF_ScoreAvrFB, ref pole);
-                    Data.SL_Delay = (Int32)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)SettingsField.SF_ScoreAvrFB, ref pole);
-                    Data.SL_PersonalText = (String)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)SettingsField.SF_SL_BkImage, ref pole);
+                    Data.SL_Delay = (Int32)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)SettingsField.SF_SL_Delay, ref pole);
+                    Data.SL_PersonalText = (String)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)SettingsField.SF_SL_PersonalText, ref pole);
 
                     // The pacer options are read by their own enum positions, in table order.
                     Data.PC_Mask = (Int32)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)SettingsField.SF_PC_Mask, ref pole);
