@@ -21,8 +21,9 @@ namespace lanvavik
         private static void Driver_Event()
         {
             // Interval time is reported relative to the last StartPreview call; before any call,
-            // startTime is the default DateTime, so the delta is huge and the int cast can
-            // overflow.
+            // startTime is the default DateTime and no interval is sent.
+            if (startTime == default(DateTime))
+                return;
             TimeSpan ts = driver.CurrentIntervalAndTime.Item2 - startTime;
             var delta = (int) ts.TotalMilliseconds;
             Draws.SendOnlineRRTime(driver.CurrentIntervalAndTime.Item1, delta);
