@@ -638,9 +638,10 @@ namespace lanvavik
 
     public bool Read()
     {
+        Stream openFileStream = null;
         try
         {
-            Stream openFileStream = File.OpenRead(FileName);
+            openFileStream = File.OpenRead(FileName);
             if (openFileStream != null)
             {
                 DataContractSerializer serializer = new DataContractSerializer(typeof(tConfig));
@@ -661,6 +662,13 @@ namespace lanvavik
         {
             LogFile.Append("RCF EXC " + FileName +" "+ Ex.Message);
             return false;
+        }
+        finally
+        {
+            if (openFileStream != null)
+            {
+                openFileStream.Close();
+            }
         }
         return false;
     }
