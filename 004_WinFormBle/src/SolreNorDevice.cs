@@ -286,6 +286,9 @@ namespace WinFormBle
                 {
                     var SuccessServiceCollection = result.Services;
 
+                    ServiceCollection.Clear();
+                    CharacteristicCollection.Clear();
+
                     foreach (var service in SuccessServiceCollection)
                     {
                         ServiceCollection.Add(service);
