@@ -295,11 +295,16 @@ namespace WinFormBle
             {
                 HeartTracker.Logger.LogInfo($"SolreNorDriver:FindAndConnectSensor: Total devices found: {KnownSensors.Count()}");
 
-                if (KnownSensors.Count() > 0)
+                SensorViewModel firstSensor = null;
+                lock (this)
+                {
+                    if (KnownSensors.Count() > 0) firstSensor = KnownSensors.ElementAt(0);
+                }
+                if (firstSensor != null)
                 {
                     System.Console.WriteLine($"COUNT: {KnownSensors.Count()} ???");
                     // The first matching sensor in the list wins, and the others are ignored.
-                    SelectedSensor = KnownSensors.ElementAt(0);
+                    SelectedSensor = firstSensor;
 
                     result = await SensorStart(SelectedSensor.DeviceId, SelectedSensor.DeviceName);
                     IsLookingForSensor = false;
@@ -344,6 +349,7 @@ namespace WinFormBle
     public partial class DeviceScan
     {
         private List<Windows.Devices.Enumeration.DeviceInformation> KnownDevices = new List<Windows.Devices.Enumeration.DeviceInformation>();
+        private List<Windows.Devices.Enumeration.DeviceInformation> UnknownDevices = new List<Windows.Devices.Enumeration.DeviceInformation>();
         public Windows.Devices.Enumeration.DeviceWatcher deviceWatcher = null;
         protected virtual void OnDeviceListChanged(DeviceListChangedEventArgs e)
         {
@@ -370,6 +376,7 @@ namespace WinFormBle
 
             // Start with an empty collection
             KnownDevices.Clear();
+            UnknownDevices.Clear();
 
             deviceWatcher.Start();
         }
@@ -399,6 +406,10 @@ namespace WinFormBle
                     if (FindBluetoothLEDeviceDisplay(deviceInfo.Id) == null && deviceInfo.Name != string.Empty)
                     {
                         KnownDevices.Add(deviceInfo);
+                    }
+                    else if (deviceInfo.Name == string.Empty && !UnknownDevices.Any(d => d.Id == deviceInfo.Id))
+                    {
+                        UnknownDevices.Add(deviceInfo);
                     }
 
                     // Listeners get a copy of the list, so they can keep or iterate it without
@@ -430,6 +441,16 @@ namespace WinFormBle
                     }
                     else
                     {
+                        var unknownDevice = UnknownDevices.FirstOrDefault(d => d.Id == deviceInfoUpdate.Id);
+                        if (unknownDevice != null)
+                        {
+                            unknownDevice.Update(deviceInfoUpdate);
+                            if (unknownDevice.Name != string.Empty)
+                            {
+                                UnknownDevices.Remove(unknownDevice);
+                                KnownDevices.Add(unknownDevice);
+                            }
+                        }
 
                         var e = new DeviceListChangedEventArgs();
                         foreach (var device in KnownDevices)
