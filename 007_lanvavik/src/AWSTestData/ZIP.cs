@@ -17,12 +17,11 @@ namespace AWSTestData
             try
             {
                 Crc32 crc32 = new Crc32();
-                // The output buffer is fixed at input length plus 200 bytes. Data that does not
-                // shrink can overflow it; the write then throws and the catch returns the one-byte
-                // result.
+                // The output stream starts at input length plus 200 bytes and grows as needed when
+                // the data does not shrink.
                 byte[] buffer1 = new byte[buffer.GetLongLength(0) + 200];
                 String outPath = "zipdata";
-                MemoryStream ms = new MemoryStream(buffer1);
+                MemoryStream ms = new MemoryStream(buffer1.Length);
 
                 ZipOutputStream outputStream = new ZipOutputStream(ms);
                 outputStream.SetLevel(9);
@@ -38,7 +37,7 @@ namespace AWSTestData
                 // Position after Finish is the compressed length. The copy is taken before Close,
                 // while the stream is still open.
                 byte[] buffer2 = new byte[ms.Position];
-                System.Array.Copy(buffer1, buffer2, ms.Position);
+                System.Array.Copy(ms.GetBuffer(), buffer2, ms.Position);
 
                 outputStream.Close();
                 ms.Flush();
