@@ -111,12 +111,13 @@ namespace lanvavik
 					Child.SetVScroll(false);
 				}
 			}
-			// Above 96 DPI the child gets one extra pixel each way.
-			if (Form1.DPI > 96) 
+			// Above 96 DPI the child gets one extra pixel in each direction sized from the page.
+			if (Form1.DPI > 96 && !bNoResize) 
 			{
 				if (Child != null) 
 				{
-					Child.Size = new Size(Child.Size.Width+1, Child.Size.Height+1);
+					int Wx = (bReport && bCenter) ? 0 : 1;
+					Child.Size = new Size(Child.Size.Width+Wx, Child.Size.Height+1);
 				}
 			}
 		}
