@@ -159,7 +159,7 @@ namespace lanvavik
 
 				string cmds="ALTER TABLE "+TableName;
 				string cmda=" ADD ";
-				string cmd=" DROP ";
+				string cmd=" DROP COLUMN ";
 				bool bAdd=true;
 				bool bDrop=true;
 				// For each expected field: a missing column is added; a column with the wrong type
@@ -458,9 +458,11 @@ namespace lanvavik
 						psi.UseShellExecute = true;
 						psi.ErrorDialog = true;
 						psi.CreateNoWindow = false;
-						// osql runs as its own process and is not waited for, so a CreateTable
-						// right after this may run before the database exists.
-						Process.Start(psi);
+						// osql runs as its own process and is waited for, so a CreateTable
+						// right after this runs once the database exists.
+						Process p = Process.Start(psi);
+						if (p!=null)
+							p.WaitForExit();
 					}
 					catch (Win32Exception er)
 					{
@@ -471,7 +473,7 @@ namespace lanvavik
 				{
 					CatalogClass cat = new CatalogClass();
 					string strCreate;
-					strCreate="Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+DBName;
+					strCreate="Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+new OleDbConnection(DBName).DataSource;
 					strCreate+=DataBaseProperties.GetPW();
 					// ADOX creates an empty Access file at DBName using the password part of the
 					// connection string.
