@@ -117,7 +117,7 @@ namespace lanvavik
         {
             try
             {
-                Stream TestFileStream = File.OpenRead(FileName);
+                using (Stream TestFileStream = File.OpenRead(FileName))
                 if( TestFileStream!= null )
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(tConfig));
