@@ -377,7 +377,7 @@ namespace lanvavik
                 bool bNewTime = true;
                 // Tick timestamps are used only when there is exactly one per RR value; otherwise
                 // the timing is rebuilt by summing the intervals.
-                if (Session.Ticks != null)
+                if (Session.Ticks != null && Session.Ticks.GetLongLength(0) > 0)
                 {
                     if (Session.Ticks.GetLongLength(0) == Session.RR.GetLongLength(0))
                     {
@@ -560,7 +560,7 @@ namespace lanvavik
                 int T = 0;
                 int Interval = 1000;
                 bool bNewTime = true;
-                if (Session.Ticks != null)
+                if (Session.Ticks != null && Session.Ticks.GetLongLength(0) > 0)
                 {
                     if (Session.Ticks.GetLongLength(0) == Session.RR.GetLongLength(0))
                     {
