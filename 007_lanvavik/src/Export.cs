@@ -701,7 +701,7 @@ namespace lanvavik
                                             // These are independent checks rather than an else
                                             // chain, so the format radio buttons are relied on to
                                             // be mutually exclusive; any exception from an
-                                            // exporter is swallowed and the page still closes.
+                                            // exporter is reported and the page still closes.
                                             if (rbRTI.Checked)
                                                 RTIExport();
                                             if (Excell.Checked)
@@ -724,6 +724,8 @@ namespace lanvavik
                                         }
                                         catch
                                         {
+                                            Cursor.Current = Cursors.Default;
+                                            MessageBox.Show(StringRS.GetString(StringID.DTI_EXPORT_FAILURE), "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                                         }
                                         // Cursor is reset and the previous page shown whether or
                                         // not the export succeeded.
@@ -875,9 +877,9 @@ namespace lanvavik
 			}
 			catch (Exception e)
 			{
-				// Export errors are caught here and the message is discarded, so a failure shows
-				// nothing to the user.
+				// Export errors are passed on to the caller.
 				String s=e.Message+e.InnerException;
+				throw;
 			}
 
 
@@ -1011,15 +1013,14 @@ namespace lanvavik
         };
         /// <summary>
         /// Each record is a UInt16 type code, an int byte count, then the payload; this overload
-        /// writes the string as chars through the writer's encoding, so the count is the char
-        /// count, not necessarily the bytes written.
+        /// writes the string as UTF-8 bytes, so the count is the number of bytes written.
         /// </summary>
         public void WriteRecord(System.IO.BinaryWriter w, RecordType Type, String Str)
         {
             UInt16 rec = (UInt16)Type;
 
             w.Write(rec);
-            char[] tch = Str.ToCharArray();
+            byte[] tch = System.Text.Encoding.UTF8.GetBytes(Str);
             w.Write((int)tch.GetLongLength(0));
             w.Write(tch);
             tch = null;
