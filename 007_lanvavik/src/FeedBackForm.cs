@@ -64,10 +64,10 @@ public BaseForm  GParent;
 				this.Location = new Point(r.X, r.Y);
 				this.Size = new Size(r.Width, r.Height);
 
-				// SCW/SCH store the rectangle origin, which MoveForm later converts from parent
-				// client coordinates to screen coordinates.
-				SCW = r.X;
-				SCH = r.Y;
+				// SCW/SCH store the rectangle origin as an offset into the parent, which MoveForm
+				// later converts to screen coordinates.
+				SCW = r.X - GParent.Location.X;
+				SCH = r.Y - GParent.Location.Y;
 				MoveForm();
 			}
 		}
