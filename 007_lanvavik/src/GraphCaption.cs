@@ -555,6 +555,7 @@ namespace lanvavik
 
 			e.Graphics.DrawImage(Ptr,this.ClientRectangle);
             g.Dispose();
+            Ptr.Dispose();
         }
 		/// <summary>
 		/// Repaints the whole caption at once through CreateGraphics, outside the paint cycle.
@@ -591,10 +592,11 @@ namespace lanvavik
 			g.DrawImage(Ptr,this.ClientRectangle);
 
 			g1.Dispose();
+			Ptr.Dispose();
 			g.Dispose();
 		}
 		/// <summary>
-		/// Invalidates only a 20-pixel-wide strip just past the name and a "999"-wide readout, so
+		/// Invalidates only the "999"-wide readout just past the name plus a 20-pixel-wide strip, so
 		/// only the first readout is repainted.
 		/// </summary>
 		public void DrawCaptionCore()
@@ -608,7 +610,7 @@ namespace lanvavik
 
 			g.Dispose();
 
-			Rectangle R=new Rectangle(this.ClientRectangle.Left+SHX+Csz.Width+Fsize.Width,this.ClientRectangle.Top,20,NameRectHeight);
+			Rectangle R=new Rectangle(this.ClientRectangle.Left+SHX+Csz.Width,this.ClientRectangle.Top,Fsize.Width+20,NameRectHeight);
 
 			Invalidate(R);
 		}
