@@ -196,7 +196,7 @@ namespace lanvavik
             Int32 Bottom = TimeScale.Bottom-Caption.Top;
             // Rect reaches the scroll bar only if AddScroll ran earlier; after this method a later
             // AddScroll leaves Rect ending at the time scale until RecalcLayout.
-            if (SB != null) Bottom = SB.Bottom-Caption.Top;
+            if (SB != null) Bottom = SB.Bottom - Panel.Top - Caption.Top;
             Rect = new Rectangle(Caption.Left, Caption.Top, Caption.Width, Bottom);
             // RecalcLayout invalidates this panel first so the old area is repainted after a
             // resize.
@@ -270,7 +270,7 @@ namespace lanvavik
             Plot.Location = new System.Drawing.Point(ax, ay);
             Plot.Size = new System.Drawing.Size(Wid, Hei);
             Int32 Bottom = TimeScale.Bottom - Caption.Top;
-            if (SB != null) Bottom = SB.Bottom-Caption.Top;
+            if (SB != null) Bottom = SB.Bottom - Panel.Top - Caption.Top;
             Rect = new Rectangle(Caption.Left, Caption.Top, Caption.Width, Bottom);
         }
 
