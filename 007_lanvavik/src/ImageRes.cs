@@ -61,9 +61,8 @@ namespace lanvavik
 		}
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			// Only the first slot is checked, so all four images must be set before a repaint once
-			// Image1 is non-null.
-			if(m_Images[0]!=null)
+			// Nothing is drawn until all four images are set.
+			if(m_Images[0]!=null && m_Images[1]!=null && m_Images[2]!=null && m_Images[3]!=null)
 			{
 				// Each image is drawn at its own size on the top edge, starting where the previous
 				// one ended; widths 20, 30, 20 and 30 put them at x 0, 20, 50 and 80.
