@@ -78,9 +78,10 @@ namespace lanvavik
 			al2.Clear();
 			//---check data--//
 			bool dataExist = false;
+			XmlTextReader reader = null;
 			try
 			{
-				XmlTextReader reader = new XmlTextReader(File);
+				reader = new XmlTextReader(File);
 				// Clearing the resolver stops the reader from fetching external entities or DTDs
 				// named in the file.
 				reader.XmlResolver = null;
@@ -339,6 +340,11 @@ namespace lanvavik
 			{
 				// Any parse, conversion or database error ends the import with just its message,
 				// and nothing after the failing step is saved.
+				if(reader!=null)
+				{
+					reader.Close();
+					reader = null;
+				}
 				MessageBox.Show(e.Message);
 			}
 		}
