@@ -48,6 +48,7 @@ namespace lanvavik
 			S.ODType	= OleDbType.UnsignedInt;
 			TableInfo.Add (S);
 
+			S.bPrimaryKey = false;
 			S.Name		= "Tag";
 			S.Type		= DataBaseProperties.DataBaseFieldType.DB_INT16;
 			S.ODType	= OleDbType.SmallInt;
