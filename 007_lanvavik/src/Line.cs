@@ -192,8 +192,8 @@ namespace lanvavik
       Rmd*=Base;
       Rmd*=Grids;
       Gain = Rmd;
-      int RmdL = (int)Beg;
-      RmdL = (RmdL / Base) * Base;
+      int RmdL = (int)Math.Floor(Beg / Base);
+      RmdL *= Base;
       Beg = RmdL;
     }
   }
