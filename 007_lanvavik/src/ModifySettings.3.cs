@@ -132,9 +132,9 @@ namespace lanvavik
 			this.ScoreAvrFB = CSH.MainConfig.stSettings.ScoreAvrFB;
 
 			this.iSlScore = CSH.MainConfig.stSettings.SLScore;
-			// These two lines write into the config, not from it.
-			CSH.MainConfig.stSettings.bSLText = this.bSLText;
-			CSH.MainConfig.stSettings.SLText = this.SLText;
+			// These two lines read the subliminal text settings from the config.
+			this.bSLText = CSH.MainConfig.stSettings.bSLText;
+			this.SLText = CSH.MainConfig.stSettings.SLText;
 			this.SL_Duration = CSH.MainConfig.stSettings.SLDuration;
 			this.SL_Freq = CSH.MainConfig.stSettings.SLPeriod;
 			this.SL_Opacity = CSH.MainConfig.stSettings.SLOpacity;
