@@ -78,7 +78,7 @@ namespace lanvavik
 				case 2 : TheBrush = Brushes.Purple; break;
 			}
 
-			if(Items.Count > e.Index)
+			if(e.Index >= 0 && Items.Count > e.Index)
 			{
 				Rectangle			Entire = e.Bounds;
 				Rectangle			Text = e.Bounds;
