@@ -73,6 +73,7 @@ namespace lanvavik
 
         private void StartMenu_SizeChanged(object sender, EventArgs e)
         {
+            Invalidate();
         }
 
         protected override void OnPaint(PaintEventArgs e)
