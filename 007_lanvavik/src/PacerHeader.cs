@@ -119,7 +119,7 @@ namespace lanvavik
         }
 
         /// <summary>
-        /// Composes the background and Header1 into the cached Bm, then paints only one half of it.
+        /// Composes the background, Header1 and Header2 into the cached Bm, then paints only one half of it.
         /// Status 0 shows the left half; any other value shows the right half.
         /// </summary>
         public void DrawScale(Graphics eg, bool bAll)
@@ -162,6 +162,7 @@ namespace lanvavik
 
 
                 BkgDrawString(gP, Header1, font, ScaleBrush1, top, Center, sf);
+                BkgDrawString(gP, Header2, font, ScaleBrush2, top_end, Center, sf);
 
                 gP.Dispose();
 
