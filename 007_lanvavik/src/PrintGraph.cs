@@ -656,7 +656,10 @@ namespace lanvavik
 
                 // DrawLines takes the whole array, so when points were skipped the filled part is
                 // copied into an exact-size array.
-                if (NPoint != P.GetLongLength(0))
+                if (NPoint < 2)
+                {
+                }
+                else if (NPoint != P.GetLongLength(0))
                 {
                     System.Drawing.Point[] P2 = new System.Drawing.Point[NPoint];
                     for (int ii = 0; ii < NPoint; ii++)
@@ -2087,9 +2090,9 @@ namespace lanvavik
                     {
                         int x = XScaling(E.Time, BX, TWW, BegTime, SweepTime);
                         // Events outside the sweep window are clamped by XScaling to an edge, so
-                        // these bounds skip them. The right edge pixel is excluded, so an event
-                        // exactly at the end is also skipped.
-                        if ((x >= BX) && (x < (BX + TWW - 1)))
+                        // the start time test and these bounds skip them. The right edge pixel is
+                        // excluded, so an event exactly at the end is also skipped.
+                        if ((E.Time >= BegTime) && (x >= BX) && (x < (BX + TWW - 1)))
                         {
                             int Y = BY;
                             int dY = 4;
