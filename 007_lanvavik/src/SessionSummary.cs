@@ -415,7 +415,7 @@ namespace lanvavik
                 if (Note != null) Note.Visible = true;
                 if (GraphRaw != null) GraphRaw.SetView(true);
                 if (GraphScore != null) GraphScore.SetView(true);
-                if (GraphSpectrum != null) GraphSpectrum.SetView(true);
+                if (GraphSpectrum != null) GraphSpectrum.SetView(!CSH.bHomeEdition);
                 if (GraphScoreBands != null) GraphScoreBands.SetView(true);
             }
             else
