@@ -244,6 +244,7 @@ namespace lanvavik
 				ClientList.LargeImageList = CommandIm;
 				ClientList.SmallImageList = CommandIm;
 				ClientList.Items.Clear();
+				ArrayList TemporaryUsers = new ArrayList();
 				for (int i = 0; i < Arr.Count; i++)
 				{
 					stClient = (ClientDB.stClient)Arr[i];
@@ -253,6 +254,9 @@ namespace lanvavik
 					{
 						if (stClient.IsTemporaryUser())
 						{
+							TemporaryUsers.Add(stClient);
+							Arr.RemoveAt(i);
+							i--;
 							continue;
 						}
 					}
@@ -289,6 +293,9 @@ namespace lanvavik
 						break;
 					}
 				}
+				// Temporary trainees follow the listed rows, so the home-edition count in SendCommand
+				// still includes them.
+				Arr.AddRange(TemporaryUsers);
 				dataDB = null;
 			}
 			catch
