@@ -688,6 +688,10 @@ namespace lanvavik
 
 			ClientDB db		= new ClientDB();
 			bool bRet = (db.AddRecord(ref tClient) > 0);
+			if ( !bRet )
+			{
+				return false;
+			}
 			bNeedToSave		= false;
 
 			// Observer
@@ -968,11 +972,6 @@ namespace lanvavik
 			if( userID.Length == 0)
 			{
 				System.Windows.Forms.MessageBox.Show(	StringRS.GetString(StringID.IDS_ENTER_USERID),  "Message" , MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
-				return false;
-			}
-			if ( ID != 0 && tClient.PW != PW.Text && Form1.bAdmin )
-			{
-				System.Windows.Forms.MessageBox.Show(	StringRS.GetString(StringID.IDS_PW_DONT_MATCH),  "Message" , MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 				return false;
 			}
 			if( Form1.Current_Client.CheckPW( ID, userID, pw ) == true )
