@@ -216,7 +216,8 @@ namespace lanvavik
                 }
             }
             ClientDB DB = new ClientDB();
-            DB.AddRecord(ref tClient);
+            if (DB.AddRecord(ref tClient) <= 0)
+                return;
             bNeedToSave = false;
             if (GParent != null)
             {
@@ -500,7 +501,7 @@ namespace lanvavik
         }
         public void CloseForm(ref bool bRet)
         {
-            this.CheckSave();
+            bRet = this.CheckSave();
         }
         public void Clear()
         {
@@ -697,16 +698,17 @@ namespace lanvavik
             this.ChangedData();
         }
         /// <summary>
-        /// Called after the base form confirms that changes should be saved. It always returns
-        /// true, even when Save or Edit stopped on a failed check.
+        /// Called after the base form confirms that changes should be saved. It returns false
+        /// when Save or Edit stopped on a failed check.
         /// </summary>
         public override bool SaveAfterCheck()
         {
+            bNeedToSave = true;
             if (ID == 0)
                 Save();
             else
                 Edit();
-            return true;
+            return !bNeedToSave;
         }
 
         private void SendEmail_TextChanged(object sender, EventArgs e)
