@@ -960,7 +960,7 @@ namespace lanvavik {
 		public void Open() {
 			Form1.setWMPplayers();
 			GParent.LeftPanel.SetEnable(tCommands.ID_ADD_NOTE, true);
-			bBBWMPFile = true;
+			bBBWMPFile = false;
 			Invalidate();
 			Draws.SetPacerAudio(0); 
 
