@@ -245,7 +245,7 @@ public class Trend
 		    if (bAllTrendSave)
 			    AllTr.Add(LastVal);
 
-		    TotalTime += Update;
+		    TotalTime += PointUpdate;
 		    SetStartTime();
 		    PortionInd++;
 		    if (ArrFilled < ASize) ArrFilled++;
@@ -394,14 +394,14 @@ public class Trend
 
 	    Gain = LGain;
 
-	    int LBeg = (int)Beg;
+	    int LBeg = (int)Math.Floor(Beg / Base) * Base;
 	    LBeg = (LBeg / Base) * Base;
 
 	    if (bAncor)
 		    Beg = LBeg;
 	    else
 		    {
-		    LBeg = (int)Beg;
+		    LBeg = (int)Math.Floor(Beg / Base) * Base;
 		    LBeg /= Base;
 		    LBeg *= Base;
 		    Beg = LBeg;
@@ -436,7 +436,7 @@ public class Trend
 
             _Gain = LGain;
 
-            int LBeg = (int)_Beg;
+            int LBeg = (int)Math.Floor(_Beg / Base) * Base;
 
             LBeg = (LBeg / Base) * Base;
 
