@@ -879,7 +879,8 @@ namespace lanvavik
             tClient.PW = PW.Text;
 
             UserDB db = new UserDB();
-            db.AddRecord(ref tClient);
+            if (!db.AddRecord(ref tClient))
+                return;
             bNeedToSave = false;
             if (GParent != null)
             {
@@ -1136,7 +1137,7 @@ namespace lanvavik
                     MessageBox.Show(StringRS.GetString(StringID.IDS_USER_ALREADY_EXISTS), "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                     return false;
                 }
-                if (ID != 0) PW.Text = PWNew.Text;
+                if ((ID != 0) && PWNew.Enabled) PW.Text = PWNew.Text;
 
                 return true;
             }
