@@ -423,7 +423,7 @@ namespace lanvavik
                                 if(j>=0 && j <= Arr.Count) 
 								{ 
 									int id =(int)((UserDB.stUser)Arr[j]).ClientID; 
-									if(id>0) 
+									if((id>0)&&(Form1.Current_User.tClient.ClientID!=id)) 
 									{ 
 										db.DeleteRecord(id); 
 									} 
