@@ -38,7 +38,6 @@ public class XMLWebSrvs
 	static bool GetNodeText(XmlDocument Doc, string NodeName,ref string Ret)
 	{
         LogFile.Append("Start XWS GNT");
-		Ret="";
 		try
 		{
             foreach (XmlNode nd in Doc.GetElementsByTagName(NodeName))
