@@ -533,8 +533,8 @@ namespace Schedule
 			}
 		}
 		/// <summary>
-		/// Polling stops here; only the Start, Cancel and timeout paths turn it back on. Unless
-		/// forced, nothing shows while the companion runs.
+		/// Polling stops here; the Start, Cancel and timeout paths turn it back on, and so does
+		/// the skip below. Unless forced, nothing shows while the companion runs.
 		/// </summary>
 		private void ShowMainWindow( bool bForce )
 		{
@@ -542,14 +542,19 @@ namespace Schedule
 
 			if( CheckProgram() && !bForce )
 			{
+				this.timer1.Enabled = true;
 				return;
 			}
 			if( this.Visible )
 			{
 				return;
 			}
-			// MessageDuration must be positive, because Timer.Interval rejects zero or less.
-			this.timer2.Interval = MessageDuration * 1000;
+			// A MessageDuration of zero or less keeps the current interval, because Timer.Interval
+			// rejects zero or less.
+			if( MessageDuration > 0 )
+			{
+				this.timer2.Interval = MessageDuration * 1000;
+			}
 			this.timer2.Enabled = true;
 			this.Focus();
 			this.Visible = true;
