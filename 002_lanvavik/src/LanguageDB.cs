@@ -53,7 +53,7 @@ namespace lanvavik
         }
 
         /// <summary>
-        /// bPrimaryKey is set once before all three Adds and never cleared, so every column here is
+        /// bPrimaryKey is set before the key field and cleared after it, so only LanguageID is
         /// marked as a key.
         /// </summary>
         private void CreateInfo()
@@ -68,6 +68,7 @@ namespace lanvavik
             Str.ODType = DbType.UnsignedInt;
             TableInfo.Add(Str);
 
+            Str.bPrimaryKey = false;
             Str.Name = "Tag";
             Str.Type = DataBaseProperties.DataBaseFieldType.DB_INT16;
             Str.ODType = DbType.SmallInt;
