@@ -53,11 +53,10 @@ namespace MISATIA
 			TableInfo.Clear ();
 			Field.Name = "TestID"; Field.Type = DataBaseProperties.DataBaseFieldType.DB_LONG; Field.ODType = DbType.UnsignedInt; Field.bPrimaryKey = true;
 			TableInfo.Add (Field);
-			Field.Name = "Tag"; Field.Type = DataBaseProperties.DataBaseFieldType.DB_INT16; Field.ODType = DbType.SmallInt;
+			Field.bPrimaryKey = false; Field.Name = "Tag"; Field.Type = DataBaseProperties.DataBaseFieldType.DB_INT16; Field.ODType = DbType.SmallInt;
 			TableInfo.Add (Field);
-			// Field is reused, so bPrimaryKey would otherwise still be true from TestID. Tag and
-			// Content inherit it, which makes the key flag on later fields rest on how CommonDB
-			// reads it.
+			// Field is reused, so bPrimaryKey is cleared after TestID; otherwise Tag and Content
+			// would inherit it.
 			Field.Name = "Content"; Field.Type = DataBaseProperties.DataBaseFieldType.DB_STRING; Field.ODType = DbType.BSTR; Field.Lng = 500;
 			TableInfo.Add (Field);
 		}
