@@ -141,6 +141,7 @@ namespace lanvavik
 		private void SSH_Panel_Control_SizeChanged(object sender, System.EventArgs e)
 		{
 			Set();
+			Invalidate();
 		}
 
 		private void SSH_Panel_Control_Load_1(object sender, System.EventArgs e)
