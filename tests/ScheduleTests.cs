@@ -53,6 +53,15 @@ namespace Tests
 				Call(form, "timer1_Elapsed", null, null);
 				Assert.True(form.Visible);
 			}
+			// A duration stored as 0 keeps the message's own time.
+			using (var form = new Schedule.Form1())
+			{
+				WriteSchedule(DateTime.Today);
+				Schedule.RegistrData.SetMessageDuration(0, 0);
+				Call(form, "Form1_Load");
+				Call(form, "timer1_Elapsed", null, null);
+				Assert.True(form.Visible);
+			}
 		}
 
 		// The trainer's Preview (ModifySettings), from a process of its own: here a domain of its own,

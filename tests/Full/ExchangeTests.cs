@@ -202,6 +202,12 @@ namespace Tests
 				Assert.Equal(90 + 80, lines.Count(l => l == "800," || l == "810," || l == "820," || l == "830," || l == "840,"
 					|| l == "900," || l == "910," || l == "920," || l == "930," || l == "940,"));
 				Assert.Equal((int)tScreen.SELECTSESSION_PAGE, f.CurrentPage);
+
+				// A file that can't be made: the page says the export failed.
+				OpenExport(f, client, "Ascii");
+				Find<TextBox>("FileName").Text = Path.Combine(dir, "missing", "sessions.asc");
+				shown = Drive(() => f.SendCommand(tCommands.ID_EXPORT_SESSION));
+				Assert.Equal(new[] { StringRS.GetString(StringID.DTI_EXPORT_FAILURE) }, shown);
 			}
 		}
 

@@ -68,6 +68,16 @@ namespace Tests
 				Assert.True(((RadioButton)Find("Length15")).Checked);
 				Assert.True(((RadioButton)Find("Advanced")).Checked);
 				Assert.True(((CheckBox)Find("HRTFiltr")).Checked);
+
+				// Reset shows the saved defaults, not the client's own text.
+				Find("SLTextTB").Text = "calm";
+				f.SendCommand(tCommands.ID_SAVE_AS_DEFAULTS);
+				Find("SLTextTB").Text = "mine";
+				f.SendCommand(tCommands.ID_SAVE);
+				f.SetPage(tScreen.MODIFYSETT_PAGE, client);
+				Assert.Equal("mine", Find("SLTextTB").Text);
+				f.SendCommand(tCommands.ID_RESET_DEFAULTS);
+				Assert.Equal("calm", Find("SLTextTB").Text);
 			}
 		}
 

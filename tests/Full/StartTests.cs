@@ -196,6 +196,8 @@ namespace Tests
 			// language of the config table decides.
 			Assert.True(File.Exists(Path.Combine(dir, "ssp.cfg")));
 			Assert.True(CSH.MainConfig.bDefaultConfig);
+			// The settings can be written over it, as the exit does.
+			Assert.True(CSH.MainConfig.Write());
 			new ConfigDB().CheckTable();
 			ConfigDB.stConfig row = new ConfigDB.stConfig(0);
 			row.SetDefaultGerman();
@@ -425,6 +427,14 @@ namespace Tests
 				f.SendCommand(tCommands.ID_TEMPORARY_USER);
 				Assert.Single(Clients());
 				Assert.Equal(temp.ClientID, Form1.Current_Client.tClient.ClientID);
+
+				// The administrator's list leaves it out, and a row opens the client it shows.
+				AddClient("Zoe", "zoe", "pw2");
+				f.SendCommand(tCommands.ID_SWITCH_CLIENT);
+				Login("Admin", "");
+				SelectRow("Zoe");
+				f.SendCommand(tCommands.ID_EDIT_PATIENT);
+				Assert.Equal("Zoe", Find<TextBox>("FirstName").Text);
 			}
 		}
 
@@ -566,6 +576,16 @@ namespace Tests
 				new UserDB().GetList(ref users);
 				Assert.Contains(users.ToArray(), u => ((UserDB.stUser)u).UserID == "eve" && ((UserDB.stUser)u).City == "Oslo");
 
+				// A new login alone keeps the password.
+				SelectRow("Eve");
+				f.SendCommand(tCommands.ID_EDIT_PATIENT);
+				f.SendCommand(tCommands.ID_CHANGE_USER_ID);
+				Find<TextBox>("UserID").Text = "eve2";
+				Assert.Empty(Answer(DialogResult.OK, () => f.SendCommand(tCommands.ID_SAVE)));
+				users.Clear();
+				new UserDB().GetList(ref users);
+				Assert.Contains(users.ToArray(), u => ((UserDB.stUser)u).UserID == "eve2" && ((UserDB.stUser)u).PW == "pw");
+
 				SelectRow("Administrator");
 				shown = Answer(DialogResult.Yes, () => f.SendCommand(tCommands.ID_DELETE_PATIENT));
 				Assert.Equal(new[] { StringRS.GetString(StringID.ID_UNABLE_DELETE_CLIENT) }, shown);
@@ -578,6 +598,22 @@ namespace Tests
 				users.Clear();
 				new UserDB().GetList(ref users);
 				Assert.Single(users);
+
+				// Deleted together with others, the one logged in stays.
+				UserDB.stUser max = new UserDB.stUser(0);
+				max.FirstName = "Max";
+				max.UserID = "max";
+				max.PW = "pw";
+				Assert.True(new UserDB().AddRecord(ref max));
+				f.SendCommand(tCommands.ID_SWITCH_CLIENT);
+				Login("max", "pw");
+				f.SendCommand(tCommands.ID_USERS);
+				foreach (ListViewItem item in Find<ListView>("ClientList").Items)
+					item.Selected = true;
+				Answer(DialogResult.Yes, () => f.SendCommand(tCommands.ID_DELETE_PATIENT));
+				users.Clear();
+				new UserDB().GetList(ref users);
+				Assert.Equal("max", ((UserDB.stUser)Assert.Single(users)).UserID);
 			}
 		}
 
