@@ -850,7 +850,8 @@ namespace lanvavik
 			tClient.UserID		= UserID.Text;
 			tClient.PW			= PW.Text;
 
-			new ClientDB().AddRecord(ref tClient);
+			if (new ClientDB().AddRecord(ref tClient) <= 0)
+				return;
 			bNeedToSave			= false;
 			if (GParent != null)
 			{
