@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The reminder (008): its timer decides from the registry values when to show the message.
+	// The reminder (Schedule): its timer decides from the registry values when to show the message.
 	public class ScheduleTests
 	{
 		const string HomeKey = "SOFTWARE\\AWS\\Stress Sweeper Home";

@@ -1,5 +1,5 @@
 // STAND-IN, not the Windows Runtime. Managed replacement of the Windows.Devices.Enumeration members
-// that 004_WinFormBle calls. The only device in range is the simulated BC3500 pulse sensor
+// that WinFormBle calls. The only device in range is the simulated BC3500 pulse sensor
 // (SimulatedBC3500.cs); a watcher finds it after one advertising interval.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // STAND-IN, not the Windows Runtime. Managed replacement of the few WinRT members that
-// 004_WinFormBle calls outside Bluetooth (event delegate, buffer, buffer copy), so the program builds
+// WinFormBle calls outside Bluetooth (event delegate, buffer, buffer copy), so the program builds
 // and runs under Mono. The Bluetooth members are in Bluetooth.cs and Enumeration.cs, and the one
 // device they reach is the simulated BC3500 pulse sensor in SimulatedBC3500.cs.
 using System;

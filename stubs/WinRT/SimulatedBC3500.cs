@@ -1,4 +1,4 @@
-// STAND-IN for the BC3500 Bluetooth LE pulse oximeter that 004_WinFormBle drives through the WinRT
+// STAND-IN for the BC3500 Bluetooth LE pulse oximeter that WinFormBle drives through the WinRT
 // stand-in (Bluetooth.cs, Enumeration.cs). It is the only device in range. Once a client writes
 // Notify to its data characteristic it sends 300 readings a second in real time as a continuous
 // byte stream cut into 20-byte notifications (the payload of the default ATT MTU), so readings are

@@ -1,6 +1,6 @@
 /* Stand-in for htdraws.dll, the trainer's native engine (sensor driver, HRV analysis, pacer,
  * Excel export, browser), and for DRAWS_TEST.dll (its GTC). The program P/Invokes it through
- * 003_lanvavik/src/_Draws.cs; only the entry points the program reaches are exported.
+ * lanvavik/_Draws.cs; only the entry points the program reaches are exported.
  *
  * Beats: for the Berry BLE sensor (device 11) they come from the program (SendOnlineRRTime);
  * for every other device a simulated sensor stands in for the hardware: a person breathing with

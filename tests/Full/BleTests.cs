@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests
 {
 	// The Berry BLE pulse sensor: config Version bit 0x4000 makes Form1.OpenConfig select it, and
-	// Draws drives it through BerryDevice and 004's SolreNorDriver/SolreNorDevice, here on the
+	// Draws drives it through BerryDevice and WinFormBle's SolreNorDriver/SolreNorDevice, here on the
 	// WinRT stand-in with its simulated BC3500 sensor.
 	public class BleTests : IDisposable
 	{

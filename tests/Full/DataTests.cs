@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The data layer (002) over the SQL Server Compact stand-in, as Form1 and its screens use it,
+	// The data layer over the SQL Server Compact stand-in, as Form1 and its screens use it,
 	// on databases in a fresh working directory.
 	public class DataTests : IDisposable
 	{
