@@ -333,19 +333,19 @@ namespace MISATIA
                 while (reader.Read())
                 {
                     int count = 0;
-                    Struct.ConfigID = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, 0, ref count));
-                    Struct.SiteName = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, 1, ref count));
+                    Struct.ConfigID = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_ConfigID, ref count));
+                    Struct.SiteName = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_SiteName, ref count));
                     // Mask and Version are SMALLINT columns, but they are cast straight to int.
                     // That relies on GetPole widening the value.
-                    Struct.Flags = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, 2, ref count));
-                    Struct.Disclaimer = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, 3, ref count));
-                    Struct.UserManual = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, 4, ref count));
-                    Struct.AsqQuestions = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, 5, ref count));
-                    Struct.OtherProducts = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, 6, ref count));
-                    Struct.Version = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, 7, ref count));
-                    Struct.Code = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, 8, ref count));
-                    Struct.VersionMarker = (string)DataBaseProperties.GetPole(ref reader, ref TableInfo, 9, ref count);
-                    Struct.HardwareMarker = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, 10, ref count));
+                    Struct.Flags = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_Flags, ref count));
+                    Struct.Disclaimer = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_Disclaimer, ref count));
+                    Struct.UserManual = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_UserManual, ref count));
+                    Struct.AsqQuestions = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_AsqQuestions, ref count));
+                    Struct.OtherProducts = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_OtherProducts, ref count));
+                    Struct.Version = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_Version, ref count));
+                    Struct.Code = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_Code, ref count));
+                    Struct.VersionMarker = (string)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_VersionMarker, ref count);
+                    Struct.HardwareMarker = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_HardwareMarker, ref count));
                     Arr.Add(Struct);
                 }
                 reader.Close();
@@ -380,17 +380,17 @@ namespace MISATIA
                 if (reader.Read())
                 {
                     int count = 0;
-                    Data.ConfigID = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, 0, ref count));
-                    Data.SiteName = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, 1, ref count));
-                    Data.Flags = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, 2, ref count));
-                    Data.Disclaimer = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, 3, ref count));
-                    Data.UserManual = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, 4, ref count));
-                    Data.AsqQuestions = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, 5, ref count));
-                    Data.OtherProducts = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, 6, ref count));
-                    Data.Version = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, 7, ref count));
-                    Data.Code = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, 8, ref count));
-                    Data.VersionMarker = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, 9, ref count));
-                    Data.HardwareMarker = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, 10, ref count));
+                    Data.ConfigID = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_ConfigID, ref count));
+                    Data.SiteName = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_SiteName, ref count));
+                    Data.Flags = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_Flags, ref count));
+                    Data.Disclaimer = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_Disclaimer, ref count));
+                    Data.UserManual = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_UserManual, ref count));
+                    Data.AsqQuestions = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_AsqQuestions, ref count));
+                    Data.OtherProducts = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_OtherProducts, ref count));
+                    Data.Version = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_Version, ref count));
+                    Data.Code = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_Code, ref count));
+                    Data.VersionMarker = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_VersionMarker, ref count));
+                    Data.HardwareMarker = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ConfigField.CF_HardwareMarker, ref count));
 				}
                 reader.Close();
             }

@@ -106,9 +106,9 @@ namespace MISATIA
                     // Fields are read by their TableInfo index. count is passed by reference and
                     // is shared by the GetPole calls for a row, so it starts again at 0 for each
                     // row.
-                    Struct.LanguageID = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, 0, ref count));
-                    Struct.Tag = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, 1, ref count));
-                    Struct.Content = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, 2, ref count));
+                    Struct.LanguageID = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)LanguageField.LG_LanguageID, ref count));
+                    Struct.Tag = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)LanguageField.LG_Tag, ref count));
+                    Struct.Content = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)LanguageField.LG_Content, ref count));
                     Arr.Add(Struct);
                 }
                 reader.Close();
@@ -142,9 +142,9 @@ namespace MISATIA
                 if (reader.Read())
                 {
                     int count = 0;
-                    Data.LanguageID = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, 0, ref count));
-                    Data.Tag = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, 1, ref count));
-                    Data.Content = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, 2, ref count));
+                    Data.LanguageID = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)LanguageField.LG_LanguageID, ref count));
+                    Data.Tag = ((int)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)LanguageField.LG_Tag, ref count));
+                    Data.Content = ((string)DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)LanguageField.LG_Content, ref count));
                 }
                 reader.Close();
             }

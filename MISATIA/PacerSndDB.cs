@@ -95,12 +95,12 @@ namespace MISATIA
 					// Ind restarts at 0 for every row. It is passed by ref so GetPole can track
 					// the column position as fields are read in TableInfo order.
 					int Ind = 0;
-					Data.PacerSndID = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 0, ref Ind);
-					Data.Name = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 1, ref Ind);
-					Data.Instr1 = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 2, ref Ind);
-					Data.Instr2 = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 3, ref Ind);
-					Data.Instr3 = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 4, ref Ind);
-					Data.Instr4 = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 5, ref Ind);
+					Data.PacerSndID = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)PacerField.PF_PacerSndID, ref Ind);
+					Data.Name = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)PacerField.PF_Name, ref Ind);
+					Data.Instr1 = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)PacerField.PF_Instr1, ref Ind);
+					Data.Instr2 = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)PacerField.PF_Instr2, ref Ind);
+					Data.Instr3 = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)PacerField.PF_Instr3, ref Ind);
+					Data.Instr4 = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)PacerField.PF_Instr4, ref Ind);
 					Arr.Add(Data);
 				}
 				reader.Close();
@@ -134,12 +134,12 @@ namespace MISATIA
 				if(reader.Read() == true)
 				{
 					int Ind = 0;
-					Data.PacerSndID = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 0, ref Ind);
-					Data.Name = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 1, ref Ind);
-					Data.Instr1 = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 2, ref Ind);
-					Data.Instr2 = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 3, ref Ind);
-					Data.Instr3 = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 4, ref Ind);
-					Data.Instr4 = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 5, ref Ind);
+					Data.PacerSndID = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)PacerField.PF_PacerSndID, ref Ind);
+					Data.Name = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)PacerField.PF_Name, ref Ind);
+					Data.Instr1 = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)PacerField.PF_Instr1, ref Ind);
+					Data.Instr2 = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)PacerField.PF_Instr2, ref Ind);
+					Data.Instr3 = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)PacerField.PF_Instr3, ref Ind);
+					Data.Instr4 = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)PacerField.PF_Instr4, ref Ind);
 				}
 				reader.Close();
 			}

@@ -91,12 +91,12 @@ namespace MISATIA
 					// Ind restarts at 0 for each row. It tracks the column position across the
 					// GetPole calls.
 					int Ind = 0;
-					Data.ScoreSndID = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 0, ref Ind);
-					Data.Name = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 1, ref Ind);
-					Data.File1 = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 2, ref Ind);
-					Data.File2 = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 3, ref Ind);
-					Data.File3 = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 4, ref Ind);
-					Data.File4 = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 5, ref Ind);
+					Data.ScoreSndID = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ScoreField.SF_ScoreSndID, ref Ind);
+					Data.Name = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ScoreField.SF_Name, ref Ind);
+					Data.File1 = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ScoreField.SF_File1, ref Ind);
+					Data.File2 = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ScoreField.SF_File2, ref Ind);
+					Data.File3 = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ScoreField.SF_File3, ref Ind);
+					Data.File4 = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ScoreField.SF_File4, ref Ind);
 					Arr.Add(Data);
 				}
 				reader.Close();
@@ -128,12 +128,12 @@ namespace MISATIA
 				if(reader.Read() == true)
 				{
 					int Ind = 0;
-					Data.ScoreSndID = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 0, ref Ind);
-					Data.Name = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 1, ref Ind);
-					Data.File1 = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 2, ref Ind);
-					Data.File2 = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 3, ref Ind);
-					Data.File3 = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 4, ref Ind);
-					Data.File4 = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, 5, ref Ind);
+					Data.ScoreSndID = (int)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ScoreField.SF_ScoreSndID, ref Ind);
+					Data.Name = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ScoreField.SF_Name, ref Ind);
+					Data.File1 = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ScoreField.SF_File1, ref Ind);
+					Data.File2 = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ScoreField.SF_File2, ref Ind);
+					Data.File3 = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ScoreField.SF_File3, ref Ind);
+					Data.File4 = (string)MISATIA.DataBaseProperties.GetPole(ref reader, ref TableInfo, (int)ScoreField.SF_File4, ref Ind);
 				}
 				reader.Close();
 			}

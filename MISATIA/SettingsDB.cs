@@ -1080,24 +1080,24 @@ namespace MISATIA
                 {
                      // i is passed by ref to every GetPole call, so GetPole may advance it.
                      i = 0;
-                     Data.SettingsID = (int)DataBaseProperties.GetPole(ref MyReader , ref TableInfo, (int)0, ref i);
-                     Data.ClientID = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo ,  (int)1, ref i);
-                     Data.InhaleTime = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo ,  (int)2, ref i);
-                     Data.ExhaleTime = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo ,  (int)3, ref i);
-                     Data.HoldInhaleTime = (int)DataBaseProperties.GetPole( ref MyReader, ref TableInfo, (int)4, ref i);
-                     Data.HoldExhaleTime = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo, (int)5, ref i);
-                     Data.DifLevel = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo ,  (int)6, ref i);
-                     Data.SessionTime = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo , (int)7, ref i);
-                     Data.Mask = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo , (int)8, ref i);
-                     Data.PacerId = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)9, ref i);
-                     Data.ScoreId = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo , (int)10, ref i);
-                     Data.Reserve = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo , (int)11, ref i);
-                     Data.Low = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)12, ref i);
-                     Data.Med = (string)DataBaseProperties.GetPole(ref MyReader , ref TableInfo , (int)13, ref i);
-                     Data.High = (string)DataBaseProperties.GetPole(ref MyReader , ref TableInfo , (int)14, ref i);
-                     Data.Superb = (string)DataBaseProperties.GetPole(ref MyReader , ref TableInfo, (int)15, ref i);
-                     Data.AccTime = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)16, ref i);
-                     Data.NeedBR = (float)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)17, ref i);
+                     Data.SettingsID = (int)DataBaseProperties.GetPole(ref MyReader , ref TableInfo, (int)SettingsField.SF_SettingsID, ref i);
+                     Data.ClientID = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo ,  (int)SettingsField.SF_ClientID, ref i);
+                     Data.InhaleTime = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo ,  (int)SettingsField.SF_InhaleTime, ref i);
+                     Data.ExhaleTime = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo ,  (int)SettingsField.SF_ExhaleTime, ref i);
+                     Data.HoldInhaleTime = (int)DataBaseProperties.GetPole( ref MyReader, ref TableInfo, (int)SettingsField.SF_HoldInhaleTime, ref i);
+                     Data.HoldExhaleTime = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo, (int)SettingsField.SF_HoldExhaleTime, ref i);
+                     Data.DifLevel = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo ,  (int)SettingsField.SF_DifLevel, ref i);
+                     Data.SessionTime = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo , (int)SettingsField.SF_SessionTime, ref i);
+                     Data.Mask = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo , (int)SettingsField.SF_Mask, ref i);
+                     Data.PacerId = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PacerId, ref i);
+                     Data.ScoreId = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo , (int)SettingsField.SF_ScoreId, ref i);
+                     Data.Reserve = (int)DataBaseProperties.GetPole( ref MyReader , ref TableInfo , (int)SettingsField.SF_Reserve, ref i);
+                     Data.Low = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_Low, ref i);
+                     Data.Med = (string)DataBaseProperties.GetPole(ref MyReader , ref TableInfo , (int)SettingsField.SF_Med, ref i);
+                     Data.High = (string)DataBaseProperties.GetPole(ref MyReader , ref TableInfo , (int)SettingsField.SF_High, ref i);
+                     Data.Superb = (string)DataBaseProperties.GetPole(ref MyReader , ref TableInfo, (int)SettingsField.SF_Superb, ref i);
+                     Data.AccTime = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_AccTime, ref i);
+                     Data.NeedBR = (float)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_NeedBR, ref i);
                      // A stored breathing-rate target below 4 is treated as unset and replaced by
                      // 6, the same value the stSettings constructor uses.
                      if (Data.NeedBR < 4)
@@ -1105,65 +1105,65 @@ namespace MISATIA
                          Data.NeedBR = 6;
                      }
 
-                     Data.SL_Image = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)18, ref i);
+                     Data.SL_Image = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_SL_Image, ref i);
 
-                     Data.FB_Image = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)19, ref i);
-                     Data.BK_Sound = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)20, ref i);
+                     Data.FB_Image = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_FB_Image, ref i);
+                     Data.BK_Sound = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_BK_Sound, ref i);
 
-                     Data.SL_Score = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)21, ref i);
-                     Data.FB_Score = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)22, ref i);
-                     Data.BK_Score = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)23, ref i);
+                     Data.SL_Score = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_SL_Score, ref i);
+                     Data.FB_Score = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_FB_Score, ref i);
+                     Data.BK_Score = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_BK_Score, ref i);
 
-                     Data.SL_Text = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)24, ref i);
-                     Data.SL_BkImage = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)25, ref i);
+                     Data.SL_Text = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_SL_Text, ref i);
+                     Data.SL_BkImage = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_SL_BkImage, ref i);
 
-                     Data.Mask2 = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)26, ref i);
+                     Data.Mask2 = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_Mask2, ref i);
 
-                     Data.ScoreAvrSL = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)27, ref i);
+                     Data.ScoreAvrSL = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_ScoreAvrSL, ref i);
 
-                     Data.SL_Duration = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)28, ref i);
-                     Data._SL_Freq = (float)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)29, ref i);
+                     Data.SL_Duration = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_Duration, ref i);
+                     Data._SL_Freq = (float)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_Freq, ref i);
 
-                     Data.SL_Opacity = (float)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)30, ref i);
-                     Data.SL_Color = (int)DataBaseProperties.GetPole( ref MyReader, ref TableInfo, (int)31, ref i);
+                     Data.SL_Opacity = (float)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_Opacity, ref i);
+                     Data.SL_Color = (int)DataBaseProperties.GetPole( ref MyReader, ref TableInfo, (int)SettingsField.SF_Color, ref i);
 
-                     Data.ScoreAvrAT = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)32, ref i);
-                     Data.ScoreAvrFB = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)33, ref i);
+                     Data.ScoreAvrAT = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_ScoreAvrAT, ref i);
+                     Data.ScoreAvrFB = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_ScoreAvrFB, ref i);
 
-                     Data.SL_Delay = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)34, ref i);
+                     Data.SL_Delay = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_SL_Delay, ref i);
 
-                     Data.SL_PersonalText = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)35, ref i);
-
-
-                     Data.PC_Mask = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)36, ref i);
-                     Data.PC_MovingText = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)37, ref i);
-                     Data.PC_BackgroundImage = (string) DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)38, ref i);
-                     Data.PC_ExpandingTextMaximizeSize = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)39, ref i);
-                     Data.PC_ExpandingTextMinimizeSize = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)40, ref i);
-
-                     Data.PC_FadingImage = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)41, ref i);
-                     Data.PC_FadingMinimalOpacity = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)42, ref i);
-                     Data.PC_FadingMaximalOpacity = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)43, ref i);
-
-                     Data.PC_MovingFontColor = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)44, ref i);
-                     Data.PC_MovingFontSize = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)45, ref i);
-                     Data.PC_MovingDirection = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)46, ref i);
-
-                     Data.PC_ExpandingFontColor = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)47, ref i);
-                     Data.PC_ExpandingTextStr = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)48, ref i);
-
-                     Data.PC_FadingFontColor = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)49, ref i);
-                     Data.PC_FadingFontSize = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)50, ref i);
-                     Data.PC_FadingTextStr = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)51, ref i);
+                     Data.SL_PersonalText = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_SL_PersonalText, ref i);
 
 
-                     Data.PC_Inhale = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)52, ref i);
-                     Data.PC_InhalePause = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)53, ref i);
-                     Data.PC_Exhale = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)54, ref i);
-                     Data.PC_ExhalePause = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)55, ref i);
-                     Data.PC_MovingTextExhale = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)56, ref i);
+                     Data.PC_Mask = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_Mask, ref i);
+                     Data.PC_MovingText = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_MovingText, ref i);
+                     Data.PC_BackgroundImage = (string) DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_BackgroundImage, ref i);
+                     Data.PC_ExpandingTextMaximizeSize = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_ExpandingTextMaximizeSize, ref i);
+                     Data.PC_ExpandingTextMinimizeSize = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_ExpandingTextMinimizeSize, ref i);
 
-                     Data.PacerSoundFile = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)57, ref i);
+                     Data.PC_FadingImage = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_FadingImage, ref i);
+                     Data.PC_FadingMinimalOpacity = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_FadingMinimalOpacity, ref i);
+                     Data.PC_FadingMaximalOpacity = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_FadingMaximalOpacity, ref i);
+
+                     Data.PC_MovingFontColor = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_MovingFontColor, ref i);
+                     Data.PC_MovingFontSize = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_MovingFontSize, ref i);
+                     Data.PC_MovingDirection = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_MovingDirection, ref i);
+
+                     Data.PC_ExpandingFontColor = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_ExpandingFontColor, ref i);
+                     Data.PC_ExpandingTextStr = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_ExpandingText, ref i);
+
+                     Data.PC_FadingFontColor = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_FadingFontColor, ref i);
+                     Data.PC_FadingFontSize = (int)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_FadingFontSize, ref i);
+                     Data.PC_FadingTextStr = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_FadingText, ref i);
+
+
+                     Data.PC_Inhale = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_Inhale, ref i);
+                     Data.PC_InhalePause = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_InhalePause, ref i);
+                     Data.PC_Exhale = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_Exhale, ref i);
+                     Data.PC_ExhalePause = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_ExhalePause, ref i);
+                     Data.PC_MovingTextExhale = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PC_MovingTextExhale, ref i);
+
+                     Data.PacerSoundFile = (string)DataBaseProperties.GetPole(ref MyReader, ref TableInfo, (int)SettingsField.SF_PacerSoundFile, ref i);
 
 
 
