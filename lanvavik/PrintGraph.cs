@@ -658,6 +658,7 @@ namespace lanvavik
                 // copied into an exact-size array.
                 if (NPoint < 2)
                 {
+                    // DrawLines needs two points at least; one point makes no line.
                 }
                 else if (NPoint != P.GetLongLength(0))
                 {
