@@ -240,7 +240,6 @@ namespace lanvavik
 					dataDB.GetList(0, ref DArr, true);
 				}
 				ClientDB.stClient stClient = new ClientDB.stClient(0);
-				new DataDB.stData(0);
 				ClientList.LargeImageList = CommandIm;
 				ClientList.SmallImageList = CommandIm;
 				ClientList.Items.Clear();
@@ -361,8 +360,8 @@ namespace lanvavik
 		}
 
 		/// <summary>
-		/// Does nothing without GParent. num stays 0 when no row is selected, and the commands that
-		/// need a client skip on 0.
+		/// Does nothing without GParent. clientID stays 0 when no row is selected, and the commands
+		/// that need a client skip on 0.
 		/// </summary>
 		public void SendCommand(tCommands Command)
 		{
@@ -370,21 +369,21 @@ namespace lanvavik
 			{
 				return;
 			}
-			int num = 0;
+			int clientID = 0;
 			if (ClientList.SelectedIndices.Count > 0)
 			{
-				int num2 = ClientList.SelectedIndices[0];
-				if (num2 >= 0 && num2 <= Arr.Count)
+				int row = ClientList.SelectedIndices[0];
+				if (row >= 0 && row <= Arr.Count)
 				{
-					num = (int)((ClientDB.stClient)Arr[num2]).ClientID;
+					clientID = (int)((ClientDB.stClient)Arr[row]).ClientID;
 				}
 			}
 			switch (Command)
 			{
 			case tCommands.ID_SETTINGS_PATIENT:
-				if (num > 0)
+				if (clientID > 0)
 				{
-					GParent.SetPage(tScreen.MODIFYSETT_PAGE, num);
+					GParent.SetPage(tScreen.MODIFYSETT_PAGE, clientID);
 				}
 				break;
 			case tCommands.ID_SELECT_ALL:
@@ -394,9 +393,9 @@ namespace lanvavik
 				SelectFirst();
 				break;
 			case tCommands.ID_EDIT_PATIENT:
-				if (num > 0)
+				if (clientID > 0)
 				{
-					GParent.SetPage(tScreen.NEWPATIENT_PAGE, num);
+					GParent.SetPage(tScreen.NEWPATIENT_PAGE, clientID);
 				}
 				break;
 			case tCommands.ID_CREATE_NEW_PATIENT:
@@ -408,7 +407,7 @@ namespace lanvavik
 				}
 				break;
 			case tCommands.ID_DELETE_PATIENT:
-				if (num > 0)
+				if (clientID > 0)
 				{
 					DeleteSelected();
 				}
@@ -420,10 +419,10 @@ namespace lanvavik
 			// Makes the selected trainee current, stores its ID in the communication settings, and
 			// refreshes the title and the marker image.
 			case tCommands.ID_OPEN:
-				if (num > 0)
+				if (clientID > 0)
 				{
-					Form1.Current_Client.SetCurrentClient(num);
-					CSH.MainConfig.ComSettings.ID_Client_ = num;
+					Form1.Current_Client.SetCurrentClient(clientID);
+					CSH.MainConfig.ComSettings.ID_Client_ = clientID;
 					GParent.UpdateTitle();
 					SetCurrentUser();
 				}
@@ -440,8 +439,8 @@ namespace lanvavik
 		}
 
 		/// <summary>
-		/// SelectCurrent must run before ID_OPEN so that a selection exists. Otherwise num is 0 and
-		/// nothing is opened.
+		/// SelectCurrent must run before ID_OPEN so that a selection exists. Otherwise clientID is 0
+		/// and nothing is opened.
 		/// </summary>
 		public void Open()
 		{
@@ -468,35 +467,34 @@ namespace lanvavik
 		/// </summary>
 		public void RecalcLayout()
 		{
-			int num = 10;
-			int num2 = 10;
-			int num3 = 34;
-			int num4 = SessionsNm.Size.Width + AgeNm.Size.Width + GenderNm.Size.Width + NameNm.Size.Width + num * 3;
-			int width = num4;
-			if (base.Size.Width > num4)
+			int marginX = 10;
+			int marginY = 10;
+			int headerHeight = 34;
+			int minWidth = SessionsNm.Size.Width + AgeNm.Size.Width + GenderNm.Size.Width + NameNm.Size.Width + marginX * 3;
+			int width = minWidth;
+			if (base.Size.Width > minWidth)
 			{
 				width = base.Size.Width;
 			}
-			new Rectangle(0, 0, width, base.Size.Height);
 			Update();
 			// With the default client size of 744x568, HeadPanel is 724x548, DifPanel is 704x528
 			// and ClientList is 696x494.
-			HeadPanel.Size = new Size(width - num * 2, base.Size.Height - num2 * 2);
-			HeadPanel.Location = new Point(num, num2);
-			DifPanel.Size = new Size(HeadPanel.Width - num * 2, HeadPanel.Height - num2 * 2);
-			DifPanel.Location = new Point(num, num2);
-			panel4.Size = new Size(DifPanel.Size.Width, num3);
-			int num5 = 8;
-			ClientList.Size = new Size(DifPanel.Size.Width - num5, DifPanel.Size.Height - num3);
-			ClientList.Location = new Point(num5 / 2, 34);
+			HeadPanel.Size = new Size(width - marginX * 2, base.Size.Height - marginY * 2);
+			HeadPanel.Location = new Point(marginX, marginY);
+			DifPanel.Size = new Size(HeadPanel.Width - marginX * 2, HeadPanel.Height - marginY * 2);
+			DifPanel.Location = new Point(marginX, marginY);
+			panel4.Size = new Size(DifPanel.Size.Width, headerHeight);
+			int listMargin = 8;
+			ClientList.Size = new Size(DifPanel.Size.Width - listMargin, DifPanel.Size.Height - headerHeight);
+			ClientList.Location = new Point(listMargin / 2, headerHeight);
 			// Header labels are packed from the right edge. At 704 wide, Sessions sits at 472, Age
 			// at 376 and Gender at 280.
-			int num6 = panel4.Size.Width - SessionsNm.Size.Width;
-			SessionsNm.Location = new Point(num6, 1);
-			num6 -= AgeNm.Size.Width;
-			AgeNm.Location = new Point(num6, 1);
-			num6 -= GenderNm.Size.Width;
-			GenderNm.Location = new Point(num6, 1);
+			int x = panel4.Size.Width - SessionsNm.Size.Width;
+			SessionsNm.Location = new Point(x, 1);
+			x -= AgeNm.Size.Width;
+			AgeNm.Location = new Point(x, 1);
+			x -= GenderNm.Size.Width;
+			GenderNm.Location = new Point(x, 1);
 			// Each data column takes the width of its header label so the two line up.
 			columnHeader2.Width = GenderNm.Size.Width;
 			columnHeader3.Width = AgeNm.Size.Width;
@@ -555,14 +553,14 @@ namespace lanvavik
 				SettingsDB settingsDB = new SettingsDB();
 				for (int i = 0; i < ClientList.SelectedIndices.Count; i++)
 				{
-					int num = ClientList.SelectedIndices[i];
-					if (num >= 0 && num <= Arr.Count)
+					int row = ClientList.SelectedIndices[i];
+					if (row >= 0 && row <= Arr.Count)
 					{
-						int num2 = (int)((ClientDB.stClient)Arr[num]).ClientID;
-						if (num2 > 0 && clientDB.DeleteRecord(num2))
+						int clientID = (int)((ClientDB.stClient)Arr[row]).ClientID;
+						if (clientID > 0 && clientDB.DeleteRecord(clientID))
 						{
-							dataDB.DeleteClientRecords(num2);
-							settingsDB.DeleteClientRecords(num2);
+							dataDB.DeleteClientRecords(clientID);
+							settingsDB.DeleteClientRecords(clientID);
 							Form1.Current_Client.UnCheck(GParent);
 						}
 					}
