@@ -394,15 +394,14 @@ public class Trend
 
 	    Gain = LGain;
 
-	    int LBeg = (int)Math.Floor(Beg / Base) * Base;
-	    LBeg = (LBeg / Base) * Base;
+	    int LBeg = (int)Math.Floor(Beg / Base);
+	    LBeg *= Base;
 
 	    if (bAncor)
 		    Beg = LBeg;
 	    else
 		    {
-		    LBeg = (int)Math.Floor(Beg / Base) * Base;
-		    LBeg /= Base;
+		    LBeg = (int)Math.Floor(Beg / Base);
 		    LBeg *= Base;
 		    Beg = LBeg;
 		    }
@@ -436,9 +435,9 @@ public class Trend
 
             _Gain = LGain;
 
-            int LBeg = (int)Math.Floor(_Beg / Base) * Base;
+            int LBeg = (int)Math.Floor(_Beg / Base);
 
-            LBeg = (LBeg / Base) * Base;
+            LBeg *= Base;
 
             _Beg = LBeg;
         }
