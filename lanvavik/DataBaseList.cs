@@ -730,6 +730,9 @@ namespace lanvavik
 			}
 			catch
 			{
+				// A file that was not moved, for example one held open, keeps its old name in the
+				// list.
+				e.CancelEdit = !File.Exists(Name);
 			}
 		}
 

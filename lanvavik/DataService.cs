@@ -603,8 +603,9 @@ namespace lanvavik
             SessionID = ID;
             try
             {
+                // A fresh SSO is set first, as for a note save.
+                GetSSO();
                 lanvavik.StressSweeperSvc1.DataServiceStressSweeper S = new lanvavik.StressSweeperSvc1.DataServiceStressSweeper();
-                // This uses SSO as it is currently set and does not call GetSSO first.
                 if (S.DeleteStressSweeperData(SSO, ID).bOk)
                 {
                     bOk = true;

@@ -1001,9 +1001,10 @@ public partial class ModifySettings : BaseForm
 	/// </summary>
 	public bool Save()
 	{
-		// Cleared first, so a later failure does not prompt for saving again.
-		bNeedToSave = false;
+		// Cleared once the fields are read, so score text that is no number, which throws out of
+		// GetValues, leaves the edits marked unsaved.
 		bool result = GetValues();
+		bNeedToSave = false;
 		SaveSettings();
 		if (CSH.bPersonal)
 		{

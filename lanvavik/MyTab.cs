@@ -88,9 +88,6 @@ namespace lanvavik
                     bool bFlag = ((MyTabPage)(this.Controls[i])).ScreenIndex == SelectedIndex;
                     if (bFlag)
                         SelectedPage = i;
-                    // bFlag is always forced to true, so every page is made visible and only
-                    // SelectedPage records the match.
-                    bFlag = true;
                     this.Controls[i].Visible = bFlag;
                     if (bFlag == true)
                     {

@@ -35,6 +35,25 @@ namespace lanvavik{
 		[DllImport("winmm.dll", EntryPoint = "PlaySound")]
 		private static extern bool PlaySoundRes(byte[] data, IntPtr hMod, int dwFlags);
 
+		/// <summary>
+		/// The sound image handed to winmm last, pinned: asynchronous playback goes on reading it
+		/// after the call returns, so the garbage collector must neither move nor free it.
+		/// </summary>
+		private static GCHandle Playing;
+
+		/// <summary>
+		/// PlaySoundRes with data pinned until the next call replaces or stops the sound; the
+		/// previous image is released only after that call.
+		/// </summary>
+		private static bool PlayPinned(byte[] data, int dwFlags)
+		{
+			GCHandle Old = Playing;
+			Playing = data != null ? GCHandle.Alloc(data, GCHandleType.Pinned) : new GCHandle();
+			bool OP = PlaySoundRes(data,IntPtr.Zero,dwFlags);
+			if(Old.IsAllocated) Old.Free();
+			return OP;
+		}
+
 
 		private static byte[] PacerSound = null;
 		/// <summary>
@@ -56,7 +75,7 @@ namespace lanvavik{
 			{
 				// SND_MEMORY means Ar is a complete sound image, not a name. SND_LOOP repeats it
 				// until StopPlay or another sound replaces it, and SND_ASYNC returns at once.
-				OP = PlaySoundRes(Ar,IntPtr.Zero,(int)Player.Flags.SND_ASYNC| (int)Player.Flags.SND_MEMORY| (int)Player.Flags.SND_LOOP);
+				OP = PlayPinned(Ar,(int)Player.Flags.SND_ASYNC| (int)Player.Flags.SND_MEMORY| (int)Player.Flags.SND_LOOP);
 			}
 			catch
 			{
@@ -76,7 +95,7 @@ namespace lanvavik{
 			System.Threading.Monitor.Enter (m_Queue);
 			try
 			{
-				OP = PlaySoundRes(Ar,IntPtr.Zero,(int)Flag);
+				OP = PlayPinned(Ar,(int)Flag);
 			}
 			catch
 			{
@@ -90,7 +109,7 @@ namespace lanvavik{
 			try
 			{
 				// Passing a null sound to PlaySound stops whatever is currently playing.
-				PlaySoundRes(null,IntPtr.Zero,(int)Player.Flags.SND_ASYNC);
+				PlayPinned(null,(int)Player.Flags.SND_ASYNC);
 			}
 			catch
 			{
@@ -116,7 +135,7 @@ namespace lanvavik{
 				BR.Close();
 				// Plays the file bytes as read, with no header stripped and nothing decompressed;
 				// any failure is ignored.
-				PlaySoundRes(Ar,IntPtr.Zero,(int)Flags.SND_ASYNC| (int)Flags.SND_MEMORY| (int)Flags.SND_LOOP); 
+				PlayPinned(Ar,(int)Flags.SND_ASYNC| (int)Flags.SND_MEMORY| (int)Flags.SND_LOOP); 
 				Ar = null;
 			}
 			catch

@@ -625,7 +625,9 @@ namespace lanvavik
                         // Records whose ID is zero or less are skipped.
                         if (ID > 0)
                         {
-                            MyDB.DeleteRecord((long)ID);
+                            // Sessions listed from the remote data service are deleted there.
+                            if (CSH.MainConfig.stSettings.bAWS) new DataService().DeleteSession(ID);
+                            else MyDB.DeleteRecord((long)ID);
                         }
                     }
                 }

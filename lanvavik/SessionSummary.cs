@@ -508,7 +508,9 @@ namespace lanvavik
         {
             DataDB Db = new DataDB();
             DataDB.stData st = new DataDB.stData(0);
-            if (Db.GetRecord(ClientID, ref st))
+            // A session shown from the remote data service has its note saved there.
+            if (CSH.MainConfig.stSettings.bAWS) new DataService().SaveNote(ClientID, Note.Text);
+            else if (Db.GetRecord(ClientID, ref st))
             {
                 st.Note = Note.Text;
                 Db.UpdateRecord(ref st);
@@ -912,7 +914,9 @@ namespace lanvavik
                 {
                     Cursor.Current = Cursors.WaitCursor;
                     DataDB dbs = new DataDB();
-                    dbs.DeleteRecord(ClientID);
+                    // A session shown from the remote data service is deleted there.
+                    if (CSH.MainConfig.stSettings.bAWS) new DataService().DeleteSession(ClientID);
+                    else dbs.DeleteRecord(ClientID);
                     Cursor.Current = Cursors.Default;
                     // After deletion the screen returns to the previous page, since the shown
                     // record no longer exists.

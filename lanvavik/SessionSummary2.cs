@@ -556,6 +556,11 @@ namespace lanvavik
 					Draws.OfflineRecalc(tData.Window, tData.PartType);
 
 				}
+				else
+				{
+					// Nothing was fetched: Draws is emptied, so no earlier session's beats are plotted.
+					Draws.InitOffline();
+				}
 				float MBand=0, WBand=0, VLBand=0;
 				// Called even when the fetch failed, using the PartType of the empty record.
 				Draws.GetBandLevel(tData.PartType, ref VLBand, ref MBand, ref WBand);

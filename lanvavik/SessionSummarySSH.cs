@@ -498,6 +498,8 @@ namespace lanvavik
 					// ----------
 					Draws.OfflineRecalc(stInfo.Window, stInfo.PartType);
 				}
+				else
+					Draws.InitOffline();	// nothing fetched: no earlier session's beats are plotted
 				float Zone1 = 0, Zone2 = 0, Zone3 = 0;
 				TType = stInfo.PartType;
 				
@@ -638,7 +640,9 @@ namespace lanvavik
 			DataDB dbase = new DataDB();
 			DataDB.stData stInfo = new DataDB.stData(0);
 
-			if(dbase.GetRecord((int)ClientID, ref stInfo))
+			// A session shown from the remote data service has its note saved there.
+			if(CSH.MainConfig.stSettings.bAWS) new DataService().SaveNote((int)ClientID, Note.Text);
+			else if(dbase.GetRecord((int)ClientID, ref stInfo))
 			{
 				stInfo.Note = Note.Text;
 				dbase.UpdateRecord(ref stInfo);
@@ -678,7 +682,9 @@ namespace lanvavik
 						System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
 						DataDB DT = new DataDB();
-						DT.DeleteRecord(ClientID);
+						// A session shown from the remote data service is deleted there.
+						if(CSH.MainConfig.stSettings.bAWS) new DataService().DeleteSession((int)ClientID);
+						else DT.DeleteRecord(ClientID);
 
 						System.Windows.Forms.Cursor.Current = Cursors.Default;
 						Cancel();

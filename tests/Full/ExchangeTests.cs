@@ -636,6 +636,21 @@ namespace Tests
 					Assert.True(Form1.Current_Session.SetCurrentSession(502, true));
 					Assert.Equal(Beats(70, 1000), Form1.Current_Session.tData.RR);
 					Assert.Equal(1000, Form1.Current_Session.tData.QRS[1]);
+
+					// Reviewed from the service, the edited note is saved there and Delete removes the
+					// session there; so does Delete on the session list.
+					string store = Path.Combine(srv.Dir, "store.xml");
+					f.SetPage(tScreen.REVIEW_PAGE, 502);
+					Find<TextBox>("Note").Text = "cloud, edited";
+					Assert.Empty(Drive(() => f.SendCommand(tCommands.ID_SAVE)));
+					Assert.Contains("<Note>cloud, edited</Note>", File.ReadAllText(store));
+					Assert.Single(Drive(() => f.SendCommand(tCommands.ID_DELETE_SESSION), DialogResult.Yes));
+					Assert.DoesNotContain("<DataID>502</DataID>", File.ReadAllText(store));
+					Assert.Single(Find<ListView>("ClientList").Items);
+					f.SendCommand(tCommands.ID_SELECT_ALL);
+					Assert.Single(Drive(() => f.SendCommand(tCommands.ID_DELETE_SESSION), DialogResult.Yes));
+					Assert.DoesNotContain("<DataID>501</DataID>", File.ReadAllText(store));
+					Assert.Empty(Find<ListView>("ClientList").Items);
 				}
 				finally
 				{

@@ -349,6 +349,9 @@ namespace Tests
 				SessionSummary2 review2 = Assert.IsType<SessionSummary2>(Screen());
 				Assert.Equal(hr.Count, Trend(Field<GraphObject>(review2, "GraphRaw")).Count);
 				Assert.Equal(score.Max(), Trend(Field<GraphObject>(review2, "GraphScore")).Max(), 3);
+				// A session that cannot be read shows no beats, not those of the one before.
+				f.SetPage(tScreen.REVIEW_PAGE2, (int)steady + 1000);
+				Assert.Empty(Trend(Field<GraphObject>(Assert.IsType<SessionSummary2>(Screen()), "GraphRaw")));
 
 				// The steady session: its own heart rate, no score, all the time in the low band.
 				f.SetPage(tScreen.REVIEW_PAGE, (int)steady);

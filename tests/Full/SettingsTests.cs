@@ -78,6 +78,12 @@ namespace Tests
 				Assert.Equal("mine", Find("SLTextTB").Text);
 				f.SendCommand(tCommands.ID_RESET_DEFAULTS);
 				Assert.Equal("calm", Find("SLTextTB").Text);
+
+				// Score text that is no number stops the save with an error, and the edits stay
+				// marked unsaved.
+				Find("BKScore").Text = "x";
+				Assert.Single(TestEnv.Drive(() => f.SendCommand(tCommands.ID_SAVE)));
+				Assert.True(((BaseForm)Screen()).bNeedToSave);
 			}
 		}
 

@@ -664,6 +664,12 @@ namespace Tests
 				Assert.Single(shown);
 				Assert.False(File.Exists(Path.Combine(dir, fresh + ".sdf")));
 				Assert.Equal(2, list.Items.Count);
+
+				// A file that cannot be moved, here one gone from the folder, keeps its name in the list.
+				row = Array.IndexOf(Names(list), "ssp");
+				File.Move(Path.Combine(dir, "ssp.sdf"), Path.Combine(dir, "ssp.bak"));
+				EndEdit(list, row, "moved");
+				Assert.Equal("ssp", list.Items[row].Text);
 			}
 		}
 
